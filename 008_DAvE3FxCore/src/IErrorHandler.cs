@@ -1,0 +1,26 @@
+namespace DAvE3FxCore
+{
+    /// <summary>
+    /// Fatal comes first, so it is the default value; an unassigned Severity field reads as Fatal.
+    /// </summary>
+    public enum Severity { Fatal, Warning };
+
+    /// <summary>
+    /// The three function framework class will call these functions to show
+    /// errors occuring in any level
+    /// </summary>
+    public interface IErrorHandler
+    {
+        void ShowError(string errSrc, string errName, string errDesc, Severity errType);
+    }
+
+    /// <summary>
+    /// Log interface for DAvE and client to use
+    /// </summary>
+    public interface ILog
+    {
+        void CreateLogFile(string fileName);
+        void ShowLogs();
+        void AddEvent(string eventName, string eventDesc);
+    }
+}

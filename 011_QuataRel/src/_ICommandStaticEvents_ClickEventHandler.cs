@@ -1,0 +1,10 @@
+namespace QuataRel
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Parameterless, matching Click; ComVisible(false) keeps it out of exported type libraries.
+    /// </summary>
+    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public delegate void _ICommandStaticEvents_ClickEventHandler();
+}

@@ -1,0 +1,10 @@
+namespace QuataRel
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Parameters must match ContextClick exactly so a sink can forward them.
+    /// </summary>
+    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public delegate void _ICommandStaticEvents_ContextClickEventHandler([In] ContextTypeConstants ContextType, [MarshalAs(UnmanagedType.Interface), In] EventBoolean CancelDefault);
+}

@@ -1,0 +1,10 @@
+namespace QuataRel
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Same parameter list as DblClick; CancelDefault stays an interface pointer.
+    /// </summary>
+    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public delegate void _ICommandStaticEvents_DblClickEventHandler([MarshalAs(UnmanagedType.Interface), In] EventBoolean CancelDefault);
+}

@@ -1,0 +1,10 @@
+namespace QuataRel
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// HighlightState is passed by value as the enum, matching Highlight.
+    /// </summary>
+    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public delegate void _ICommandToolButtonEvents_HighlightEventHandler([In] CommandHighlightStateConstants HighlightState);
+}

@@ -1,0 +1,10 @@
+namespace QuataRel
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Parameterless, matching Click; ComVisible(false) keeps it out of COM.
+    /// </summary>
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public delegate void _ICommandWindowListEvents_ClickEventHandler();
+}

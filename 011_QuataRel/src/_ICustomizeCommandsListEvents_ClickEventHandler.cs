@@ -1,0 +1,10 @@
+namespace QuataRel
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Parameterless, matching Click; hidden from COM type library consumers.
+    /// </summary>
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public delegate void _ICustomizeCommandsListEvents_ClickEventHandler();
+}

@@ -1,0 +1,10 @@
+namespace QuataRel
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Parameterless, matching Click; hidden from COM type library consumers.
+    /// </summary>
+    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public delegate void _ICustomizeToolBarsListEvents_ClickEventHandler();
+}

@@ -1,0 +1,12 @@
+namespace CANControlPanel {
+    public class Constants {
+		public static readonly int	DataInSample = 200;
+		public static readonly int	NumOfGParam = 3;
+		public static readonly int  MaxSyncCount = 2;
+		public static readonly int  DecimapPrecision = 7;
+        public static readonly double TimerInterval = 1000;
+        public static readonly int GrapThickNess = 1;
+        public static readonly int CommDelay = 1000;
+        public static readonly int GraphPrecision = 2;
+    }
+}
