@@ -293,4 +293,112 @@ namespace MEMTOOLSERVERLib
         [DispId(0x13)]
         DIUDECommDev CommunicationDevice { [return: MarshalAs(UnmanagedType.Interface)] [DispId(0x13)] [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
+
+    /// <summary>
+    /// Interfaces the members above pass along; nothing here calls their members.
+    /// </summary>
+    [ComImport, Guid("02D6A7AE-1E20-4252-BEA4-467D420AC7D7")]
+    [TypeLibType(4160)]
+    public interface DIUDEArray
+    {
+    }
+
+    [ComImport, Guid("B7219C83-3392-46D2-A79D-2BA7690BDF29")]
+    [TypeLibType(4160)]
+    public interface DIUDECompSetup
+    {
+    }
+
+    [ComImport, Guid("010F0535-0D4B-4044-B93E-D11B51FB8C6D")]
+    [TypeLibType(4160)]
+    public interface DIUDECompInfo
+    {
+    }
+
+    [ComImport, Guid("BB9D629F-04F5-4DC5-AD24-72057B636496")]
+    [TypeLibType(4160)]
+    public interface DIUDECommDev
+    {
+    }
+
+    /// <summary>
+    /// A flash module of the connected target: its sectors are erased one by one, then the file
+    /// sections added to the module are programmed.
+    /// </summary>
+    [ComImport, Guid("2E3E26E6-09D5-4DB0-B097-63CFBB88AA1B")]
+    [TypeLibType(4160)]
+    public interface UDEFlashMod
+    {
+        [DispId(1)]
+        int NumOfSectors { [MethodImpl(MethodImplOptions.InternalCall)][DispId(1)] get; }
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2)]
+        void EraseSector([In] int Index);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(3)]
+        void ProgramSections();
+    }
+
+    /// <summary>
+    /// The programming tool: Init reads the target setup file, OpenFile reads a hex file into
+    /// file sections, AddFileSections hands the selected ones to the flash modules.
+    /// </summary>
+    [ComImport, Guid("B1A1F8A6-CCCC-4D15-806C-3E33FAE0ECD4")]
+    [TypeLibType(4160)]
+    public interface DIUDEMemtool
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        void Init([In, MarshalAs(UnmanagedType.BStr)] string SetupFile);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2)]
+        void Cleanup();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(3)]
+        void ConnectTarget();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(4)]
+        void DisconnectTarget();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [DispId(5)]
+        UDEFlashMod GetFlashMod([In] int Index);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(6)]
+        void OpenFile([In, MarshalAs(UnmanagedType.BStr)] string Path, [Optional, In] int FileType, [Optional, In] int Mode);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(7)]
+        void SelectAllFileSections();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(8)]
+        void AddFileSections([Optional, In] int SelectedOnly);
+    }
+
+    /// <summary>
+    /// The server's class. There is no COM here, so it is a plain class: it loads the server from
+    /// MemToolServer.dll beside this assembly, as COM would start the registered in-process
+    /// server, and hands every call to it.
+    /// </summary>
+    [Guid("4FBE2B2C-2D6C-46C3-A472-F57BDFD2F7C2")]
+    [ClassInterface(ClassInterfaceType.None)]
+    public class UDEMemtoolClass : DIUDEMemtool
+    {
+        private readonly DIUDEMemtool server;
+
+        public UDEMemtoolClass()
+        {
+            string dir = System.IO.Path.GetDirectoryName(typeof(UDEMemtoolClass).Assembly.Location);
+            Assembly serverDll = Assembly.LoadFrom(System.IO.Path.Combine(dir, "MemToolServer.dll"));
+            server = (DIUDEMemtool)serverDll.CreateInstance("MemToolServer.MemtoolServer");
+        }
+
+        public virtual void Init(string SetupFile) { server.Init(SetupFile); }
+        public virtual void Cleanup() { server.Cleanup(); }
+        public virtual void ConnectTarget() { server.ConnectTarget(); }
+        public virtual void DisconnectTarget() { server.DisconnectTarget(); }
+        public virtual UDEFlashMod GetFlashMod(int Index) { return server.GetFlashMod(Index); }
+        public virtual void OpenFile(string Path, int FileType, int Mode) { server.OpenFile(Path, FileType, Mode); }
+        public virtual void SelectAllFileSections() { server.SelectAllFileSections(); }
+        public virtual void AddFileSections(int SelectedOnly) { server.AddFileSections(SelectedOnly); }
+    }
 }

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.Diagnostics;
 using MotorControlPanel.IControlBase;
 using MotorControlPanel.IControlBase.Programmer;
-using MotorControlPanel.IControlBase.Utility;
 using MEMTOOLSERVERLib;
 using Microsoft.Win32;
 using System.Text.RegularExpressions;
@@ -232,9 +231,9 @@ namespace MemProgram4
                     Memtool.OpenFile(hexCode, 0, 0);
 
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
-                    throw new Exception("Unable to open hex file to be downloaded!\t\n - File not found.");
+                    throw new Exception("Unable to open hex file to be downloaded!\t\n - " + (File.Exists(hexCode) ? e.Message : "File not found."));
                 }
 
                 Memtool.SelectAllFileSections();

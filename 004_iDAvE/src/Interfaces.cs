@@ -7,7 +7,8 @@ namespace iDAvE
 	/// <summary>
 	/// DB Validation enumeration.
 	/// </summary>
-	public enum DbValidation{ERROR, WARNING, OK, INFORMATION};
+	public enum DbValidation{ERROR, WARNING, OK, INFORMATION,
+		Exception = ERROR, Record = INFORMATION, kInsertedDataNotAsPerRange = Record, kDataAlreadyExists = Record};
 
 	public enum DBUpdate { Local, DB, Both };
 
@@ -18,7 +19,8 @@ namespace iDAvE
 	/// SUCCESS itself. DbValidation does not share integer values with Validation.ValidationCode:
 	/// OK is 2 there but 3 in ValidationCode. Convert between them by name, not by cast.
 	/// </summary>
-	public enum RetStatus { SUCCESS = 0, ERROR = 1, WARNING = 2};
+	public enum RetStatus { SUCCESS = 0, ERROR = 1, WARNING = 2, RET_RETRY = 3,
+		RET_SUCCESS = SUCCESS, OK = SUCCESS, kSuccess = SUCCESS, FAILURE = ERROR};
 
 	/// <summary>
 	/// Interface implemented by the Database. This interface helps

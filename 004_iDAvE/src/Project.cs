@@ -105,6 +105,14 @@ namespace iDAvE
 		/// FileStream object associated with this project
 		/// </summary>
 		public FileStream ProjectFileStream = null;
+		/// <summary>
+		/// Name of the project's own file (without path), as Save writes it in ProjectDir
+		/// </summary>
+		public string ProjectFileName {
+			get {
+				return ProjectName + ".davprj";
+			}
+		}
 
 		/// <summary>
 		/// Clean up our file stream

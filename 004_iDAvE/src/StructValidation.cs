@@ -8,9 +8,13 @@ namespace iDAvE
 	public class Validation
 	{
 		/// <summary>
-		/// Valid values held by code
+		/// Valid values held by code. The other names are the spellings the parts use: every
+		/// success name is OK, and the numbers 0/1/2 (Error/Warning/Information) read from a KBS
+		/// cast straight to this enum.
 		/// </summary>
-		public enum ValidationCode { Error = 0, Warning, Information, OK};
+		public enum ValidationCode { Error = 0, Warning, Information, OK,
+			SUCCESS = OK, INRANGE = OK, kSuccess = OK, Ok = OK,
+			ErrorCode = Error, WarningCode = Warning, InfoCode = Information, kInvalidValue = Error};
 
 		/// <summary>
 		/// Code for validation

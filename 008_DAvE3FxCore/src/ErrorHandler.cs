@@ -63,6 +63,22 @@ namespace DAvE3FxCore
 			}
 		}
 
+		/// <summary>
+		/// Reports an error whose source and name are one title.
+		/// </summary>
+		public void ShowError(string errName, string errDesc, Severity errType)
+		{
+			ShowError(errName, errName, errDesc, errType);
+		}
+
+		/// <summary>
+		/// Reports an error of kind Severity.Error.
+		/// </summary>
+		public void ShowError(string errSrc, string errName, string errDesc)
+		{
+			ShowError(errSrc, errName, errDesc, Severity.Error);
+		}
+
 		public void ClearError()
 		{
 			try

@@ -442,6 +442,8 @@ namespace QuataRel
       dsxpDockWindowPositionInnerBottom = 8
    }
 
+#if QUATAREL_SHORT_HOTKEYS
+   // HotKeyCodeConstants and HotKeyModifierConstants are built from QuataRel.3.cs, the fuller copy.
    public enum HotKeyCodeConstants
    {
       /// <summary>
@@ -537,4 +539,5 @@ namespace QuataRel
       dsxpHotKeyModifierExt = 8,
       dsxpHotKeyModifierShift = 4
    }
+#endif
 }

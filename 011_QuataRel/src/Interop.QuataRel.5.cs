@@ -1374,7 +1374,6 @@ namespace QuataRel {
     ///_IClientEvents_ResizeEventHandler Delegate
     ///</summary>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IClientEvents_ResizeEventHandler();
     
     [Guid("E9CB52F7-8F4B-46E0-920F-826A26F9580F")]
@@ -1444,34 +1443,29 @@ namespace QuataRel {
     ///_ICommandBarMenuBarEvents_ContextClickEventHandler Delegate
     ///</summary>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _ICommandBarMenuBarEvents_ContextClickEventHandler([In()] ContextTypeConstants ContextType, [In()] [MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
     
     /// <summary>
     ///_ICommandBarMenuBarEvents_DblClickEventHandler Delegate
     ///</summary>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _ICommandBarMenuBarEvents_DblClickEventHandler([In()] [MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
     
     /// <summary>
     ///_ICommandBarMenuBarEvents_DockEventHandler Delegate
     ///</summary>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _ICommandBarMenuBarEvents_DockEventHandler();
     
     /// <summary>
     ///_ICommandBarMenuBarEvents_FloatEventHandler Delegate
     ///</summary>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _ICommandBarMenuBarEvents_FloatEventHandler();
     
     /// <summary>
     ///_ICommandBarMenuBarEvents_HideEventHandler Delegate
     ///</summary>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _ICommandBarMenuBarEvents_HideEventHandler([In()] VisibleStateChangedConstants Reason);
 }

@@ -138,7 +138,7 @@ internal sealed partial class _ICustomizeImageEditEvents_EventProvider : _ICusto
 
     public void Dispose()
     {
-        this.Finalize();
+        typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
         GC.SuppressFinalize(this);
     }
 }
@@ -464,7 +464,7 @@ internal sealed partial class _ICommandMRUFileListEvents_EventProvider : _IComma
 
     public void Dispose()
     {
-        this.Finalize();
+        typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
         GC.SuppressFinalize(this);
     }
 }
@@ -856,7 +856,7 @@ internal sealed partial class _ICommandToolButtonEvents_EventProvider : _IComman
 
     public void Dispose()
     {
-        this.Finalize();
+        typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
         GC.SuppressFinalize(this);
     }
 }

@@ -5,90 +5,89 @@ namespace QuataRel
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// TypeLibType 0x10 is TypeLibTypeFlags.FHidden, which marks the delegate hidden in the type
-    /// library, and ComVisible(false) keeps it out of any export back to COM. Each delegate mirrors
+    /// ComVisible(false) keeps these delegates out of any export back to COM. Each delegate mirrors
     /// the parameter list of one source event, so a handler must take exactly these parameters in
     /// this order.
     /// </summary>
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_DocumentWindowHideEventHandler([In, MarshalAs(UnmanagedType.Interface)] DocumentWindow DocumentWindow, [In] VisibleStateChangedConstants Reason);
 
     /// <summary>
     /// This is the pre-event form of the Hide handler above: the same arguments plus CancelDefault,
     /// an interface reference the handler can write through.
     /// </summary>
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_DocumentWindowHidingEventHandler([In, MarshalAs(UnmanagedType.Interface)] DocumentWindow DocumentWindow, [In] VisibleStateChangedConstants Reason, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_DocumentWindowResizeEventHandler([In, MarshalAs(UnmanagedType.Interface)] DocumentWindow DocumentWindow);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_DocumentWindowScrollHorizontalEventHandler([In, MarshalAs(UnmanagedType.Interface)] DocumentWindow DocumentWindow);
 
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_DocumentWindowScrollVerticalEventHandler([In, MarshalAs(UnmanagedType.Interface)] DocumentWindow DocumentWindow);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_DocumentWindowShowEventHandler([In, MarshalAs(UnmanagedType.Interface)] DocumentWindow DocumentWindow, [In] VisibleStateChangedConstants Reason);
 
     /// <summary>
     /// This is the pre-event form of Show, and like Hiding it adds CancelDefault after Reason.
     /// </summary>
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_DocumentWindowShowingEventHandler([In, MarshalAs(UnmanagedType.Interface)] DocumentWindow DocumentWindow, [In] VisibleStateChangedConstants Reason, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_PopupWindowAfterResizeEventHandler([In, MarshalAs(UnmanagedType.Interface)] PopupWindow PopupWindow);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_PopupWindowBeforeResizeEventHandler([In, MarshalAs(UnmanagedType.Interface)] PopupWindow PopupWindow);
 
     /// <summary>
     /// The popup ContextClick takes its arguments in the order window, hit, context type, then
     /// CancelDefault. The form-level ContextClick handlers drop only the window argument.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_PopupWindowContextClickEventHandler([In, MarshalAs(UnmanagedType.Interface)] PopupWindow PopupWindow, [In] PopupWindowHitTestConstants Hit, [In] ContextTypeConstants ContextType, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_PopupWindowDblClickEventHandler([In, MarshalAs(UnmanagedType.Interface)] PopupWindow PopupWindow, [In] PopupWindowHitTestConstants Hit, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_PopupWindowHideEventHandler([In, MarshalAs(UnmanagedType.Interface)] PopupWindow PopupWindow, [In] VisibleStateChangedConstants Reason);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_PopupWindowHidingEventHandler([In, MarshalAs(UnmanagedType.Interface)] PopupWindow PopupWindow, [In] VisibleStateChangedConstants Reason, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_PopupWindowResizeEventHandler([In, MarshalAs(UnmanagedType.Interface)] PopupWindow PopupWindow);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_PopupWindowScrollHorizontalEventHandler([In, MarshalAs(UnmanagedType.Interface)] PopupWindow PopupWindow);
 
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_PopupWindowScrollVerticalEventHandler([In, MarshalAs(UnmanagedType.Interface)] PopupWindow PopupWindow);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_PopupWindowShowEventHandler([In, MarshalAs(UnmanagedType.Interface)] PopupWindow PopupWindow, [In] VisibleStateChangedConstants Reason);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_PopupWindowShowingEventHandler([In, MarshalAs(UnmanagedType.Interface)] PopupWindow PopupWindow, [In] VisibleStateChangedConstants Reason, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
     /// <summary>
     /// SystemColorChange and SystemSettingChange take no arguments, so nothing about the change
     /// reaches the handler through the call.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_SystemColorChangeEventHandler();
 
     /// <summary>
     /// Command and CancelDefault are both marshalled as COM interface pointers, not as variants.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_SystemCommandClickEventHandler([In, MarshalAs(UnmanagedType.Interface)] Command Command, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDockStudioEvents_SystemSettingChangeEventHandler();
 
     /// <summary>
@@ -160,65 +159,65 @@ namespace QuataRel
     /// member of the same name in that interface, without the window argument the studio-level
     /// handlers take.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_ActivateEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_AfterResizeEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_BeforeResizeEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_CollapseEventHandler();
 
     /// <summary>
     /// The parameter order is Hit, ContextType, then CancelDefault, the same as ContextClick at
     /// DispId 9.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_ContextClickEventHandler([In] DockWindowHitTestConstants Hit, [In] ContextTypeConstants ContextType, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_DblClickEventHandler([In] DockWindowHitTestConstants Hit, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_DeactivateEventHandler();
 
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_DockEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_EnterFocusEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_ExitFocusEventHandler();
 
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_ExpandEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_FloatEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_HideEventHandler([In] VisibleStateChangedConstants Reason);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_HidingEventHandler([In] VisibleStateChangedConstants Reason, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_ResizeEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_ScrollHorizontalEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_ScrollVerticalEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_ShowEventHandler([In] VisibleStateChangedConstants Reason);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDockWindowFormEvents_ShowingEventHandler([In] VisibleStateChangedConstants Reason, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
     /// <summary>
@@ -270,52 +269,52 @@ namespace QuataRel
     /// These are delegates for _IDocumentWindowFormEvents. There are no Dock, Float, Collapse or
     /// Expand handlers, which matches the interface above.
     /// </summary>
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_ActivateEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_AfterResizeEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_BeforeResizeEventHandler();
 
     /// <summary>
     /// Hit is DocumentWindowHitTestConstants, not the dock window type used by the matching dock
     /// delegate.
     /// </summary>
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_ContextClickEventHandler([In] DocumentWindowHitTestConstants Hit, [In] ContextTypeConstants ContextType, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_DblClickEventHandler([In] DocumentWindowHitTestConstants Hit, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_DeactivateEventHandler();
 
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_EnterFocusEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_ExitFocusEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_HideEventHandler([In] VisibleStateChangedConstants Reason);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_HidingEventHandler([In] VisibleStateChangedConstants Reason, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_ResizeEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_ScrollHorizontalEventHandler();
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_ScrollVerticalEventHandler();
 
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_ShowEventHandler([In] VisibleStateChangedConstants Reason);
 
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IDocumentWindowFormEvents_ShowingEventHandler([In] VisibleStateChangedConstants Reason, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean CancelDefault);
 }

@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// Parameterless, matching Click; ComVisible(false) keeps it out of exported type libraries.
     /// </summary>
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _ICommandStaticEvents_ClickEventHandler();
 }

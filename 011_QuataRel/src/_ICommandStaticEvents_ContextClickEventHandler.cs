@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// Parameters must match ContextClick exactly so a sink can forward them.
     /// </summary>
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _ICommandStaticEvents_ContextClickEventHandler([In] ContextTypeConstants ContextType, [MarshalAs(UnmanagedType.Interface), In] EventBoolean CancelDefault);
 }

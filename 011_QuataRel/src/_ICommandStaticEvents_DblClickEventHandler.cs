@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// Same parameter list as DblClick; CancelDefault stays an interface pointer.
     /// </summary>
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _ICommandStaticEvents_DblClickEventHandler([MarshalAs(UnmanagedType.Interface), In] EventBoolean CancelDefault);
 }

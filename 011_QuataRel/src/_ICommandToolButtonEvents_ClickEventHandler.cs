@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// Parameterless, matching Click; hidden and not exposed to COM.
     /// </summary>
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _ICommandToolButtonEvents_ClickEventHandler();
 }

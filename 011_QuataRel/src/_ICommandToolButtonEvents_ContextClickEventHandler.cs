@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// Parameters must match ContextClick so arguments forward unchanged.
     /// </summary>
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _ICommandToolButtonEvents_ContextClickEventHandler([In] ContextTypeConstants ContextType, [MarshalAs(UnmanagedType.Interface), In] EventBoolean CancelDefault);
 }

@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// Same single CancelDefault parameter as DblClick on the interface.
     /// </summary>
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _ICommandToolButtonEvents_DblClickEventHandler([MarshalAs(UnmanagedType.Interface), In] EventBoolean CancelDefault);
 }

@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// HighlightState is passed by value as the enum, matching Highlight.
     /// </summary>
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _ICommandToolButtonEvents_HighlightEventHandler([In] CommandHighlightStateConstants HighlightState);
 }

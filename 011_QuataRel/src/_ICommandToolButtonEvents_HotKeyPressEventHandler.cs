@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// Both arguments stay interface pointers, matching the HotKeyPress declaration.
     /// </summary>
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _ICommandToolButtonEvents_HotKeyPressEventHandler([MarshalAs(UnmanagedType.Interface), In] HotKey HotKey, [MarshalAs(UnmanagedType.Interface), In] EventBoolean CancelDefault);
 }

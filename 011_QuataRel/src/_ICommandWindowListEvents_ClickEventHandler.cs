@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// Parameterless, matching Click; ComVisible(false) keeps it out of COM.
     /// </summary>
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _ICommandWindowListEvents_ClickEventHandler();
 }

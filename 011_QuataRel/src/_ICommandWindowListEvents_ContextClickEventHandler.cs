@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// Parameters must match ContextClick so a sink can forward them.
     /// </summary>
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _ICommandWindowListEvents_ContextClickEventHandler([In] ContextTypeConstants ContextType, [MarshalAs(UnmanagedType.Interface), In] EventBoolean CancelDefault);
 }

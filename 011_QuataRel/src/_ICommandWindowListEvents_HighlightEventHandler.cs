@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// HighlightState is passed by value, matching Highlight on the interface.
     /// </summary>
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _ICommandWindowListEvents_HighlightEventHandler([In] CommandHighlightStateConstants HighlightState);
 }

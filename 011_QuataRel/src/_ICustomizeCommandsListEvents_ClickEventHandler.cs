@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// Parameterless, matching Click; hidden from COM type library consumers.
     /// </summary>
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _ICustomizeCommandsListEvents_ClickEventHandler();
 }

@@ -5,6 +5,6 @@ namespace QuataRel
     /// <summary>
     /// Parameterless, matching Change; ComVisible(false) keeps it out of COM.
     /// </summary>
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _ICustomizeImageEditEvents_ChangeEventHandler();
 }

@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+
+namespace DAvE3GUI
+{
+	/// <summary>
+	/// The form shown in the dialog pane. It is the MDI parent of the KBS dialogs and of the
+	/// add-ins, which reach the progress cursor through IAccessGUI.
+	/// </summary>
+	public class DialogDisplay : System.Windows.Forms.Form, iDAvE.IAccessGUI
+	{
+		public DialogDisplay()
+		{
+			this.Text = "Dialogs";
+			this.IsMdiContainer = true;
+			this.TopLevel = false;
+			this.FormBorderStyle = FormBorderStyle.None;
+			this.ShowInTaskbar = false;
+		}
+
+		public object ProgressIndicator
+		{
+			get { return ProgressCursorAni.GetCursor(); }
+		}
+	}
+}

@@ -1,0 +1,67 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DAvE3GUI
+{
+	/// <summary>
+	/// Shows that a long job (KBS compression or decompression) is running. It closes only once
+	/// ProcessFinished is set; Close may be called from another thread.
+	/// </summary>
+	public class ProgressBar : System.Windows.Forms.Form
+	{
+		private Label lblMessage = new Label();
+		private System.Windows.Forms.ProgressBar bar = new System.Windows.Forms.ProgressBar();
+		private volatile bool processFinished = false;
+
+		public ProgressBar()
+		{
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.StartPosition = FormStartPosition.CenterScreen;
+			this.ControlBox = false;
+			this.ShowInTaskbar = false;
+			this.ClientSize = new Size(320, 80);
+			lblMessage.SetBounds(10, 10, 300, 20);
+			bar.SetBounds(10, 40, 300, 20);
+			bar.Style = ProgressBarStyle.Marquee;
+			Controls.Add(lblMessage);
+			Controls.Add(bar);
+			this.Shown += delegate { if (processFinished) Close(); };
+		}
+
+		public string Message
+		{
+			set { lblMessage.Text = value; }
+		}
+
+		public string Caption
+		{
+			set { Text = value; }
+		}
+
+		public bool ProcessFinished
+		{
+			get { return processFinished; }
+			set { processFinished = value; }
+		}
+
+		public new void Close()
+		{
+			if (InvokeRequired)
+			{
+				BeginInvoke(new MethodInvoker(base.Close));
+			}
+			else
+			{
+				base.Close();
+			}
+		}
+
+		protected override void OnClosing(CancelEventArgs e)
+		{
+			e.Cancel = !processFinished;
+			base.OnClosing(e);
+		}
+	}
+}
