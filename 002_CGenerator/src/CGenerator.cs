@@ -767,7 +767,7 @@ namespace CGenerator
 
                         }
                     }
-                    else if (CurrLogic == LOGIC.NO)
+                    else if (CurrLogic == LOGIC.YES)
                     {
                         line = sr.ReadLine();
                         for (; oldTop <= ifdefStack.Count && line != null; 
@@ -860,7 +860,7 @@ namespace CGenerator
 
                         }
                     }
-                    else if (imm == LOGIC.NO)
+                    else if (imm == LOGIC.YES)
                     {
                         line = sr.ReadLine();
                         for (; oldTop <= ifdefStack.Count && line != null; 
@@ -939,7 +939,7 @@ namespace CGenerator
 
                         }
                     }
-                    else if (imm == LOGIC.NO)
+                    else if (imm == LOGIC.YES)
                     {
                         line = sr.ReadLine();
                         for (; oldTop <= ifdefStack.Count && line != null; 
@@ -1806,10 +1806,12 @@ namespace CGenerator
         {
             // Removes every '..\' in place and returns the count. For example, '..\..\f.c' returns
             // 2 and leaves 'f.c'.
+            // Both '\' and '/' are taken as separators; the path comes back with this platform's.
+            path = path.Replace('\\', Path.DirectorySeparatorChar).Replace('/', Path.DirectorySeparatorChar);
             int retVal = 0;
             while (true)
             {
-                int indx = path.IndexOf("..\\");
+                int indx = path.IndexOf(".." + Path.DirectorySeparatorChar);
                 if (indx < 0)
                 {
                     break;
@@ -1827,7 +1829,7 @@ namespace CGenerator
             CountDoubleDot(ref path);
             while (true)
             {
-                int indx = path.IndexOf(".\\");
+                int indx = path.IndexOf("." + Path.DirectorySeparatorChar);
                 if (indx < 0)
                 {
                     break;
@@ -1847,7 +1849,9 @@ namespace CGenerator
             // which is why every caller copies rootPath back into its own variable. Example:
             // rootPath C:\prj\a.xml with filePath true gives C:\src\f.c for relPath ..\src\f.c,
             // and C:\prj\src\f.c for relPath src\f.c.
-            String rPath = rootPath;
+            // Both '\' and '/' are taken as separators; the result uses this platform's.
+            String sep = Path.DirectorySeparatorChar.ToString();
+            String rPath = rootPath.Replace("\\", sep).Replace("/", sep);
             String rrPath = relPath;
             int indx, final;
             if (filePath)
@@ -1858,7 +1862,7 @@ namespace CGenerator
                 final = rPath.LastIndexOf(".");
                 if (final >= 0)
                 {
-                    indx = rPath.LastIndexOf("\\");
+                    indx = rPath.LastIndexOf(sep);
                     if (indx < 0)
                     {
                         // A dotted rootPath with no backslash cannot be split, so false is
@@ -1866,13 +1870,13 @@ namespace CGenerator
                         return false;
                     }
                     rPath = rPath.Remove(indx, (rPath.Length - indx));
-                    rPath += "\\";
+                    rPath += sep;
                 }
             }
             // Path Format .\somename.txt or ..\..\somename.txt
             int doubleDot = CountDoubleDot(ref rrPath);
             RemoveSingleDot(ref rrPath);
-            indx = rPath.LastIndexOf("\\");
+            indx = rPath.LastIndexOf(sep);
             if (indx == rPath.Length - 1)
             {
                 // The extra step removes the trailing backslash itself before any parent segment.
@@ -1882,10 +1886,10 @@ namespace CGenerator
                 // Self Excluding
                 while (true)
                 {
-                    indx = rPath.LastIndexOf("\\");
+                    indx = rPath.LastIndexOf(sep);
                     if (indx < 0 || doubleDot <= 0)
                     {
-                        rPath = rPath + "\\" + rrPath;
+                        rPath = rPath + sep + rrPath;
                         break;
                     }
                     rPath = rPath.Remove(indx, rPath.Length - indx);
@@ -1899,7 +1903,7 @@ namespace CGenerator
                 // any '..\' makes this fail with rootPath unchanged.
                 if (doubleDot <= 0)
                 {
-                    rPath = rPath + "\\" + rrPath;
+                    rPath = rPath + sep + rrPath;
                     rootPath = rPath;
                 }
                 else
@@ -1911,7 +1915,7 @@ namespace CGenerator
             {
                 if (doubleDot <= 0)
                 {
-                    rPath = rPath + "\\" + rrPath;
+                    rPath = rPath + sep + rrPath;
                     rootPath = rPath;
                 }
                 else
@@ -1919,13 +1923,13 @@ namespace CGenerator
                     // A root without a trailing backslash gets one appended so the same strip loop
                     // applies; its first pass removes only that backslash.
                     doubleDot++;
-                    rPath = rPath + "\\";
+                    rPath = rPath + sep;
                     while (true)
                     {
-                        indx = rPath.LastIndexOf("\\");
+                        indx = rPath.LastIndexOf(sep);
                         if (indx < 0 || doubleDot <= 0)
                         {
-                            rPath = rPath + "\\" + rrPath;
+                            rPath = rPath + sep + rrPath;
                             break;
                         }
                         rPath = rPath.Remove(indx, rPath.Length - indx);

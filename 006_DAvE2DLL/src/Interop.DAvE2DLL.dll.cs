@@ -398,7 +398,7 @@ namespace DAvE2DLL
     [global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("DAvE2DLL.__DAvEInterOp\0\0")]
     [global::System.Runtime.InteropServices.GuidAttribute("05D1E780-F763-42B7-8560-DB93D417B7FF")]
     [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    public class DAvEInterOpClass : _DAvEInterOp, DAvEInterOp, __DAvEInterOp_Event
+    public partial class DAvEInterOpClass : _DAvEInterOp, DAvEInterOp, __DAvEInterOp_Event
     {
         /// <summary>
         /// All string arguments in this class are marshalled as BSTR. The bool results carry the

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using DAvE3FxCore.UserProfileManagement;
 using System.Windows.Forms;
 using System.Threading;
 

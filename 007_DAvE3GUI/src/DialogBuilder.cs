@@ -973,7 +973,7 @@ namespace DAvE3GUI
 		{
 			try
 			{
-				EventInfo eventInfo = con.GetType().GetEvent(evt); 
+				System.Reflection.EventInfo eventInfo = con.GetType().GetEvent(evt); 
 				// Every named event is routed to the dialog's HandleCustomEvent. If its signature
 				// does not fit the event type, the error is reported and the control is still
 				// added.
@@ -983,6 +983,30 @@ namespace DAvE3GUI
 			catch(Exception e)
 			{
 				WorkspaceMgr.Instance.ErrHandler.ShowError("DialogBuilder", "SetEvent", e.Message, Severity.Error);
+			}
+		}
+
+		/// <summary>
+		/// Puts the dialog's menu on its toolbar: one button a MenuItem, whose Tag carries the
+		/// command that ds_CommandClick sends back as "MenuClick".
+		/// </summary>
+		public void CreateMenu(KBSDialog dlg, string menuXml, iDAvE.Project prj)
+		{
+			try
+			{
+				XmlDocument menuDoc = new XmlDocument();
+				menuDoc.LoadXml(menuXml);
+				foreach (XmlElement item in menuDoc.SelectNodes("/Menu/MenuItem"))
+				{
+					QuataRel.CommandToolButton btn = dlg.ds.Commands.AddToolButton(item.GetAttribute("Name"), item.GetAttribute("Caption"), null, "DialogMenu", null);
+					btn.Tag = item.GetAttribute("Command");
+					dlg.oBar.Controls.Add(item.GetAttribute("Name"), -1);
+				}
+				dlg.oBar.Visible = true;
+			}
+			catch(Exception e)
+			{
+				WorkspaceMgr.Instance.ErrHandler.ShowError("DialogBuilder", "CreateMenu", e.Message, Severity.Error);
 			}
 		}
 

@@ -1,7 +1,5 @@
 using System;
 using DAvE3FxCore;
-using DAvE3FxCore.Project;
-using DAvE3GUI.KBTerminal;
 using System.Drawing;
 using System.Collections;
 using System.ComponentModel;

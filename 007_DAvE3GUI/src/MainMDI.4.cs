@@ -385,8 +385,8 @@ namespace DAvE3GUI
                 if (MiniIDEInstance != null && !((Form)MiniIDEInstance).IsDisposed)
                 {
                     // Close the  IDE
-                    Size mide_size = ((Form)MiniIDEInstance).Size;
-                    Point mide_position = ((Form)MiniIDEInstance).Location;
+                    System.Drawing.Size mide_size = ((Form)MiniIDEInstance).Size;
+                    System.Drawing.Point mide_position = ((Form)MiniIDEInstance).Location;
 
                     ((Form)MiniIDEInstance).Close();
 
@@ -506,7 +506,7 @@ namespace DAvE3GUI
                     return;
                 }
 
-                ModuleNode modNode = WorkspaceMgr.Instance.CurSelModule;
+                iDAvE.Module modNode = WorkspaceMgr.Instance.CurSelModule;
 
                 ConfigElem rootElem = new ConfigElem();
                 rootElem.name = prj.ProjectName;
@@ -746,10 +746,8 @@ namespace DAvE3GUI
             try
             {
                 string applnPath ;
-                applnPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)
-                            + "\\" + resources.GetString("UserManualDir") + "\\" + resources.GetString(filePathTag) ;
-                
-                applnPath = applnPath.Replace("file:\\", "");
+                applnPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location),
+                            resources.GetString("UserManualDir"), resources.GetString(filePathTag));
                 if (!File.Exists(applnPath))
                 {
                     throw new ApplicationException("No such file found :" + applnPath);

@@ -91,6 +91,23 @@ namespace DAvE3GUI
                             {
                             }
                             break;
+                        case "SaveWorkspaceAs":
+                            menuSaveWorkspaceAs_Click();
+                            setMenuBarState();
+                            break;
+                        case "SaveProjectAs":
+                            menuSaveProjectAs_Click(WorkspaceMgr.Instance.ActivePrjName);
+                            setMenuBarState();
+                            break;
+                        case "ViewConfigBrowser":
+                            menuViewConfigBrowser_Click(true);
+                            break;
+                        case "ToolsInstallKBS":
+                            menuToolsInstallKBS_Click();
+                            break;
+                        case "ToolsPackKBS":
+                            menuToolsPackKBS_Click();
+                            break;
                         case "CloseWorkspace":
                             try
                             {
@@ -461,6 +478,7 @@ namespace DAvE3GUI
                         }
                         break;
                     case "ToolBarDisplayCfgBrowser":
+                        menuViewConfigBrowser_Click(true);
                         break;
                     case "ToolBarDisplayIDE":
                         try
@@ -481,6 +499,8 @@ namespace DAvE3GUI
                         }
                         break;
                     case "ToolBarSaveWorkSpaceAs":
+                        menuSaveWorkspaceAs_Click();
+                        setMenuBarState();
                         break;
                     case "ToolBarGenerateAll":
                         try

@@ -543,7 +543,7 @@ namespace DAvE3GUI
             // read path from registry
             for (int i = 0; i < 5; i++)
             {				
-                path = Utility.Instance.RegistryR(Utility.Instance.AppRegPath, MruKeyName + i);
+                path = DAvE3FxCore.Utility.Instance.RegistryR(DAvE3FxCore.Utility.Instance.AppRegPath, MruKeyName + i);
                 if (path != null && path  != "") 	
                 {
                     mruList.Add(path);
@@ -628,7 +628,7 @@ namespace DAvE3GUI
             {
                 if (mruList[i] != null && (string)mruList[i] != "")
                     {
-                    Utility.Instance.RegistryW(Utility.Instance.AppRegPath, MruKeyName + i, (string)mruList[counter++]);
+                    DAvE3FxCore.Utility.Instance.RegistryW(DAvE3FxCore.Utility.Instance.AppRegPath, MruKeyName + i, (string)mruList[counter++]);
                     }
             }				
         }

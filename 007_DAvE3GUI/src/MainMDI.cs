@@ -476,6 +476,7 @@ namespace DAvE3GUI
 		private void MainMDI_Load(object sender, System.EventArgs e)
 		{						
 			ProjectCon.AppWin = this;
+			HelpWin.AppWin = this;
 			this.dsDockWndCtrl.Width = this.Width; 
 			// A failure while closing the splash screen is ignored so it cannot stop the main
 			// window from loading.

@@ -269,7 +269,7 @@ namespace DAvE3GUI
             ProjectCon prjCon = (ProjectCon) WorkspaceMgr.Instance.prjControllers [Node.GetHashCode ()];               
             if (prjCon != null && prjCon.refPrj != null && prjCon.refPrj.prj != null)
             {
-               iDAvE.Project refPrj = prjCon.refPrj.prj;
+               iDAvE.IKBSProject refPrj = prjCon.refPrj.prj;
                      
                iDAvE.Module[] modules = refPrj.GetModules ();
                if (modules != null && modules.Length > 0)
@@ -1042,6 +1042,7 @@ namespace DAvE3GUI
 
                   ((QuataRel.CommandBarPopupMenuBar)popMenu.CommandBar).Controls.Add("SetAsCurrentPrj",-1);
                   ((QuataRel.CommandBarPopupMenuBar)popMenu.CommandBar).Controls.Add("Generate",-1);
+                  ((QuataRel.CommandBarPopupMenuBar)popMenu.CommandBar).Controls.Add("About",-1);
                   ((QuataRel.CommandBarPopupMenuBar)popMenu.CommandBar).Controls.Add("CloseProject",-1);
                   ((QuataRel.CommandBarPopupMenuBar)popMenu.CommandBar).Controls.Add("DeleteProject",-1);
                   // Generate is offered only on the active project and Set As Active only on the

@@ -107,10 +107,12 @@ namespace DAvE3FxCore
 		//Convert all single dot occurance if any 
 		public int CountDoubleDot(ref string path)
 		{
+			// Both '\' and '/' are taken as separators; the path comes back with this platform's.
+			path = path.Replace('\\', Path.DirectorySeparatorChar).Replace('/', Path.DirectorySeparatorChar);
 			int rCount = 0;
 			while(true)
 			{
-				int index = path.IndexOf("..\\");
+				int index = path.IndexOf(".." + Path.DirectorySeparatorChar);
 				if(index>=0)
 				{
 					rCount++;
@@ -132,7 +134,7 @@ namespace DAvE3FxCore
 			//Convert all single dot occurance if any 
 			while(true)
 			{
-				int index = path.IndexOf(".\\");
+				int index = path.IndexOf("." + Path.DirectorySeparatorChar);
 				if(index>=0) 
 				{
 					path = path.Remove(index,2);
@@ -148,7 +150,9 @@ namespace DAvE3FxCore
 		// eg. generates d:\prj.pdps from d:\temp\prj.gams\prj.pdps and ..\prj.pdps
 		public bool FormAbsPath(ref string rootPath, ref string relPath, bool filePath)
 		{
-			string absPath = rootPath;
+			// Both '\' and '/' are taken as separators; the result uses this platform's.
+			string sep = Path.DirectorySeparatorChar.ToString();
+			string absPath = rootPath.Replace("\\", sep).Replace("/", sep);
 			string tempRelPath = relPath;
 			int index1;
 
@@ -157,20 +161,20 @@ namespace DAvE3FxCore
 				int index = absPath.LastIndexOf(".");
 				if(index >=0)
 				{
-					index1 = absPath.LastIndexOf("\\");
+					index1 = absPath.LastIndexOf(sep);
 					if(index1 < 0)
 					{
 						return false;
 					}
 					absPath = absPath.Remove(index1, absPath.Length-index1);
-					absPath += "\\";
+					absPath += sep;
 				}
 			}
 
 			int count = CountDoubleDot(ref tempRelPath);
 			RemoveSingleDot(ref tempRelPath);
 
-			index1 = absPath.LastIndexOf("\\");
+			index1 = absPath.LastIndexOf(sep);
 			
 			// root path is of form d:\
 			if(index1 == (absPath.Length - 1))
@@ -178,7 +182,7 @@ namespace DAvE3FxCore
 				count++;
 				while(true)
 				{
-					index1 = absPath.LastIndexOf("\\");							
+					index1 = absPath.LastIndexOf(sep);							
 					if(index1 >=0 && count >0)
 					{
 						absPath = absPath.Remove(index1, absPath.Length - index1);
@@ -187,7 +191,7 @@ namespace DAvE3FxCore
 					else
 					{
 						//append relative path to root path 
-						absPath = absPath + "\\" + tempRelPath;
+						absPath = absPath + sep + tempRelPath;
 						break;
 					}
 				}
@@ -199,7 +203,7 @@ namespace DAvE3FxCore
 				if(count <= 0)
 				{
 					//append relative path to root path 
-					absPath = absPath + "\\" + tempRelPath;
+					absPath = absPath + sep + tempRelPath;
 					rootPath = absPath;			
 				}
 				else
@@ -213,7 +217,7 @@ namespace DAvE3FxCore
 				if(count <= 0)
 				{
 					//append relative path to root path 
-					absPath = absPath + "\\" + tempRelPath;
+					absPath = absPath + sep + tempRelPath;
 					rootPath = absPath;			
 				}
 				else
@@ -224,10 +228,10 @@ namespace DAvE3FxCore
 					count++;
 					// The trailing '\' makes the first pass remove nothing but it. d:\temp\sub
 					// with ..\x gives d:\temp\x.
-					absPath = absPath + "\\";
+					absPath = absPath + sep;
 					while(true)
 					{
-						index1 = absPath.LastIndexOf("\\");							
+						index1 = absPath.LastIndexOf(sep);							
 						if(index1 >=0 && count >0)
 						{
 							absPath = absPath.Remove(index1, absPath.Length - index1);
@@ -236,7 +240,7 @@ namespace DAvE3FxCore
 						else
 						{
 							//append relative path to root path 
-							absPath = absPath + "\\" + tempRelPath;
+							absPath = absPath + sep + tempRelPath;
 							break;
 						}
 					}
@@ -250,8 +254,9 @@ namespace DAvE3FxCore
 		// result is d:\temp\prj.gams
 		public void RemLstEntryFrmPath(string rootPath, ref string remPath)
 		{
-			remPath = rootPath;
-			int index1 = remPath.LastIndexOf("\\");
+			string sep = Path.DirectorySeparatorChar.ToString();
+			remPath = rootPath.Replace("\\", sep).Replace("/", sep);
+			int index1 = remPath.LastIndexOf(sep);
 			
 			// if this is the last char then remove it.
 			if(index1 >=0 && index1 == (remPath.Length - 1))
@@ -259,7 +264,7 @@ namespace DAvE3FxCore
 				remPath = remPath.Remove(index1, 1);
 			}
 			
-			index1 = remPath.LastIndexOf("\\");
+			index1 = remPath.LastIndexOf(sep);
 
 			// remove the last "\"
 			if(index1 >=0)
@@ -370,6 +375,12 @@ namespace DAvE3FxCore
 			{
 				// With Program Files on C:, the default becomes C:\Temp, because Root ends in '\'.
 				sPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles);
+				// Where the platform has no Program Files folder (Mono gives ""), the temp folder is
+				// the default.
+				if (sPath == string.Empty)
+				{
+					return Path.GetTempPath().TrimEnd(Path.DirectorySeparatorChar);
+				}
 				DirectoryInfo dirInfo = new DirectoryInfo(sPath); 
 				sPath = dirInfo.Root.ToString() + "Temp";							
 			}

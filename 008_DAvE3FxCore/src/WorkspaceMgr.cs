@@ -759,6 +759,9 @@ namespace DAvE3FxCore
 			try
 			{
 				wrtFileStream = GetFileStream (CurSlnPath + curSlnName + ".davws", true);
+				// The workspace file is written here, so SaveProject below must not reopen the shared
+				// stream under this writer to write it again.
+				this.curWSSavedOnce = true;
 				XmlTextWriter mappingStream = new XmlTextWriter (wrtFileStream, null);
 				mappingStream.Formatting = Formatting.Indented;
 				mappingStream.Indentation = 10;
@@ -1938,6 +1941,7 @@ namespace DAvE3FxCore
 					foreach (IGenerator generator in prjToGen.Generators)
 					{						
 						retValue = generator.Generate (dorbedexPrjName, srcDir, prjToGen, node.ndInfo.kbsInfo.genInfos[tCnt].GetArgsList ());
+						tCnt++;
 						if (retValue.retVal != RetStatus.RET_SUCCESS)
 						{
 							retStatus = retValue.errMessage;

@@ -117,7 +117,7 @@ namespace SPGKBSHdlr
 		//Gets the KBS Name 
 		private string GetKBSName(string kbspath)
 		{
-			char[] delimiter ={'\\'};
+			char[] delimiter ={'\\', '/'};
 			string kbsname = "";
 			foreach(string tmpstr in kbspath.Split(delimiter))
 				kbsname = tmpstr;
@@ -615,14 +615,15 @@ namespace SPGKBSHdlr
 					return false;
 				if(ar1.Length != ar2.Length)
 					return false;
-				for(int i =1; i<= ar1.Length;i++)
+				for(int i =0; i< ar1.GetLength(0);i++)
 				{
-					if(ar1.GetValue(i,1).ToString() != ar2.GetValue(i,1).ToString())
+					if(Convert.ToString(ar1.GetValue(i,0)) != Convert.ToString(ar2.GetValue(i,0)))
 						return false;
 				}
 			}
 			catch
 			{
+				return false;
 			}
 			return true;
 		}
@@ -741,7 +742,7 @@ namespace SPGKBSHdlr
 										// is read from the sheet "Vars_" + dialog name. The list
 										// just read is compared with the cached one, and a new
 										// list is stored in guiDef under the control name.
-										System.Array originalOptions = guiDef[newguiDef.GetValue(i, 1).ToString()] as System.Array;
+										System.Array originalOptions = guiDef[newguiDef.GetValue(i, 0).ToString()] as System.Array;
 										string exlOptName = newguiDef.GetValue(i, j).ToString();
                                         SpreadsheetGear.IRange OptionRng = spgBook.Worksheets["Vars_" + dialogName].Cells[exlOptName];
 										System.Array newOptions = ConvertToSystemArray(OptionRng);
@@ -1003,8 +1004,8 @@ namespace SPGKBSHdlr
 				catch
 				{
 				}
-				// get the value of format range
-				if (format == null)
+				// get the value of format range; a format other than "X" stores the value typed
+				if (format == null || (format.Value as string) != "X")
 				{
 					try
 					{
@@ -1054,7 +1055,7 @@ namespace SPGKBSHdlr
 						}
 					}
 				}
-				else if ((string)format.Value == "X")
+				else
 				{
 					if(val == null)
 					{
@@ -1760,11 +1761,14 @@ namespace SPGKBSHdlr
 				// the previous row.
 				SpreadsheetGear.IRange desRng = spgBook.Worksheets[DataSheetName].Cells[destTableName];
 
-                key = InRng[i, 0].Value.ToString();
+                key = Convert.ToString(InRng[i, 0].Value);
+				// A row with an empty key holds no record.
+				if (key == string.Empty)
+					continue;
 				data = new string[InRng.Columns.Count];
 				for (int j = 0; j < desRng.Columns.Count; j ++)
 				{
-					data[j] = InRng[i, j].Value.ToString();
+					data[j] = Convert.ToString(InRng[i, j].Value);
 				}
 				SetDBData(desRng, key, data, true); 
 			}
@@ -1790,7 +1794,7 @@ namespace SPGKBSHdlr
 			{
 				for (int col = 0; col <  InRng.Columns.Count; col ++)
 				{
-					rngData[row, col] = InRng.Cells[row, col].Value.ToString();
+					rngData[row, col] = Convert.ToString(InRng.Cells[row, col].Value);
 				}
 			}
 			return rngData;

@@ -4,8 +4,6 @@ namespace ControlPanel
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using DApp;
-	using Platform;
 
 	/// <summary>
 	/// Summary description for MotorControlPanel.

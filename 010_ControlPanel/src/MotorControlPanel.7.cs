@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using MotorControlPanel.IControlBase;
 using System.Collections.Generic;
-using MotorControlPanel.Packet;
 
 namespace ControlPanel
 {

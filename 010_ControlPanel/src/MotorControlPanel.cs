@@ -9,7 +9,6 @@ using MotorControlPanel.IControlBase.Xml;
 using MotorControlPanel.IControlBase.Programmer;
 using System.Drawing.Drawing2D;
 using System.Collections.Generic;
-using MotorControlPanel.IControlBase.Conversion;
 
 namespace ControlPanel
 {

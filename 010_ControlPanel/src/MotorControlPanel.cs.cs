@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.IO;
-using MotorControlPanel.IControlBase.Controller;
 using MotorControlPanel.IControlBase;
 using MotorControlPanel.IControlBase.Programmer;
 using System.Reflection;

@@ -1,8 +1,9 @@
 namespace ControlPanel
 {
     /// <summary>
-    /// Display labels for the drive parameters. Because they are static readonly rather than const,
-    /// a changed label reaches other assemblies without rebuilding them. All values are distinct.
+    /// Display labels for the drive parameters. Most are static readonly rather than const, so a
+    /// changed label reaches other assemblies without rebuilding them; the few used as switch case
+    /// labels are const. All values are distinct apart from the const aliases SPEED and ROTANGCAL.
     /// </summary>
     public class TAGTABLE
     {
@@ -13,7 +14,8 @@ namespace ControlPanel
         public static readonly string STARTDUTYCYCLE = "Start Duty Cycle";
         public static readonly string DUTYCYCLE = "Duty Cycle";
         public static readonly string STARTFREQ = "Start Frequency";
-        public static readonly string RTRANGCAL = "Rotor Angle Calibration";
+        public const string RTRANGCAL = "Rotor Angle Calibration";
+        public const string ROTANGCAL = RTRANGCAL;
         public static readonly string RAMPCTE = "Ramp Cte";
         public static readonly string SPDMAXREF = "Speed Maximum Reference";
         public static readonly string POSPROPGAIN = "Position Proportional Gain";
@@ -34,9 +36,10 @@ namespace ControlPanel
         public static readonly string SPDREF = "Speed Reference";
         public static readonly string SPDENDREF = "Speed End Reference";
         public static readonly string SPDSTRTREF = "Speed Start Reference";
-        public static readonly string SPDCC6X = "Speed";
-        public static readonly string CURRENT = "Current";
-        public static readonly string STATUSWORD = "Status Word";
+        public const string SPDCC6X = "Speed";
+        public const string SPEED = SPDCC6X;
+        public const string CURRENT = "Current";
+        public const string STATUSWORD = "Status Word";
         public static readonly string TRAP_RESET = "Trap Reset";
         public static readonly string KCCONST = "KC Constant";
         public static readonly string KCONST = "K Constant";

@@ -87,5 +87,7 @@ namespace QuataRel
         [DispId(6)]
         public virtual extern void Align(
             [In, Optional, DefaultParameterValue(CommandBarDockSiteConstants.dsxpCommandBarDockSiteDefault)] CommandBarDockSiteConstants DockSite);
+        public virtual extern CommandBarToolBarStyle DefaultToolBarStyle { get; }
+        public virtual extern DockStudio DockStudio { get; }
     }
 }

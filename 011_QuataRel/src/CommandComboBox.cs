@@ -36,6 +36,8 @@ namespace QuataRel
         [DispId(99)]
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern void _Reserved01([In] int Flags);
+        public virtual extern string Name { get; }
+        public virtual extern object Tag { get; set; }
     }
 
     /// <summary>
@@ -134,6 +136,8 @@ namespace QuataRel
         public virtual extern Image get_LargeImage([In, Optional, DefaultParameterValue(CommandImageIndexConstants.dsxpCommandImageIndexNormal)] CommandImageIndexConstants Index);
         [DispId(17)]
         public virtual extern void set_LargeImage([In, Optional, DefaultParameterValue(CommandImageIndexConstants.dsxpCommandImageIndexNormal)] CommandImageIndexConstants Index, [In, MarshalAs(UnmanagedType.Interface)] Image ppVal);
+        public virtual extern string Name { get; }
+        public virtual extern object Tag { get; set; }
     }
 
     /// <summary>
@@ -158,6 +162,8 @@ namespace QuataRel
         [DispId(99)]
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern void _Reserved01([In] int Flags);
+        public virtual extern string Name { get; }
+        public virtual extern object Tag { get; set; }
     }
 
     /// <summary>
@@ -313,5 +319,7 @@ namespace QuataRel
         [DispId(99)]
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern void _Reserved01([In] int Flags);
+        public virtual extern string Name { get; }
+        public virtual extern object Tag { get; set; }
     }
 }

@@ -68,5 +68,9 @@ namespace QuataRel
 
         [DispId(17)]
         public virtual extern void set_LargeImage([In, Optional, DefaultParameterValue(CommandImageIndexConstants.dsxpCommandImageIndexNormal)] CommandImageIndexConstants Index, [In, MarshalAs(UnmanagedType.Interface)] Image ppVal);
+        public virtual extern string Name { get; }
+        public virtual extern object Tag { get; set; }
+        public virtual extern CommandBar CommandBar { get; }
+        public virtual extern bool Enabled { get; set; }
     }
 }

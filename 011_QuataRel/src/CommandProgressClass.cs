@@ -23,5 +23,7 @@ namespace QuataRel
 
         [DispId(98), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern CommandBarControl _CopyTo([In, MarshalAs(UnmanagedType.Interface)] CommandBar CommandBar, [In] int BeforeIndex = -1);
+        public virtual extern string Name { get; }
+        public virtual extern object Tag { get; set; }
     }
 }

@@ -114,5 +114,7 @@ namespace QuataRel
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		void set_LargeImage([Optional] [In] [DefaultParameterValue(CommandImageIndexConstants.dsxpCommandImageIndexNormal)] CommandImageIndexConstants Index, [In] [MarshalAs(UnmanagedType.Interface)] Image ppVal);
+		CommandBar CommandBar { get; }
+		bool Enabled { get; set; }
 	}
 }

@@ -15,5 +15,6 @@ namespace QuataRel {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(3)]
         void Size([In] float Width, [In] float Height);
+        float Width { get; set; }
     }
 }

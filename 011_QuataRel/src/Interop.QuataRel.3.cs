@@ -72,6 +72,16 @@ namespace QuataRel
       [DispId(29)]
       [MethodImpl(MethodImplOptions.InternalCall)]
       public virtual extern void Drag();
+      public virtual extern DockWindowDockStateConstants DockState { get; set; }
+      public virtual extern bool Visible { get; set; }
+      public virtual extern Size DockedSize { get; }
+      public virtual extern Size Size { get; }
+      public virtual extern event _IDockWindowFormEvents_HidingEventHandler Hiding;
+      public virtual extern event _IDockWindowFormEvents_HideEventHandler Hide;
+      public virtual extern event _IDockWindowFormEvents_ResizeEventHandler Resize;
+      public virtual extern event _IDockWindowFormEvents_CollapseEventHandler Collapse;
+      public virtual extern event _IDockWindowFormEvents_ExpandEventHandler Expand;
+      public virtual extern event _IDockWindowFormEvents_DblClickEventHandler DblClick;
    }
 
    /// <summary>
@@ -185,6 +195,10 @@ namespace QuataRel
       [MethodImpl(MethodImplOptions.InternalCall)]
       [TypeLibFunc(TypeLibFuncFlags.FHidden)]
       public virtual extern void _Reserved(int Flags);
+      public virtual extern bool CustomizeMode { get; set; }
+      public virtual extern event _IDockStudioEvents_CommandBarContextClickEventHandler CommandBarContextClick;
+      public virtual extern event _IDockStudioEvents_CommandContextClickEventHandler CommandContextClick;
+      public virtual extern event _IDockStudioEvents_ContextClickEventHandler ContextClick;
    }
 
    [ComImport, ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FLicensed | TypeLibTypeFlags.FControl), ComSourceInterfaces("QuataRel._ICustomizeToolBarsListEvents\0\0"), Guid("6AFA89BB-9FEF-42EB-BCF2-7E7C140C46A6")]
@@ -357,9 +371,17 @@ namespace QuataRel
    public enum DockWindowDockStateConstants
    {
       dsxpDockWindowDockStateDocked = 0,
+      dsDockWindowDockStateDocked = 0,
+      dwdsDock = 0,
       dsxpDockWindowDockStateFloating = 1,
+      dmDockStateFloating = 1,
       dsxpDockWindowDockStateCollapsed = 2,
-      dsxpDockWindowDockStateExpanded = 3
+      dsDockWindowDockStateAutoHide = 2,
+      dsxpDockWindowDockStateExpanded = 3,
+      /// <summary>
+      /// Not a state the component reports: a pane set to it is hidden.
+      /// </summary>
+      dsDockStateHidden = 4,
    }
 
    [Guid("97D16ACC-4D10-4EEF-930C-EC1F306B2E96")]

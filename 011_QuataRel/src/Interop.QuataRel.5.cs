@@ -120,6 +120,7 @@ namespace QuataRel {
         [DispId(3)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void Size([In()] float Width, [In()] float Height);
+        public virtual extern float Width { get; set; }
     }
     
     /// <summary>
@@ -1322,6 +1323,7 @@ namespace QuataRel {
         ///dsxpValueFalse
         ///</summary>
         dsxpValueFalse = 0,
+        False = 0,
         
         /// <summary>
         ///dsxpValueTrue

@@ -95,6 +95,9 @@ namespace QuataRel
         Image get_LargeImage([In] CommandImageIndexConstants Index = CommandImageIndexConstants.dsxpCommandImageIndexNormal);
         [DispId(17)]
         void set_LargeImage([In, Optional, DefaultParameterValue(CommandImageIndexConstants.dsxpCommandImageIndexNormal)] CommandImageIndexConstants Index, [In, MarshalAs(UnmanagedType.Interface)] Image ppVal);
+        bool Enabled { get; set; }
+        CommandToolButtonStateConstants State { get; set; }
+        HotKeys HotKeys { get; }
     }
 
     /// <summary>

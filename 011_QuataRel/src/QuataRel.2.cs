@@ -97,6 +97,8 @@ namespace QuataRel
         public virtual extern Image get_LargeImage([In] CommandImageIndexConstants Index = 0);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x11), SpecialName]
         public virtual extern void set_LargeImage([In, DefaultParameterValue(CommandImageIndexConstants.dsxpCommandImageIndexNormal), Optional] CommandImageIndexConstants Index, [In, MarshalAs(UnmanagedType.Interface)] Image ppVal);
+        public virtual extern string Name { get; }
+        public virtual extern object Tag { get; set; }
     }
 
     /// <summary>
@@ -119,6 +121,8 @@ namespace QuataRel
         public virtual extern Image get_Image([In] CommandImageIndexConstants Index = 0);
         [DispId(13), SpecialName, MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void set_Image([In, Optional, DefaultParameterValue(CommandImageIndexConstants.dsxpCommandImageIndexNormal)] CommandImageIndexConstants Index, [In, MarshalAs(UnmanagedType.Interface)] Image ppVal);
+        public virtual extern string Name { get; }
+        public virtual extern object Tag { get; set; }
     }
 
     /// <summary>
@@ -187,6 +191,11 @@ namespace QuataRel
         public virtual extern Image get_LargeImage([In] CommandImageIndexConstants Index = 0);
         [SpecialName, MethodImpl(MethodImplOptions.InternalCall), DispId(0x11)]
         public virtual extern void set_LargeImage([In, DefaultParameterValue(CommandImageIndexConstants.dsxpCommandImageIndexNormal), Optional] CommandImageIndexConstants Index, [In, MarshalAs(UnmanagedType.Interface)] Image ppVal);
+        public virtual extern string Name { get; }
+        public virtual extern object Tag { get; set; }
+        public virtual extern bool Enabled { get; set; }
+        public virtual extern CommandToolButtonStateConstants State { get; set; }
+        public virtual extern HotKeys HotKeys { get; }
     }
 
     /// <summary>
@@ -197,7 +206,11 @@ namespace QuataRel
     public enum CommandToolButtonStateConstants
     {
         dsxpCommandToolButtonStateUnchecked = 0,
-        dsxpCommandToolButtonStateChecked = 1
+        dsCommandToolButtonStateUnchecked = 0,
+        cmdStateDisabled = 0,
+        dsxpCommandToolButtonStateChecked = 1,
+        dsCommandToolButtonStateChecked = 1,
+        cmdStateEnabled = 1,
     }
 
     /// <summary>
@@ -238,5 +251,7 @@ namespace QuataRel
         [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(0x40), DispId(0x62)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern CommandBarControl _CopyTo([In, MarshalAs(UnmanagedType.Interface)] CommandBar CommandBar, [In] int BeforeIndex = -1);
+        public virtual extern string Name { get; }
+        public virtual extern object Tag { get; set; }
     }
 }

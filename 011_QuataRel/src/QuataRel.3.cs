@@ -283,6 +283,7 @@ namespace QuataRel
         dsxpHotKeyCodeEnd = 0x23,
         dsxpHotKeyCodeEnter = 13,
         dsxpHotKeyCodeEscape = 0x1b,
+        dsHotKeyCodeEscape = 0x1b,
         dsxpHotKeyCodeF = 70,
         dsxpHotKeyCodeF1 = 0x70,
         dsxpHotKeyCodeF10 = 0x79,
@@ -356,6 +357,7 @@ namespace QuataRel
         dsxpHotKeyModifierAlt = 4,
         dsxpHotKeyModifierControl = 2,
         dsxpHotKeyModifierNone = 0,
+        dsHotKeyModifierNone = 0,
         dsxpHotKeyModifierShift = 1
     }
 

@@ -132,6 +132,7 @@ namespace QuataRel
         [DispId(9999)]
         [TypeLibFunc(64)]
         void _Reserved(int Flags);
+        bool CustomizeMode { get; set; }
     }
     
     [Guid("847C32F4-4055-4869-B780-806A86EDE49F")]
@@ -168,6 +169,10 @@ namespace QuataRel
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(29)]
         void Drag();
+        DockWindowDockStateConstants DockState { get; set; }
+        bool Visible { get; set; }
+        Size DockedSize { get; }
+        Size Size { get; }
     }
     
     /// <summary>

@@ -47,6 +47,8 @@ namespace QuataRel {
         CommandBarControl _CopyTo(
             [In()] [MarshalAs(UnmanagedType.Interface)] CommandBar CommandBar, 
             [In()] [MarshalAs(UnmanagedType.I4)] [Optional()] [DefaultParameterValue(-1)] int BeforeIndex);
+        string Name { get; }
+        object Tag { get; set; }
     }
     
     /// <summary>
@@ -67,6 +69,9 @@ namespace QuataRel {
         /// </summary>
         [DispId(8)]
         void Reset();
+        CommandBarControls Controls { get; }
+        bool Visible { get; set; }
+        CommandBars CommandBars { get; }
     }
     
     /// <summary>
@@ -176,6 +181,7 @@ namespace QuataRel {
         [DispId(99)]
         [TypeLibFunc(((short)(64)))]
         public virtual extern void _Reserved01([In()] [MarshalAs(UnmanagedType.I4)] int Flags);
+        public virtual extern bool Visible { get; set; }
     }
     
     /// <summary>
@@ -258,6 +264,7 @@ namespace QuataRel {
         dsxpCommandBarCustomizeMenuInherit = -1,
         
         dsxpCommandBarCustomizeMenuNone = 0,
+        None = 0,
         
         dsxpCommandBarCustomizeMenuToolbar = 1,
     }
@@ -338,6 +345,9 @@ namespace QuataRel {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-801)]
         public virtual extern void Delete();
+        public virtual extern CommandBarControls Controls { get; }
+        public virtual extern bool Visible { get; set; }
+        public virtual extern CommandBars CommandBars { get; }
     }
     
     /// <summary>
@@ -379,6 +389,9 @@ namespace QuataRel {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(8)]
         public virtual extern void Reset();
+        public virtual extern CommandBarControls Controls { get; }
+        public virtual extern bool Visible { get; set; }
+        public virtual extern CommandBars CommandBars { get; }
     }
     
     /// <summary>
@@ -416,6 +429,9 @@ namespace QuataRel {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(8)]
         public virtual extern void Reset();
+        public virtual extern CommandBarControls Controls { get; }
+        public virtual extern bool Visible { get; set; }
+        public virtual extern CommandBars CommandBars { get; }
     }
     
     /// <summary>
@@ -453,6 +469,7 @@ namespace QuataRel {
         dsxpCommandBarPositionLeft = 0,
         
         dsxpCommandBarPositionTop = 1,
+        dsCommandBarPositionTop = 1,
         
         dsxpCommandBarPositionRight = 2,
         
@@ -479,6 +496,9 @@ namespace QuataRel {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-801)]
         public virtual extern void Delete();
+        public virtual extern CommandBarControls Controls { get; }
+        public virtual extern bool Visible { get; set; }
+        public virtual extern CommandBars CommandBars { get; }
     }
     
     /// <summary>
@@ -531,6 +551,13 @@ namespace QuataRel {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-801)]
         public virtual extern void Delete();
+        public virtual extern CommandBarControls Controls { get; }
+        public virtual extern bool Visible { get; set; }
+        public virtual extern CommandBars CommandBars { get; }
+        public virtual extern CommandBarToolBarBehaviour Behaviour { get; }
+        public virtual extern event _ICommandBarToolBarEvents_HidingEventHandler Hiding;
+        public virtual extern event _ICommandBarToolBarEvents_ContextClickEventHandler ContextClick;
+        public virtual extern event _ICommandBarToolBarEvents_DblClickEventHandler DblClick;
     }
     
     /// <summary>
@@ -550,6 +577,7 @@ namespace QuataRel {
         [DispId(-512)]
         public virtual extern void let_Font(
             [In()] [MarshalAs(UnmanagedType.Interface)] [ComAliasName("stdole.IFontDisp")] stdole.IFontDisp ppVal);
+        public virtual extern CommandBarCustomizeMenuConstants CustomizeMenu { get; set; }
     }
     
     /// <summary>

@@ -43,7 +43,7 @@ namespace CANControlPanel
         #region connect
         /// <summary>
         /// Toggles the connection. From UNKNOWN or DISCONNECT it initialises and connects; from
-        /// CONNECT or START it disconnects. A native failure throws with the library's error text
+        /// CONNECT, START or STOP it disconnects. A native failure throws with the library's error text
         /// and leaves TgtState unchanged.
         /// </summary>
         public void Connect(string comPort)
@@ -77,7 +77,7 @@ namespace CANControlPanel
                 // A fresh connection reports the trap as handled.
                 ctrap = CTrapHandled.YES;
             }
-            else if (TgtState == TargetState.CONNECT || TgtState == TargetState.START || TgtState == TargetState.UNKNOWN)
+            else if (TgtState == TargetState.CONNECT || TgtState == TargetState.START || TgtState == TargetState.STOP)
             {
                 ret = CANCommAPI.DisConnectTgt();
 
@@ -98,7 +98,7 @@ namespace CANControlPanel
             bool ret = false;
             TargetState state = TargetState.UNKNOWN;
 
-            if (TgtState == TargetState.CONNECT || TgtState == TargetState.START || TgtState == TargetState.UNKNOWN)
+            if (TgtState == TargetState.CONNECT || TgtState == TargetState.START || TgtState == TargetState.STOP || TgtState == TargetState.UNKNOWN)
             {
                 ret = CANCommAPI.DisConnectTgt();
 
@@ -110,7 +110,7 @@ namespace CANControlPanel
                 state = TargetState.DISCONNECT;
             }
 
-            // If TgtState was none of CONNECT, START or UNKNOWN, this reports UNKNOWN with an
+            // If TgtState was none of CONNECT, START, STOP or UNKNOWN, this reports UNKNOWN with an
             // UNKNOWN trap state.
             StateChanged(state, CTrapHandled.UNKNOWN);
         }
@@ -119,8 +119,8 @@ namespace CANControlPanel
 
         #region run
         /// <summary>
-        /// START or CONNECT sends stop, UNKNOWN sends start, and DISCONNECT sends nothing. TgtState
-        /// is not changed here.
+        /// START or CONNECT sends stop, STOP or UNKNOWN sends start, and DISCONNECT sends nothing.
+        /// TgtState is not changed here; the next status frame reports the new state.
         /// </summary>
         public void RunOrStop()
         {
@@ -129,7 +129,7 @@ namespace CANControlPanel
             {
                 CANCommAPI.StopCommand();
             }
-            else if (TgtState == TargetState.UNKNOWN)
+            else if (TgtState == TargetState.STOP || TgtState == TargetState.UNKNOWN)
             {
                 CANCommAPI.StartCommand();
             }

@@ -221,6 +221,7 @@ namespace CANControlPanel
 
 			// Required for Windows Form Designer support
 			InitializeComponent();
+			this.FormClosing += new FormClosingEventHandler(ControlPanel_FormClosing);
 
 			// Controls must exist and the parameter map must be filled before the initial state
 			// handler below runs, because it walks the map.
@@ -1647,29 +1648,47 @@ namespace CANControlPanel
 			// first, and the message is not passed on.
 			if(m.Msg == WM_SYSCOMMAND && (int)m.WParam == SC_CLOSE)
 			{
-				// Set for the duration so that Data_Validation does not cancel the focus moves
-				// below.
-				isControlBoxPressed = true;
-				
-				try
-				{
-					curController.DisConnect();
-					if(graphWindow != null && !graphWindow.IsDisposed)
-						graphWindow.Close();
-				}
-				catch(Exception ex)
-				{
-					ShowMessage(ex.Message,true);
-				}
-
-				tbctl.SelectedIndex = 0;
-				isControlBoxPressed = false;
-				btnExit.Focus();
-				this.Hide();
+				HideOnClose();
 				return;    // Indicate that the message was processed.
 			}
 			
 			base.WndProc(ref m);
+		}
+
+		private void HideOnClose()
+		{
+			// Set for the duration so that Data_Validation does not cancel the focus moves
+			// below.
+			isControlBoxPressed = true;
+			
+			try
+			{
+				curController.DisConnect();
+				if(graphWindow != null && !graphWindow.IsDisposed)
+					graphWindow.Close();
+			}
+			catch(Exception ex)
+			{
+				ShowMessage(ex.Message,true);
+			}
+
+			tbctl.SelectedIndex = 0;
+			isControlBoxPressed = false;
+			btnExit.Focus();
+			this.Hide();
+		}
+
+		/// <summary>
+		/// Mono closes an MDI child from its close box without WM_SYSCOMMAND/SC_CLOSE, so a user
+		/// close is turned into the same hide here.
+		/// </summary>
+		private void ControlPanel_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			if(e.CloseReason == CloseReason.UserClosing)
+			{
+				e.Cancel = true;
+				HideOnClose();
+			}
 		}
 		#endregion CloseBoxPressExitCode
 
@@ -2042,12 +2061,12 @@ namespace CANControlPanel
 			//0.
 			string strdata = tbSCCspdRef.Text;
 			
-			bool error = true;
+			bool error = false;
 			bool scanerror;
 			float fldata=0;
 
 			ParseString(strdata,out scanerror,out fldata);
-			error = (error)? scanerror : error;
+			error = error || scanerror;
 			float tmpData=(float)(Math.Abs(fldata));
 			short DirData=1;
 			// The speed sent is the magnitude of the entry, signed by the current direction. For
@@ -2062,13 +2081,13 @@ namespace CANControlPanel
 				
 			ParseString(strdata,out scanerror,out fldata);
 			data[1] = (short)(GetValue(fldata,(ParamAddress)147,true)-1);
-			error = (error)? scanerror : error;
+			error = error || scanerror;
 
 			//2.
 			strdata = tbSCCspdIntGain.Text;
 			ParseString(strdata,out scanerror,out fldata);
 			data[2] = GetValue(fldata,(ParamAddress)149,true);
-			error = (error)? scanerror : error;
+			error = error || scanerror;
 
 			//3.
 			strdata = tbSCCspdSlewRate.Text;
@@ -2078,47 +2097,47 @@ namespace CANControlPanel
 			// scaled rate of 20 this gives 65536 - 37500 = 28036. The 0x0057 branch reverses the
 			// same formula when reading the value back.
 			data[3] = (short)(Math.Pow(2,16)-((24*Math.Pow(10,6))/(slewRate*32)));
-			error = (error)? scanerror : error;
+			error = error || scanerror;
 
 			//4.
 			strdata = tbSCCIQPropGain.Text;
 			ParseString(strdata,out scanerror,out fldata);
 			data[4] = (short)(GetValue(fldata,(ParamAddress)139,true)-1);
-			error = (error)? scanerror : error;
+			error = error || scanerror;
 
 			//5.
 			strdata = tbSCCIQIntGain.Text;
 				
 			ParseString(strdata,out scanerror,out fldata);
 			data[5] = GetValue(fldata,(ParamAddress)141,true);
-			error = (error)? scanerror : error;
+			error = error || scanerror;
 
 			//6.
 			strdata = tbSCCIQStartUp.Text;
 			ParseString(strdata,out scanerror,out fldata);
 			data[6] = GetValue(fldata,(ParamAddress)56,true);
-			error = (error)? scanerror : error;
+			error = error || scanerror;
 				
 			//7.
 			strdata = tbSCCIQVFConstant.Text;
 				
 			ParseString(strdata,out scanerror,out fldata);
 			data[7] = GetValue(fldata,(ParamAddress)44,true);
-			error = (error)? scanerror : error;
+			error = error || scanerror;
 			
 					
 			//8.
 			strdata = tbSCCIDPropGain.Text;
 			ParseString(strdata,out scanerror,out fldata);
 			data[8] = (short)(GetValue(fldata,(ParamAddress)131,true)-1);
-			error = (error)? scanerror : error;
+			error = error || scanerror;
 
 			//9.
 			strdata = tbSCCIDIntGain.Text;
 					
 			ParseString(strdata,out scanerror,out fldata);
 			data[9] = GetValue(fldata,(ParamAddress)133,true);
-			error = (error)? scanerror : error;
+			error = error || scanerror;
 
 			if(error)
 			{
@@ -2376,6 +2395,13 @@ namespace CANControlPanel
 		//Created function for CAN Callback call.
 		public void CallBackFunction(ref CAN_DATA_FRAME can_data)
 		{
+			// The adapter calls from its own thread: the frame is handled on the UI thread.
+			if(InvokeRequired)
+			{
+				CAN_DATA_FRAME frame = can_data;
+				BeginInvoke((MethodInvoker)delegate { CallBackFunction(ref frame); });
+				return;
+			}
 			int tempData;
 			short tgtData;
 			byte tmpData;

@@ -20,6 +20,9 @@ namespace DAvE_IDE
 
 		public void LogMessage(String message, bool isError)
 		{
+			// A window closed while a build still runs takes no more messages.
+			if(this.IsDisposed)
+				return;
 			if(this.InvokeRequired)
 			{
 				this.BeginInvoke(new MethodInvoker(delegate { LogMessage(message, isError); }));

@@ -210,6 +210,9 @@ namespace DAvE_IDE
 			}
 			makeProcessing=true;
 			compilerLog.Clear();
+			// The build thread's messages reach the log through its window handle, made here on
+			// the window's thread even before the window is shown.
+			IntPtr logHandle=compilerLog.Handle;
 			Thread thread=new Thread(delegate()
 			{
 				int failed=0;
@@ -219,7 +222,7 @@ namespace DAvE_IDE
 						failed++;
 				}
 				compilerLog.LogMessage("========== Build: " + (prjs.Count-failed) + " succeeded, " + failed + " failed ==========", failed>0);
-				if(this.IsHandleCreated)
+				if(this.IsHandleCreated && !this.IsDisposed)
 					this.BeginInvoke(new MethodInvoker(delegate { makeProcessing=false; }));
 				else
 					makeProcessing=false;

@@ -321,7 +321,7 @@ namespace SpreadsheetGear
 				case CellType.Numeric:
 					return cell.NumericCellValue;
 				case CellType.String:
-					return cell.StringCellValue;
+					return string.Copy(cell.StringCellValue);
 				case CellType.Boolean:
 					return cell.BooleanCellValue;
 				case CellType.Error:
@@ -341,7 +341,7 @@ namespace SpreadsheetGear
 						case CellType.Numeric:
 							return cv.NumberValue;
 						case CellType.String:
-							return cv.StringValue;
+							return string.Copy(cv.StringValue);
 						case CellType.Boolean:
 							return cv.BooleanValue;
 						case CellType.Error:

@@ -134,6 +134,24 @@ namespace DAVEDIPSKBSHdlr
         private const string STARTUP_MCU_BITMAP = "STARTUP_MCU_BITMAP";
         #endregion
 
+        /// <summary>
+        /// Takes the engine object opened on the project. Reads the variable map and the control
+        /// overrides from the config file and listens to the engine's VarChanged.
+        /// </summary>
+        public DAVEDIPSKBSProject(DAvE2DLL.DAvEInterOp paraDaveIop, string paraProduct, string paraKbsPath, string paraProjectPath)
+        {
+            daveIop = paraDaveIop;
+            product = paraProduct;
+            daveKbsPath = paraKbsPath;
+            projectPath = paraProjectPath;
+            prevColData = new Hashtable();
+            glbOutVar = new Hashtable();
+            vMap = new Hashtable();
+            GetVarMap();
+            GetCtrlInfo();
+            daveIop.VarChanged += new DAvE2DLL.__DAvEInterOp_VarChangedEventHandler(daveIop_VarChanged);
+        }
+
         #region IKBSProject Members
 
         /// <summary>
@@ -162,7 +180,7 @@ namespace DAVEDIPSKBSHdlr
 
                 // The config file sits next to the KBS file, with the same base name and an .xml
                 // extension: "dir\x.kbs" gives "dir\x.xml".
-                String cfgpath = Path.GetDirectoryName(daveKbsPath) + "\\" + Path.GetFileNameWithoutExtension(daveKbsPath) + CfgFileXtns;
+                String cfgpath = Path.Combine(Path.GetDirectoryName(daveKbsPath), Path.GetFileNameWithoutExtension(daveKbsPath) + CfgFileXtns);
                 // When the file is missing, vMap stays empty and PutVar passes every name to the
                 // engine unchanged.
                 if (File.Exists(cfgpath))
@@ -214,7 +232,7 @@ namespace DAVEDIPSKBSHdlr
 
         public string[] GetRangeList(string dlgname, string range)
         {
-            return null;
+            return new string[0];
         }
 
         public bool Close(bool bSaveProject)
@@ -229,7 +247,7 @@ namespace DAVEDIPSKBSHdlr
                 //Close KBS project
                 daveIop.CloseProject();
                 //release interopt conection
-                if (daveIop != null)
+                if (daveIop != null && System.Runtime.InteropServices.Marshal.IsComObject(daveIop))
                 {
                     // ReleaseComObject drops this wrapper's engine reference. With daveIop null
                     // afterwards, SendEvent returns null and Dispose skips the release.
@@ -311,12 +329,18 @@ namespace DAVEDIPSKBSHdlr
                     m = null;
                     // Each per-module collection is released inside the loop, so engine objects
                     // are not left for the garbage collector.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(nm);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(nm))
+                    {
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(nm);
+                    }
                     nm = null;
                 }
 
 
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(mods);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(mods))
+                {
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(mods);
+                }
                 mods = null;
 
 
@@ -454,6 +478,7 @@ namespace DAVEDIPSKBSHdlr
                     {
                         continue;
                     }
+                    OverRideProps(innerColl, dlgname);
 
                     switch (VariableRegistry.Lookup[controlType])
                     {
@@ -905,7 +930,8 @@ namespace DAVEDIPSKBSHdlr
         }
         private void OverRideProps(VBA.Collection paraCtrl, string paraDlgName)
         {
-            object obj = 1;
+            // Before and After cannot both be given, so After is left out.
+            object obj = System.Reflection.Missing.Value;
             object prop = 2;
 
             // Every ControlInfo entry is scanned. An entry whose dialog and control names both
@@ -1035,6 +1061,7 @@ namespace DAVEDIPSKBSHdlr
                     {
                         continue;
                     }
+                    OverRideProps(innerColl, dlgname);
 
                     switch (VariableRegistry.Tables[controlType])
                     {
@@ -1560,9 +1587,12 @@ namespace DAVEDIPSKBSHdlr
                 name = dlgName = string.Empty;
                 CntlInfoArray = new ArrayList();
 
-                String cfgpath = Path.GetDirectoryName(daveKbsPath) + "\\" + Path.GetFileNameWithoutExtension(daveKbsPath) + CfgFileXtns;
-                // There is no existence check here, so a missing file throws, is reported as
-                // SEVERE, and leaves CntlInfoArray empty.
+                String cfgpath = Path.Combine(Path.GetDirectoryName(daveKbsPath), Path.GetFileNameWithoutExtension(daveKbsPath) + CfgFileXtns);
+                // The file is optional: without it CntlInfoArray stays empty.
+                if (!File.Exists(cfgpath))
+                {
+                    return;
+                }
                 XmlTextReader doc = new XmlTextReader(cfgpath);
                 doc.XmlResolver = null;
                 while (doc.Read())
@@ -1620,7 +1650,10 @@ namespace DAVEDIPSKBSHdlr
 
             if (daveIop != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(daveIop);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(daveIop))
+                {
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(daveIop);
+                }
                 daveIop = null;
             }
             // Forcing a collection and waiting for finalizers frees now any runtime callable
