@@ -23,7 +23,7 @@ regkey() {
 	} > "$dir/values.xml"
 }
 hklm=$MONO_REGISTRY_PATH/LocalMachine
-regkey "$hklm" 'SOFTWARE\Pelrebex Technologies\DAvE Drive' ROOTNDISPATH "$root/build/kbs/"
+regkey "$hklm" 'SOFTWARE\Pelrebex Technologies\DAvE Drive' ROOTNDISPATH "$root/build/kbs/" UNKNOWNICONPATH "$root/build/kbs/Images/blank.png"
 regkey "$hklm" 'SOFTWARE\Pelrebex Technologies\MiniIDE' INSTALLDIR "$root/build/MiniIDE/"
 regkey "$hklm" 'SOFTWARE\MemTool\4.0'
 regkey "$HOME/.mono/registry/CurrentUser" 'SOFTWARE\Pelrebex Technologies\DAvE Drive'

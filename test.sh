@@ -3,6 +3,8 @@
 set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# HKLM of the tests: their own folder, not the machine's registry.
+export MONO_REGISTRY_PATH=$PWD/build/test-registry
 dotnet build Program.sln -nologo -v:q
 dotnet build tests/Tests.csproj -nologo -v:q
 runner=$(ls ${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)

@@ -264,12 +264,11 @@ namespace DAvE3GUI
 		}
 		
 		/// <summary>
-		/// Runs on its own thread; ShowDialog blocks that thread until the form is closed. prbar
-		/// lets the worker close it.
+		/// Runs on its own thread; ShowDialog blocks that thread until the form is closed. The
+		/// worker creates prbar before the thread starts and sets ProcessFinished to close it.
 		/// </summary>
 		private static void ShowCompProgressBar()
 		{
-			prbar = new ProgressBar();
 			prbar.Message      = "Compressing KBS";
             prbar.Caption      = "KBS Compression";
 		    prbar.Cursor       = Cursors.WaitCursor;
@@ -277,7 +276,6 @@ namespace DAvE3GUI
 		}
 		private static void ShowDeCompProgressBar()
 		{
-			prbar = new ProgressBar();
 			prbar.Message      = "Decompressing KBS";
             prbar.Caption      = "KBS Decompression";
 		    prbar.Cursor       = Cursors.WaitCursor;
@@ -361,6 +359,7 @@ namespace DAvE3GUI
             string cabName = outCabFile;
 			string errMessage=new String(' ',256);
             
+			prbar = new ProgressBar();
 			System.Threading.Thread compPgrThread = new System.Threading.Thread(new System.Threading.ThreadStart(CompDecomp.ShowCompProgressBar));
 			compPgrThread.Start();
 			try
@@ -374,13 +373,13 @@ namespace DAvE3GUI
 
 			try
 			{
-                // The progress thread may not have created the form yet.
+                // The progress form closes itself on its own thread once ProcessFinished is set.
                 if(prbar != null)
                 {
 					prbar.ProcessFinished = true;
                     prbar.Close();
                 }
-                compPgrThread.Abort();
+                compPgrThread.Join();
 			}
 			catch
 			{
@@ -432,6 +431,7 @@ namespace DAvE3GUI
 			if(dInf.Exists)
 				System.IO.Directory.Delete(tempDir,true);
 
+			prbar = new ProgressBar();
 			System.Threading.Thread decompPgrThread = new System.Threading.Thread(new System.Threading.ThreadStart(CompDecomp.ShowDeCompProgressBar));
 			decompPgrThread.Start();
 			try
@@ -450,7 +450,7 @@ namespace DAvE3GUI
                     prbar.ProcessFinished = true;
                     prbar.Close();
                 }
-                decompPgrThread.Abort();
+                decompPgrThread.Join();
 			}
 			catch
 			{
@@ -468,6 +468,7 @@ namespace DAvE3GUI
 
 
 			// Shown only after all overwrite prompts are answered, so it does not cover them.
+			prbar = new ProgressBar();
 			decompPgrThread = new System.Threading.Thread(new System.Threading.ThreadStart(CompDecomp.ShowDeCompProgressBar));
 			decompPgrThread.Start();
 			
@@ -480,7 +481,7 @@ namespace DAvE3GUI
                     prbar.ProcessFinished = true;
                     prbar.Close();
                 }
-                decompPgrThread.Abort();
+                decompPgrThread.Join();
 			}
 			catch
 			{
@@ -502,7 +503,7 @@ namespace DAvE3GUI
 			string fName = fInf.Name;
 			string remName = fName.Replace(fInf.Extension,string.Empty);
 	
-			return (Path.GetTempPath()+remName+"\\");
+			return (Path.GetTempPath()+remName+Path.DirectorySeparatorChar);
 		}
 
 

@@ -12,8 +12,8 @@ namespace DAvE3GUI
 		public DialogDisplay()
 		{
 			this.Text = "Dialogs";
-			this.IsMdiContainer = true;
 			this.TopLevel = false;
+			this.IsMdiContainer = true;
 			this.FormBorderStyle = FormBorderStyle.None;
 			this.ShowInTaskbar = false;
 		}

@@ -457,6 +457,7 @@ namespace DAvE3GUI
 			}
 
 			//Add the Category
+			dsPopupMenuCtrl.Categories.Add("CtxtPopupMenu", null);
 			QuataRel.CommandPopupMenu newPopupMenu =  dsPopupMenuCtrl.Commands.AddPopupMenu("CtxtPopupMenu", "&CtxtPopupMenu",null, null, null);
 			try
 			{

@@ -331,9 +331,9 @@ namespace DAvE3GUI
                 kTreeNode.AddDispDelegate(this.dispDelegate);
 
                 tDORBEDEXPrj = tPrjCon.CreateProject(dorbedexPrjName,prjName, prjPath, ref kTreeNode, selected);
-                // The status-bar handler is subscribed after CreateProject returns, so it receives
-                // only updates raised after that point.
-                tPrjCon.KBSStatusBarHdlr += new KBSStatusBar(UpdateStatusBar);
+                // The handlers are subscribed after CreateProject returns, so they receive only
+                // updates raised after that point.
+                SubscribePrjCons();
 
                 this.Cursor = Cursors.Arrow;
             }

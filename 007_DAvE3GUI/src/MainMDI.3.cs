@@ -275,10 +275,7 @@ namespace DAvE3GUI
 								/// project needs to be added is returned from the Open Function.
 								Project parent = null;
 								curPrj = prjCon.OpenProject(prjName, prjPath, ref parent);
-								foreach(ProjectCon prgCons in WorkspaceMgr.Instance.prjControllers.Values)
-								{
-									prgCons.KBSStatusBarHdlr += new KBSStatusBar(UpdateStatusBar);
-								}
+								SubscribePrjCons();
 
 								if (curPrj == null)
 								{
@@ -527,12 +524,7 @@ namespace DAvE3GUI
 					Cursor = ProgressCursorAni.GetCursor();
 					WorkspaceMgr.Instance.prjTrees.Add(extractedFileName, curPrj);
 					WorkspaceMgr.Instance.RegVarChngHdlr(curPrj);
-					prjCon.KBSStatusBarHdlr += new KBSStatusBar(UpdateStatusBar);
-					foreach(ProjectCon prgCons in WorkspaceMgr.Instance.prjControllers.Values)
-					{
-						prgCons.KBSStatusBarHdlr += new KBSStatusBar(UpdateStatusBar);
-					}
-					prjCon.KBSOtherDialogHdlr +=new KBSOtherDialog(ShowOtherKBSDialogs);
+					SubscribePrjCons();
 
 					if(parent != null)
 					{

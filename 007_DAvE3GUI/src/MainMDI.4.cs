@@ -282,7 +282,7 @@ namespace DAvE3GUI
                     DirectoryInfo   chkNDIS = new DirectoryInfo( kbsDst );
                     // The cabinet is unpacked into the parent of the NDIS root directory, with a
                     // trailing backslash added.
-                    kbsDst = chkNDIS.Parent.FullName + "\\";
+                    kbsDst = chkNDIS.Parent.FullName + Path.DirectorySeparatorChar;
                     CompDecomp.UnPackKBS( fileOpenDlg.FileName, kbsDst, out strMessage );
                     
                     // An open packer window is refreshed so it shows the newly installed content.
@@ -572,7 +572,8 @@ namespace DAvE3GUI
 
 		private void OpenAddin(string addinID)
 		{
-			IAddIn addIn = WorkspaceMgr.Instance.GetAddIn(addinID);
+			// The command is "ADDINS.<ID>"; the add-ins are kept under their upper-cased ID.
+			IAddIn addIn = WorkspaceMgr.Instance.GetAddIn(addinID.Substring(addinID.IndexOf('.') + 1).ToUpper());
 			Project    curActPrj = WorkspaceMgr.Instance.CurActiveProject; 
 			addIn.Show(curActPrj );
 		}

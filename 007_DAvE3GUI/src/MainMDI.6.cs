@@ -15,6 +15,21 @@ namespace DAvE3GUI
 	public partial class MainMDI : System.Windows.Forms.Form
 	{
 		/// <summary>
+		/// Subscribes the status bar and the other-KBS-dialog handlers once on every project
+		/// controller, children included.
+		/// </summary>
+		private void SubscribePrjCons()
+		{
+			foreach (ProjectCon pCon in WorkspaceMgr.Instance.prjControllers.Values)
+			{
+				pCon.KBSStatusBarHdlr -= new KBSStatusBar(UpdateStatusBar);
+				pCon.KBSStatusBarHdlr += new KBSStatusBar(UpdateStatusBar);
+				pCon.KBSOtherDialogHdlr -= new KBSOtherDialog(ShowOtherKBSDialogs);
+				pCon.KBSOtherDialogHdlr += new KBSOtherDialog(ShowOtherKBSDialogs);
+			}
+		}
+
+		/// <summary>
 		/// dialognames is a comma-separated list of "project:dialog" pairs, e.g. "P1:Timer,P2:Adc".
 		/// Pieces are not trimmed, so a space after a comma becomes part of the project name. An
 		/// entry without a colon, or one naming a project that is not found, is skipped; any other
@@ -436,10 +451,7 @@ namespace DAvE3GUI
 					}
 
 					//set the Active Project
-					foreach (ProjectCon pCon in WorkspaceMgr.Instance.prjControllers.Values)
-					{
-						pCon.KBSStatusBarHdlr += new KBSStatusBar(UpdateStatusBar);
-					}
+					SubscribePrjCons();
 
 					WorkspaceMgr.Instance.CurActiveProject = newPrj;
 					SetActiveFlag(newPrj);
@@ -601,12 +613,7 @@ namespace DAvE3GUI
 				WorkspaceMgr.Instance.prjOrder.Remove(currentPrjName);
 
 			
-				foreach (ProjectCon pCon in WorkspaceMgr.Instance.prjControllers.Values)
-				{
-					pCon.KBSStatusBarHdlr += new KBSStatusBar(UpdateStatusBar);
-				}
-			
-				prjcon.KBSOtherDialogHdlr += new KBSOtherDialog(ShowOtherKBSDialogs);
+				SubscribePrjCons();
 				prjTreeViewer.RemoveWorkspace();
 				prjTreeViewer.CreateSlnNode(WorkspaceMgr.Instance.CurSlnName);
 		        Project tmpPrj1 = null;
@@ -740,12 +747,7 @@ namespace DAvE3GUI
 				WorkspaceMgr.Instance.prjOrder.Remove(currentPrjName);
 
 			
-				foreach (ProjectCon pCon in WorkspaceMgr.Instance.prjControllers.Values)
-				{
-					pCon.KBSStatusBarHdlr += new KBSStatusBar(UpdateStatusBar);
-				}
-			
-				prjcon.KBSOtherDialogHdlr += new KBSOtherDialog(ShowOtherKBSDialogs);
+				SubscribePrjCons();
 				prjTreeViewer.RemoveWorkspace();
 				prjTreeViewer.CreateSlnNode(WorkspaceMgr.Instance.CurSlnName);
 

@@ -8,8 +8,9 @@ namespace DAvE3GUI
 	public partial class MainMDI
 	{
 		/// <summary>
-		/// The docked panes: the project explorer on the left, the dialog area beside it and the
-		/// error log at the bottom. They are added in this order, so the log pane is GetForm(2).
+		/// The docked panes: the project explorer on the left, the error log at the bottom and the
+		/// dialog area beside the explorer. They are added in this order, so the log pane is
+		/// GetForm(2).
 		/// </summary>
 		private void InitViewWnds()
 		{
@@ -18,10 +19,11 @@ namespace DAvE3GUI
 
 			prjTreeViewerWnd = dsDockWndCtrl.DockWindows.AddForm("ProjectExplorer", "Project Explorer", prjExplorerPic.Image, prjTreeViewer, true, null);
 			prjTreeViewerWnd.Dock(DockWindowPositionConstants.dsxpDockWindowPositionLeft, null);
-			dlgDispWnd = dsDockWndCtrl.DockWindows.AddForm("DialogDisplay", "Dialogs", null, dlgDisplay, true, null);
-			dlgDispWnd.Dock(DockWindowPositionConstants.dsxpDockWindowPositionRight, prjTreeViewerWnd);
 			logViewWnd = dsDockWndCtrl.DockWindows.AddForm("ErrorLog", "Error Log", errorLogPic.Image, logView, true, null);
 			logViewWnd.Dock(DockWindowPositionConstants.dsxpDockWindowPositionBottom, null);
+
+			dlgDispWnd = dsDockWndCtrl.DockWindows.AddForm("DialogDisplay", "Dialogs", null, dlgDisplay, true, null);
+			dlgDispWnd.Dock(DockWindowPositionConstants.dsxpDockWindowPositionRight, prjTreeViewerWnd);
 
 			prjTreeViewerWnd.Hiding += new _IDockWindowFormEvents_HidingEventHandler(PrjTreeViewerWndHiding);
 			prjTreeViewerWnd.Hide += new _IDockWindowFormEvents_HideEventHandler(prjTreeViewerWnd_Hide);

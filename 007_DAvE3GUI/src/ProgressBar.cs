@@ -7,13 +7,14 @@ namespace DAvE3GUI
 {
 	/// <summary>
 	/// Shows that a long job (KBS compression or decompression) is running. It closes only once
-	/// ProcessFinished is set; Close may be called from another thread.
+	/// ProcessFinished is set.
 	/// </summary>
 	public class ProgressBar : System.Windows.Forms.Form
 	{
 		private Label lblMessage = new Label();
 		private System.Windows.Forms.ProgressBar bar = new System.Windows.Forms.ProgressBar();
 		private volatile bool processFinished = false;
+		private Timer closeTimer = new Timer();
 
 		public ProgressBar()
 		{
@@ -27,7 +28,9 @@ namespace DAvE3GUI
 			bar.Style = ProgressBarStyle.Marquee;
 			Controls.Add(lblMessage);
 			Controls.Add(bar);
-			this.Shown += delegate { if (processFinished) Close(); };
+			closeTimer.Interval = 100;
+			closeTimer.Tick += delegate { if (processFinished) base.Close(); };
+			closeTimer.Start();
 		}
 
 		public string Message
@@ -46,16 +49,13 @@ namespace DAvE3GUI
 			set { processFinished = value; }
 		}
 
+		/// <summary>
+		/// May be called from any thread: the form closes itself on its own thread, from its
+		/// timer, once ProcessFinished is set.
+		/// </summary>
 		public new void Close()
 		{
-			if (InvokeRequired)
-			{
-				BeginInvoke(new MethodInvoker(base.Close));
-			}
-			else
-			{
-				base.Close();
-			}
+			processFinished = true;
 		}
 
 		protected override void OnClosing(CancelEventArgs e)

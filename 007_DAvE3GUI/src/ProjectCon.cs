@@ -727,7 +727,7 @@ namespace DAvE3GUI
 								{
 									case iDAvE.Validation.ValidationCode.ErrorCode :
 									{
-										if( tErr.title=="" )
+										if( tErr.title=="" || tErr.title == null)
 											tErr.title = "Error";
 										MessageBox.Show(tErr.message,tErr.title,MessageBoxButtons.OK,MessageBoxIcon.Error);
 										prj.prj.PutVar(cmdarr[1],old);
@@ -765,7 +765,7 @@ namespace DAvE3GUI
 									}
 									case iDAvE.Validation.ValidationCode.InfoCode :
 									{
-										if( tErr.title=="" )
+										if( tErr.title=="" || tErr.title == null)
 											tErr.title = "Information";
 										MessageBox.Show(tErr.message,tErr.title,MessageBoxButtons.OK,MessageBoxIcon.Information);
 										break;
@@ -1437,8 +1437,8 @@ namespace DAvE3GUI
 						// For type "X" the file is <KBSRootDir>\Handlers\XKBSHdlr.dll and the
 						// class is XKBSHdlr.XKBSHdlr. CreateInstance returns null when the class
 						// is missing.
-						string handlerPath = WorkspaceMgr.Instance.KBSRootDir + 
-												@"\Handlers\" + prj.KBSType + "KBSHdlr.dll";
+						string handlerPath = Path.Combine(Path.Combine(WorkspaceMgr.Instance.KBSRootDir,
+							"Handlers"), prj.KBSType + "KBSHdlr.dll");
 						Assembly KBSAssembly = Assembly.LoadFrom( handlerPath );
 						prj.kbs = (iDAvE.IKBS) KBSAssembly.CreateInstance( 
 							prj.KBSType + "KBSHdlr."  + prj.KBSType + "KBSHdlr");
@@ -1845,8 +1845,8 @@ namespace DAvE3GUI
 					}
 					else
 					{
-						string handlerPath = WorkspaceMgr.Instance.KBSRootDir + 
-							@"\Handlers\" + prj.KBSType + "KBSHdlr.dll";
+						string handlerPath = Path.Combine(Path.Combine(WorkspaceMgr.Instance.KBSRootDir,
+							"Handlers"), prj.KBSType + "KBSHdlr.dll");
 						Assembly KBSAssembly = Assembly.LoadFrom( handlerPath );
 						prj.kbs = (iDAvE.IKBS) KBSAssembly.CreateInstance( 
 							prj.KBSType + "KBSHdlr."  + prj.KBSType + "KBSHdlr");
@@ -1950,6 +1950,7 @@ namespace DAvE3GUI
 							tVar.moduleName = var.module;
 							tVar.varLocalName = var.localName;
 							tVar.type = var.inOut;
+							tVar.init = var.init;
 							alist.Add( tVar );
 						}
 						if( alist.Count > 0 )

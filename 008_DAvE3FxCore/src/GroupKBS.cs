@@ -188,6 +188,7 @@ namespace DAvE3FxCore
 									Sink sinkObj = new Sink();
 									sinkObj.varLocalName = locGlobVar.varLocalName;
 									sinkObj.ikbsPrjs.Add(ikbsPrj);
+									sinkObj.localNames[ikbsPrj] = locGlobVar.varLocalName;
 									// Add throws when the global name already has a sink. The
 									// catch below then appends this module to the existing sink,
 									// so one global name fans out to every IN module.
@@ -196,15 +197,14 @@ namespace DAvE3FxCore
 							}
 							catch
 							{
-								// The sink keeps the local name of the first IN variable
-								// registered under that global name. Later modules are written
-								// under that same local name.
+								// Each module of the sink is written under its own local name.
 								Sink sinkObj = (Sink)globVarToSinkMap[locGlobVar.varGlobName];
 								
 								IKBSProject ikbsPrj = (IKBSProject)moduleMap[locGlobVar.moduleName];
 								if(ikbsPrj != null)
 								{
 									sinkObj.ikbsPrjs.Add(ikbsPrj);
+									sinkObj.localNames[ikbsPrj] = locGlobVar.varLocalName;
 								}
 							}
 						}
@@ -256,7 +256,7 @@ namespace DAvE3FxCore
 									{
 										try
 										{
-											Validation validation = sinkIKBSProj.PutVar(sinkObj.varLocalName, locObj);
+											Validation validation = sinkIKBSProj.PutVar((string)sinkObj.localNames[sinkIKBSProj], locObj);
 											// Only SUCCESS and INRANGE count as accepted. Any
 											// other code is reported as a fatal PutVar failure for
 											// that sink, and the loop goes on to the next one.
@@ -300,7 +300,7 @@ namespace DAvE3FxCore
 						{
 							try
 							{
-								Validation validation = destIKBSProj.PutVar(sinkObj.varLocalName, valObj);
+								Validation validation = destIKBSProj.PutVar((string)sinkObj.localNames[destIKBSProj], valObj);
 								if(validation.code != Validation.ValidationCode.SUCCESS && validation.code != Validation.ValidationCode.INRANGE)
 								{
 									throw new Exception("PutVar for Variable - " + sinkObj.varLocalName + " in KBSProject - " + actvKBSPrjName  + " failed.");
@@ -353,12 +353,13 @@ namespace DAvE3FxCore
 	}
 
 	/// <summary>
-	/// The IN side of one global variable: the local name to write and every module that receives
-	/// it.
+	/// The IN side of one global variable: every module that receives it and the local name it is
+	/// written under in each.
 	/// </summary>
 	public class Sink
 	{
 		public string varLocalName;
 		public ArrayList ikbsPrjs = new ArrayList();
+		public Hashtable localNames = new Hashtable();
 	}
 }

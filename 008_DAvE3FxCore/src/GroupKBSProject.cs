@@ -101,10 +101,11 @@ namespace DAvE3FxCore
 
 		private Validation PutVar(Project prj, string varname, object val)
 		{
-			Validation validationObj = new Validation();
-			if(validationObj != null)
+			Validation validationObj = null;
+			// A module answers for itself; the first module that takes the value ends the search.
+			if(prj.projects == null && prj.prj != null && prj.prj != this)
 			{
-				return validationObj;
+				return prj.prj.PutVar(varname, val);
 			}
 			
 			if(prj.projects != null)
@@ -112,7 +113,7 @@ namespace DAvE3FxCore
 				foreach(Project subPrj in prj.projects)
 				{
 					validationObj = PutVar(subPrj, varname, val);
-					if(validationObj != null)
+					if(validationObj != null && validationObj.code == Validation.ValidationCode.OK)
 					{
 						break;
 					}
@@ -135,6 +136,10 @@ namespace DAvE3FxCore
 		private object GetVar(Project prj, string varname)
 		{
 			object varValObj = null;
+			if(prj.projects == null && prj.prj != null && prj.prj != this)
+			{
+				return prj.prj.GetVar(varname);
+			}
 			if(prj.projects != null)
 			{
 				foreach(Project subPrj in prj.projects)

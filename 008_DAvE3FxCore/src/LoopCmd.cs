@@ -77,10 +77,9 @@ namespace DAvE3FxCore
 						bool filePathRel = Boolean.Parse(filePathRelative);
 						if(filePathRel)
 						{
-                            // Example: "C:\\Prj\\Source\\main.c" with ProjectDir "C:\\Prj\\" gives
-                            // "MAIN.C". The result is always upper case, even when the prefix does
-                            // not match.
-                            varMap.Add("FilePath", pathInfo.FullName.ToUpper().Replace(WorkspaceMgr.Instance.CurActiveProject.ProjectDir.ToUpper() + "Source\\".ToUpper(), ""));
+                            // Example: "/Prj/Source/main.c" gives "main.c" when "/Prj/" is the
+                            // ProjectDir of the project being generated.
+                            varMap.Add("FilePath", pathInfo.FullName.Replace(WorkspaceMgr.Instance.genProject.ProjectDir + "Source" + Path.DirectorySeparatorChar, ""));
 						}
 						else
 						{
@@ -133,7 +132,7 @@ namespace DAvE3FxCore
 						bool filePathRel = Boolean.Parse(filePathRelative);
 						if(filePathRel)
 						{
-                            varMap.Add("FilePath", pathInfo.FullName.ToUpper().Replace(WorkspaceMgr.Instance.CurActiveProject.ProjectDir.ToUpper() + "Source\\".ToUpper(), ""));
+                            varMap.Add("FilePath", pathInfo.FullName.Replace(WorkspaceMgr.Instance.genProject.ProjectDir + "Source" + Path.DirectorySeparatorChar, ""));
 						}
 						else
 						{

@@ -90,6 +90,9 @@ namespace DAvE3FxCore
 		
 		//For storing Order in which projects are stored
 		public ArrayList prjOrder = new ArrayList();
+
+		//Project whose files Generate is writing; LoopCmd makes file paths relative to its Source folder
+		public Project genProject = null;
 		
 		/// <summary>
 		/// Set after the first workspace write triggered by a project save. It is separate from
@@ -1110,6 +1113,7 @@ namespace DAvE3FxCore
 			string retStatus = "";
 			actvPrjVarMap.Clear ();
 			prjFileInfos.Clear ();
+			genOutputInfos.Clear ();
 
 			string varVal;
 			ArrayList actualSourceFiles = new ArrayList();
@@ -1129,6 +1133,7 @@ namespace DAvE3FxCore
 				{
 					throw new Exception ("Project - " + dorbedexPrjName + " not found.");
 				}
+				genProject = prjToGen;
 
 				//Remove Variables of Previous Project
 				foreach (VarInfo varInfo in scriptDef.arrayVarInfos)
@@ -1145,7 +1150,7 @@ namespace DAvE3FxCore
 				}
 
 				string dorbedexPrjName1 = prjToGen.ProjectName;
-				string szTargetDir = prjToGen.ProjectDir + @"Source\";
+				string szTargetDir = prjToGen.ProjectDir + "Source" + Path.DirectorySeparatorChar;
 				
 				DirectoryInfo targetDir = Directory.CreateDirectory (szTargetDir);
 				
@@ -1158,7 +1163,7 @@ namespace DAvE3FxCore
 				}
 
 				bool genPrjFileExists = false;
-				string absolutePrjFilePath = prjToGen.ProjectDir + @"Source\" + prjToGen.ProjectName + ".dpr";
+				string absolutePrjFilePath = prjToGen.ProjectDir + "Source" + Path.DirectorySeparatorChar + prjToGen.ProjectName + ".dpr";
 				XmlDocument genPrjXMLDoc = null;
 				// The existing project file is loaded before the generators run, so its custom Var
 				// entries can be merged into the regenerated file.
@@ -1205,10 +1210,9 @@ namespace DAvE3FxCore
 							}
 						}
 
-						// The output names were upper-cased by GenerateUsingExtGens and
-						// GenerateUsingIntGens, so the upper-case ".C" and ".H" match them. For
-						// example, "ADC.C" becomes a source and "ADC.H" a header. A name
-						// containing neither is dropped.
+						// The output names keep their case; each is upper-cased only for the match
+						// against ".C" and ".H". For example, "adc.c" becomes a source and "adc.h"
+						// a header. A name containing neither is dropped.
 						string localVarVal;
 						localVarVal = ".c";
 						localVarVal = localVarVal.ToUpper ();
@@ -1218,11 +1222,11 @@ namespace DAvE3FxCore
 						foreach (object obj in tempList.Values)
 						{
 							varVal = (string)obj;
-							if (varVal.IndexOf (localVarVal) > -1)
+							if (varVal.ToUpper ().IndexOf (localVarVal) > -1)
 							{
 								actualSourceFiles.Add ((string)obj);
 							}
-							else if (varVal.IndexOf (localVarVal1) > -1)
+							else if (varVal.ToUpper ().IndexOf (localVarVal1) > -1)
 							{
 								actualHeaderFiles.Add ((string)obj);
 							}
@@ -1259,8 +1263,8 @@ namespace DAvE3FxCore
 							
 							// The template is written to the _NewFile path, merged into _Temp, and
 							// _Temp then replaces the project file.
-							string szPath1 = prjToGen.ProjectDir + @"Source\" + prjToGen.ProjectName + "_NewFile" + prjFileExtension;
-							string szPath2 = prjToGen.ProjectDir + @"Source\" + prjToGen.ProjectName + "_Temp" + prjFileExtension;
+							string szPath1 = prjToGen.ProjectDir + "Source" + Path.DirectorySeparatorChar + prjToGen.ProjectName + "_NewFile" + prjFileExtension;
+							string szPath2 = prjToGen.ProjectDir + "Source" + Path.DirectorySeparatorChar + prjToGen.ProjectName + "_Temp" + prjFileExtension;
 							
 							if (! genPrjFileExists)
 							{
@@ -1347,14 +1351,14 @@ namespace DAvE3FxCore
 				// not throw, and other errors are ignored.
 				if (FileGenrationReq(keilScriptDef))
 				{
-					UpdateKeilPrjFile(prjToGen.ProjectDir + @"Source\" + prjToGen.ProjectName + ".dpt", actualSourceFiles , actualHeaderFiles);
+					UpdateKeilPrjFile(prjToGen.ProjectDir + "Source" + Path.DirectorySeparatorChar + prjToGen.ProjectName + ".dpt", actualSourceFiles , actualHeaderFiles);
 				}
 				else
 				{
 					//Delete Keil Project File
 					try
 					{
-						File.Delete (prjToGen.ProjectDir + @"Source\" + prjToGen.ProjectName + ".dpt");
+						File.Delete (prjToGen.ProjectDir + "Source" + Path.DirectorySeparatorChar + prjToGen.ProjectName + ".dpt");
 					}
 					catch{
 					}
@@ -1392,7 +1396,7 @@ namespace DAvE3FxCore
 							{
 								throw new Exception ("Project - " + dorbedexPrjName1 + " not found.");
 							}
-							string prjFilePath1 = prj.ProjectDir + @"Source\" + prj.ProjectName + wsFileExtension;
+							string prjFilePath1 = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + wsFileExtension;
 							string prjName1 = prj.ProjectName;
 							ProjectFileInfo prjFileInfo = new ProjectFileInfo (prjName1, prjFilePath1);
 							prjFileInfos.Add (prjFileInfo);
@@ -1488,6 +1492,7 @@ namespace DAvE3FxCore
 			{
 				throw new Exception ("Project not Valid.");
 			}
+			genProject = prj;
 			string varVal;
 			ArrayList actualSourceFiles = new ArrayList();
 			ArrayList actualHeaderFiles = new ArrayList();
@@ -1510,7 +1515,7 @@ namespace DAvE3FxCore
 			}
 
 			string dorbedexPrjName = prj.ProjectName;
-			string szTargetDir = prj.ProjectDir + @"Source\";
+			string szTargetDir = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar;
 
 			DirectoryInfo targetDir = Directory.CreateDirectory (szTargetDir);
 				
@@ -1522,7 +1527,7 @@ namespace DAvE3FxCore
 			}
 
 			bool genPrjFileExists = false;
-			string absolutePrjFilePath = prj.ProjectDir + @"Source\" + prj.ProjectName + ".dpr";
+			string absolutePrjFilePath = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + ".dpr";
 			XmlDocument genPrjXMLDoc = null;
 			if (File.Exists (absolutePrjFilePath) == true)
 			{
@@ -1574,11 +1579,11 @@ namespace DAvE3FxCore
 					foreach (object obj in tempList.Values)
 					{
 						varVal = (string)obj;
-						if (varVal.IndexOf (localVarVal) > -1)
+						if (varVal.ToUpper ().IndexOf (localVarVal) > -1)
 						{
 							actualSourceFiles.Add ((string)obj);
 						}
-						else if (varVal.IndexOf (localVarVal1) > -1)
+						else if (varVal.ToUpper ().IndexOf (localVarVal1) > -1)
 						{
 							actualHeaderFiles.Add ((string)obj);
 						}
@@ -1606,8 +1611,8 @@ namespace DAvE3FxCore
 							prjFileExtension = tmpStr + prjFileExtension;
 						}
 						
-						string szPath1 = prj.ProjectDir + @"Source\" + prj.ProjectName + "_NewFile" + prjFileExtension;
-						string szPath2 = prj.ProjectDir + @"Source\" + prj.ProjectName + "_Temp" + prjFileExtension;
+						string szPath1 = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + "_NewFile" + prjFileExtension;
+						string szPath2 = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + "_Temp" + prjFileExtension;
 						if (! genPrjFileExists)
 						{
 							scriptDef.GeneratePrjFile (absolutePrjFilePath);
@@ -1704,7 +1709,7 @@ namespace DAvE3FxCore
 							wsFileExtension = tmpStr + wsFileExtension;
 						}
 						// Only this project is listed in ProjectFiles.
-						string prjFilePath1 = prj.ProjectDir + @"Source\" + prj.ProjectName + wsFileExtension;
+						string prjFilePath1 = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + wsFileExtension;
 						string prjName1 = prj.ProjectName;
 						ProjectFileInfo prjFileInfo = new ProjectFileInfo (prjName1, prjFilePath1);
 						prjFileInfos.Add (prjFileInfo);
@@ -1753,14 +1758,14 @@ namespace DAvE3FxCore
 			scriptDef = new ScriptDef(currPath + "Keil_Project_Template.xml");
 			if (FileGenrationReq(scriptDef))
 			{
-				UpdateKeilPrjFile (prj.ProjectDir + @"Source\" + prj.ProjectName + ".dpt", actualSourceFiles , actualHeaderFiles);
+				UpdateKeilPrjFile (prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + ".dpt", actualSourceFiles , actualHeaderFiles);
 			}
 			else
 			{
 				//Delete Keil Project File
 				try
 				{
-					File.Delete (prj.ProjectDir + @"Source\" + prj.ProjectName + ".dpt");
+					File.Delete (prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + ".dpt");
 				}
 				catch{}
 			}
@@ -1801,7 +1806,7 @@ namespace DAvE3FxCore
 					if((file != null) && (file != System.String.Empty))
 					{
 						count++;
-						// Only the file name is written, in upper case as collected.
+						// Only the file name is written.
 						tempFileReader.WriteLine("File" + count + "=\"" + System.IO.Path.GetFileName(file) + "\"");
 						tempFileReader.WriteLine("Type" + count + "=\"" + "C" + "\"");
 					}
@@ -1972,24 +1977,24 @@ namespace DAvE3FxCore
 										genOutputInfo.outputLists.Remove (prjToGen.ProjectName);
 									}
 									
-									//Convert OutputList into Upper Case
+									//Copy OutputList
 									ArrayList genOutputList = new ArrayList ();
 									foreach (string val in retValue.outputList)
 									{
-										genOutputList.Add (val.ToUpper ());
+										genOutputList.Add (val);
 									}
-									//Add New Entry after conversion to Upper Case.
+									//Add New Entry.
 									genOutputInfo.outputLists.Add (prjToGen.ProjectName, genOutputList);
 								}
 								else
 								{
 									genOutputInfo = new GenOutputInfo ();
 									genOutputInfo.dorbedexPrjName = dorbedexPrjName;
-									//Convert OutputList into Upper Case
+									//Copy OutputList
 									ArrayList genOutputList = new ArrayList ();
 									foreach (string val in retValue.outputList)
 									{
-										genOutputList.Add (val.ToUpper ());
+										genOutputList.Add (val);
 									}
 									genOutputInfo.outputLists.Add (prjToGen.ProjectName, genOutputList);
 									genOutputInfos.Add (dorbedexPrjName, genOutputInfo);
@@ -2045,24 +2050,24 @@ namespace DAvE3FxCore
 									genOutputInfo.outputLists.Remove (prjToGen.ProjectName);
 								}
 
-								//Convert OutputList into Upper Case
+								//Copy OutputList
 								ArrayList genOutputList = new ArrayList ();
 								foreach (string val in retValue.outputList)
 								{
-									genOutputList.Add (val.ToUpper ());
+									genOutputList.Add (val);
 								}
-								//Add New Entry after conversion to Upper Case.
+								//Add New Entry.
 								genOutputInfo.outputLists.Add (prjToGen.ProjectName, genOutputList);
 							}
 							else
 							{
 								genOutputInfo = new GenOutputInfo ();
 								genOutputInfo.dorbedexPrjName = dorbedexPrjName;
-								//Convert OutputList into Upper Case
+								//Copy OutputList
 								ArrayList genOutputList = new ArrayList ();
 								foreach (string val in retValue.outputList)
 								{
-									genOutputList.Add (val.ToUpper ());
+									genOutputList.Add (val);
 								}
 								genOutputInfo.outputLists.Add (prjToGen.ProjectName, genOutputList);
 								genOutputInfos.Add (dorbedexPrjName, genOutputInfo);
@@ -2493,7 +2498,7 @@ namespace DAvE3FxCore
 							{
 								throw new Exception ("Project - " + dorbedexPrjName + " not found.");
 							}
-							string prjFilePath = prj.ProjectDir + @"Source\" + prj.ProjectName + wsFileExtension;
+							string prjFilePath = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + wsFileExtension;
 							// Projects whose file does not exist yet are left out of the
 							// workspace.
 							if (File.Exists (prjFilePath))

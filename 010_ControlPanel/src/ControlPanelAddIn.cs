@@ -33,7 +33,7 @@ namespace ControlPanel
 		public object Open(object parent, string basePath,string[] args)
 		{
 			configFilePath = args[0];
-			Utility.FormAbsolutePath(basePath,ref configFilePath,true);
+			Utility.FormAbsolutePath(basePath,ref configFilePath,false);
 			ctrlPanel.ConfigFilePath = configFilePath;
 			ctrlPanel.LoadConfiguration();
 			ctrlPanel.MdiParent = (Form)parent;

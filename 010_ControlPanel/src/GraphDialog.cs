@@ -165,8 +165,9 @@ namespace ControlPanel
 
             int graphDataCount = Controller.Instance.GraphTableData.Count;
 			// Graphs are stacked evenly. With h 613, base height 13 and 3 rows: (613-52)/3 - 3 =
-			// 184. Integer division is used, and an empty GraphTableData throws
-			// DivideByZeroException.
+			// 184. Integer division is used; an empty GraphTableData leaves the layout alone.
+			if (graphDataCount == 0)
+				return;
 			int gWinHeight = (int)(h-this.AutoScaleBaseSize.Height*4)/graphDataCount -graphDataCount;
 
 			for(int i = 0 ; i <graphDataCount ; i++)

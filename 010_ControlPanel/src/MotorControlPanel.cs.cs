@@ -18,10 +18,18 @@ namespace ControlPanel
 		#region Control Events
 
 		/// <summary>
-		/// Cancel is forced false and any disconnect error is ignored, so the form always closes.
+		/// A user close of the visible panel (the MDI close box) only hides it, through the same
+		/// SC_CLOSE handling as WndProc. A hidden panel closes, ignoring any disconnect error.
 		/// </summary>
 		private void ControlPanel_Closing(object sender, CancelEventArgs e)
 		{
+			if (Visible)
+			{
+				e.Cancel = true;
+				Message m = Message.Create(Handle, WM_SYSCOMMAND, (IntPtr)SC_CLOSE, IntPtr.Zero);
+				WndProc(ref m);
+				return;
+			}
 			// Close (with out triggering the code in the Form.Closing Event)
 			// We catch the close ourselves.
 			try
@@ -311,9 +319,9 @@ namespace ControlPanel
 			// file.
 			string folder = Path.GetDirectoryName(ConfigFilePath);
 			string dllPath = cpData.MemTool.DllPath;
-			Utility.FormAbsolutePath(folder, ref dllPath, true);
+			Utility.FormAbsolutePath(folder, ref dllPath, false);
 			string memConfigPath = cpData.MemTool.ConfigFilePath;
-			Utility.FormAbsolutePath(folder, ref memConfigPath, true);
+			Utility.FormAbsolutePath(folder, ref memConfigPath, false);
 			Assembly DLL= Assembly.LoadFrom(dllPath);
 			downloadCode = (IProgram)DLL.CreateInstance(cpData.MemTool.ClassName);
 			downloadCode.LoadConfiguration(memConfigPath);

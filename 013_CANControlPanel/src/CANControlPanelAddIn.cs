@@ -46,7 +46,7 @@ namespace CANControlPanel
                 object compilerOptions = GetConfVar(prj, compiler);
                 // Assumes ProjectDir ends with a separator. For example, "X:\proj\" gives
                 // "X:\proj\Source\".
-                ctrlPanel.UpdateHexFilePath(prj.ProjectDir + srcDir + @"\", prj.ProjectName,
+                ctrlPanel.UpdateHexFilePath(prj.ProjectDir + srcDir + System.IO.Path.DirectorySeparatorChar, prj.ProjectName,
                     (string)compilerOptions);
             }
             ctrlPanel.Show();

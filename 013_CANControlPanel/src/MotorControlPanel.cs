@@ -2596,8 +2596,9 @@ namespace CANControlPanel
 			if(sender is TextBox)
 			{
 				TextBox InputControl= (TextBox)sender;
-				// Text boxes without a parameter Tag are not checked.
-				if(InputControl.Tag == null)
+				// Text boxes without a parameter Tag are not checked, nor disabled ones (Mono
+				// validates every child when a form closes, even the fields showing XXXX).
+				if(InputControl.Tag == null || !InputControl.Enabled)
 				{
 					e.Cancel = false;
 					return;

@@ -60,7 +60,7 @@ typedef struct {
 static const Param defaults[] = {
 	{ 50, 1500, 16, 4000, 0 },     /* speed reference, rpm */
 	{ 147, 767, 1024, 100, 1 },    /* speed proportional gain, 1/64 */
-	{ 149, 3, 32000, 10, 0 },      /* speed integral gain, 1/2000 */
+	{ 149, 100, 32000, 10, 0 },    /* speed integral gain, 1/2000 */
 	{ 194, -1500, 16, 10000, 0 },  /* slew rate reload: 65536 - 24e6 / (500 rpm/s * 32) */
 	{ 139, 4, 4096, 100, 1 },      /* Iq proportional gain, 1/256 */
 	{ 141, 30, 16000, 30, 0 },     /* Iq integral gain, 1/1000 */
@@ -338,13 +338,9 @@ int ConnectToTarget(const char *portName, int resetFlag)
 	return 1;
 }
 
+/* Disconnecting an adapter that is not connected is a no-op. */
 int DisConnectTarget(void)
 {
-	if (!connected)
-	{
-		SetError("Not connected", NULL);
-		return 0;
-	}
 	StopRx();
 	pthread_mutex_lock(&lock);
 	connected = 0;

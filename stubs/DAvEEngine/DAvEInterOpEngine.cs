@@ -172,8 +172,9 @@ namespace DAvEEngine
 		}
 
 		/// <summary>
-		/// A changed value of a control bound to a variable is stored in that variable. No
-		/// follow-up command is returned.
+		/// A changed value of a control bound to a variable is stored in that variable, and the
+		/// follow-up command asks for the dialogs to be updated, since they show the variables.
+		/// Other events return no command.
 		/// </summary>
 		public string SendEvent(string paraSource, string paraCtrl, string paraEventType, string paraValue)
 		{
@@ -183,6 +184,7 @@ namespace DAvEEngine
 				if (ctrl != null && ctrl.HasAttribute("Var"))
 				{
 					SetVar(ctrl.GetAttribute("Var"), paraValue);
+					return "UpdateDialogs";
 				}
 			}
 			return string.Empty;

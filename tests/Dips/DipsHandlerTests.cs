@@ -39,7 +39,7 @@ namespace Tests.Dips
             IKBSProject prj = kbs.CreateProject(dir, "Dips", "");
             Assert.Equal(dir + "Dips.dav", prj.KBSProjectPath);
             Assert.Equal("DIPSDemo", prj.GetVar("Target"));
-            Module[] mods = prj.GetModules();
+            iDAvE.Module[] mods = prj.GetModules();
             Assert.Equal("ADC", mods[0].name);
             Assert.Equal("ADC_Main", mods[0].dialog[0]);
 
@@ -62,7 +62,7 @@ namespace Tests.Dips
             Assert.Contains("Text=\"Clock (kHz)\"", def);
             Assert.Contains("<Option Value=\"CONTINUOUS\" />", def);
 
-            Assert.Equal(string.Empty, prj.SendEvent("ADC_Main", "chkEnable", "CheckChanged", false));
+            Assert.Equal("UpdateDialogs", prj.SendEvent("ADC_Main", "chkEnable", "CheckChanged", false));
             Assert.Equal("False", prj.GetVar("ADC_ENABLE"));
             string state = prj.GetDialogState("ADC_Main");
             Assert.Contains("<Control Name=\"chkEnable\" Value=\"False\" />", state);
