@@ -153,8 +153,9 @@ namespace iDAvE
 		/// <summary>
 		/// The KBS project is saved first. If prj.Save() returns false, the exception is thrown
 		/// before the .davprj file is opened or truncated. Only the top project with a non-empty
-		/// ProjectDir writes its own file: ProjectDir "C:\p" with ProjectName "A" gives
-		/// "C:\p\A.davprj". Nested projects only append a Project element to the writer passed in.
+		/// ProjectDir writes its own file: ProjectDir "C:\p\" with ProjectName "A" gives
+		/// "C:\p\A.davprj", the name the readers build as ProjectDir + ProjectFileName. Nested
+		/// projects only append a Project element to the writer passed in.
 		/// Each of those nested calls also runs that child's prj.Save().
 		/// </summary>
 		public void Save(ref XmlTextWriter textWriter, bool topPrj) {
@@ -169,7 +170,7 @@ namespace iDAvE
 				try {
 					// Files are open for writing now
 					if(topPrj && ProjectDir != "") {
-						fs = GetFileStream(ProjectDir + "\\" +  ProjectName  + ".davprj");
+						fs = GetFileStream(Path.Combine(ProjectDir, ProjectFileName));
 						XmlTextWriter xmlwriter = new XmlTextWriter(fs, null);
 						xmlwriter.Formatting = Formatting.Indented;
 						xmlwriter.Indentation = 10;

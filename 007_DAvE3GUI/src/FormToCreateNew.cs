@@ -138,7 +138,7 @@ namespace DAvE3GUI
 
 					dir.Visible = true;
 					if(WorkspaceMgr.Instance.prjTrees.Count<=0)
-						dir.Text = curWSDir + this.name.Text + @"\";
+						dir.Text = curWSDir + this.name.Text + Path.DirectorySeparatorChar;
 					else
 						dir.Text = curWSDir;
 					dir.ReadOnly = true;
@@ -238,7 +238,7 @@ namespace DAvE3GUI
 
 					dir.Visible = true;
 					if(WorkspaceMgr.Instance.prjTrees.Count<=0)
-						dir.Text = curWSDir + this.name.Text + @"\";
+						dir.Text = curWSDir + this.name.Text + Path.DirectorySeparatorChar;
 					else
 						dir.Text = curWSDir;
 					dir.ReadOnly = true;
@@ -390,7 +390,6 @@ namespace DAvE3GUI
 			// 
 			// okBtn
 			// 
-			this.okBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.okBtn.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.okBtn.Location = new System.Drawing.Point(168, 224);
 			this.okBtn.Name = "okBtn";
@@ -487,9 +486,8 @@ namespace DAvE3GUI
 
 		private void OnOK(object sender, EventArgs e)
 		{
-			// okBtn carries DialogResult.OK, which would close the form on every click. Resetting
-			// to None keeps the dialog open after any failed check below; OK is set again only at
-			// the end.
+			// okBtn carries no DialogResult of its own (a modal form closes as soon as one is set),
+			// so the dialog stays open after any failed check below; OK is set only at the end.
 			this.DialogResult = DialogResult.None;
 			this.okBtn.Select();
 			if (this.newWS && !this.newPrj)
@@ -516,14 +514,14 @@ namespace DAvE3GUI
 				// folder gets one. "D:\Work" becomes "D:\Work\".
 				if (objDirInfo.FullName != objDirInfo.Root.FullName)
 				{
-					curWSDir += @"\";
+					curWSDir += Path.DirectorySeparatorChar;
 				}
 				// This checkbox is checked in the constructor and hidden in workspace modes, so
 				// the workspace gets its own subfolder. Folder "D:\Work" with name "Alpha" gives
 				// "D:\Work\Alpha\" and a checked path of "D:\Work\Alpha\Alpha".
 				if (this.createDirChkBox.Checked)
 				{
-					curWSDir += curWSName + @"\";
+					curWSDir += curWSName + Path.DirectorySeparatorChar;
 				}
 
 				String strCompletePath = curWSDir + curWSName;								
@@ -561,11 +559,11 @@ namespace DAvE3GUI
 				curWSDir = wsDir;
 				if (objDirInfo.FullName != objDirInfo.Root.FullName)
 				{
-					curWSDir += @"\";
+					curWSDir += Path.DirectorySeparatorChar;
 				}
 				if (this.createDirChkBox.Checked)
 				{
-					curWSDir += curWSName + @"\";
+					curWSDir += curWSName + Path.DirectorySeparatorChar;
 				}
 
 				String strCompletePath = curWSDir + curWSName;								
@@ -586,7 +584,7 @@ namespace DAvE3GUI
 
 				// The project sits in a subfolder of the workspace folder. Workspace
 				// "D:\Work\Alpha\" with project "Beta" gives "D:\Work\Alpha\Beta\".
-				curPrjDir = curWSDir + curPrjName + @"\";
+				curPrjDir = curWSDir + curPrjName + Path.DirectorySeparatorChar;
 
 				String strCompletePrjPath = curPrjDir + curPrjName;								
 				if(!FileNameValidation.ValidateFileName(curPrjName,ref strCompletePrjPath ,FileNameValidation.PJFileExt,"Project",maxSize,true))				
@@ -653,7 +651,7 @@ namespace DAvE3GUI
 		{
 			if (!this.newWS && this.newPrj)
 			{
-				this.dir.Text = curWSDir + this.name.Text.Trim() + @"\";
+				this.dir.Text = curWSDir + this.name.Text.Trim() + Path.DirectorySeparatorChar;
 			}
 		}
 

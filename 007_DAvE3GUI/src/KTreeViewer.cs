@@ -583,8 +583,8 @@ namespace DAvE3GUI
                     {
                         DirectoryInfo dirInfo = new DirectoryInfo(currentKBSDir);
                         // The packer is given the parent of the root NDIS directory, ending in a
-                        // backslash; for example, "C:\KB\Root" becomes "C:\KB\".
-                        currentKBSDir = dirInfo.Parent.FullName + "\\";
+                        // separator; for example, "C:\KB\Root" becomes "C:\KB\".
+                        currentKBSDir = dirInfo.Parent.FullName + Path.DirectorySeparatorChar;
                         try
                         {
                             CompDecomp.PackKBS( Node , currentKBSDir , packedKBFileName , out Error );

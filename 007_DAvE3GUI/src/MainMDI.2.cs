@@ -255,6 +255,13 @@ namespace DAvE3GUI
                 WorkspaceMgr.Instance.ActivePrjName = tDORBEDEXPrj.ProjectName;
                 WorkspaceMgr.Instance.ActivePrjPath = tDORBEDEXPrj.ProjectPath;
 
+				// For a new workspace the order list is cleared first, so this project becomes its
+				// only entry. It is listed before the saves, so the workspace file
+				// written with it names it.
+				if(tNewWS)
+                	WorkspaceMgr.Instance.prjOrder.Clear();
+                
+				WorkspaceMgr.Instance.prjOrder.Add(tDORBEDEXPrj.ProjectName);
                 // The container is registered, shown in the tree and saved only when it holds
                 // child projects.
                 if(tDORBEDEXPrj.projects!=null)
@@ -290,12 +297,6 @@ namespace DAvE3GUI
                     this.prjTreeViewer.SetActiveProject(tDORBEDEXPrj.ProjectName, false);
                 }
 
-				// For a new workspace the order list is cleared first, so this project becomes its
-				// only entry.
-				if(tNewWS)
-                	WorkspaceMgr.Instance.prjOrder.Clear();
-                
-				WorkspaceMgr.Instance.prjOrder.Add(tDORBEDEXPrj.ProjectName);
                 this.prjTreeViewer.ActExpnd();
                 this.Cursor = Cursors.Arrow;
             }

@@ -99,8 +99,9 @@ namespace DAvE3GUI
 					return;
 				}
 				
-				delimitter = new char[1];
+				delimitter = new char[2];
 				delimitter[0] = '\\';
+				delimitter[1] = Path.DirectorySeparatorChar;
 				extractedFileName = "";
 				string [] arrStr = wsPath.Split(delimitter);
 				foreach(string s in arrStr)
@@ -108,10 +109,10 @@ namespace DAvE3GUI
 					split = s;
 					extractedFileName = split;					
 				}
-				// The last backslash segment is the file name. Removing it leaves the folder with
-				// its trailing backslash, so "C:\Work\Ws1\Ws1.davws" gives "C:\Work\Ws1\".
-				// CurSlnPath must keep that backslash because later paths are built by plain
-				// concatenation.
+				// The last segment (after a backslash or separator) is the file name. Removing it
+				// leaves the folder with its trailing separator, so "C:\Work\Ws1\Ws1.davws" gives
+				// "C:\Work\Ws1\". CurSlnPath must keep that separator because later paths are built
+				// by plain concatenation.
 				wsPath = wsPath.Remove(wsPath.Length - extractedFileName.Length,extractedFileName.Length);
 
 				WorkspaceMgr.Instance.CurSlnPath = wsPath;
@@ -449,8 +450,9 @@ namespace DAvE3GUI
 				}
 
 				/// Get the File path and File Name separately from File path
-				delimitter = new char[1];
+				delimitter = new char[2];
 				delimitter[0] = '\\';
+				delimitter[1] = Path.DirectorySeparatorChar;
 				
 				extractedFileName = "";
 				string [] arrStr = prjpath.Split(delimitter);

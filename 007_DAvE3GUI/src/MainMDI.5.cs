@@ -568,6 +568,8 @@ namespace DAvE3GUI
                 {
                     return;
                 }
+                // The configuration browser shows the active project once it is configured.
+                SetCfgBrwMenuState(WorkspaceMgr.Instance.CurActiveProject != null && WorkspaceMgr.Instance.CurActiveProject.IsConfigured());
                 switch (davePrjTreeNode.type)
                 {
                     case NodeTypes.ProjectNode:

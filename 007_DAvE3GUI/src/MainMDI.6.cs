@@ -340,7 +340,8 @@ namespace DAvE3GUI
 							{
 								// The inner project is saved in its own subfolder as
 								// "<project>_<inner project>", e.g. "P1_Main" in
-								// "C:\ws2\P1\Main\".
+								// "C:\ws2\P1\Main\", a folder made here first.
+								Directory.CreateDirectory(newDir);
 								tmpPrj.projects[0].prj.SaveAs(newDir, tmpPrj.ProjectName + "_" + tmpPrj.projects[0].ProjectName);
 							}
 						}
@@ -569,6 +570,8 @@ namespace DAvE3GUI
 
                     if (WorkspaceMgr.Instance.CurActiveProject.projects[0].prj != null)
                     {
+                        // The inner project is saved into its own folder, made here first.
+                        Directory.CreateDirectory(newDir);
                         WorkspaceMgr.Instance.CurActiveProject.projects[0].prj.SaveAs(newDir, newPrjName + "_" + WorkspaceMgr.Instance.CurActiveProject.projects[0].ProjectName);
                     }
                 }
@@ -707,6 +710,8 @@ namespace DAvE3GUI
 
 					if (prjToSaveAs.projects[0].prj != null)
 					{
+                        // The inner project is saved into its own folder, made here first.
+                        Directory.CreateDirectory(newDir);
                         prjToSaveAs.projects[0].prj.SaveAs(newDir, newPrjName + "_" + prjToSaveAs.projects[0].ProjectName);
 					}
                 }         

@@ -24,6 +24,7 @@ namespace DAvE3GUI
 
 			dlgDispWnd = dsDockWndCtrl.DockWindows.AddForm("DialogDisplay", "Dialogs", null, dlgDisplay, true, null);
 			dlgDispWnd.Dock(DockWindowPositionConstants.dsxpDockWindowPositionRight, prjTreeViewerWnd);
+			dlgDispWnd.DockedSize.Width = (float)Microsoft.VisualBasic.Compatibility.VB6.Support.PixelsToTwipsX(560);
 
 			prjTreeViewerWnd.Hiding += new _IDockWindowFormEvents_HidingEventHandler(PrjTreeViewerWndHiding);
 			prjTreeViewerWnd.Hide += new _IDockWindowFormEvents_HideEventHandler(prjTreeViewerWnd_Hide);

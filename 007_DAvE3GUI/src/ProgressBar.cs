@@ -30,6 +30,15 @@ namespace DAvE3GUI
 			Controls.Add(bar);
 			closeTimer.Interval = 100;
 			closeTimer.Tick += delegate { if (processFinished) base.Close(); };
+		}
+
+		/// <summary>
+		/// The timer is started here, on the thread that shows the form, so that its ticks are
+		/// handled by that thread's message loop.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
 			closeTimer.Start();
 		}
 

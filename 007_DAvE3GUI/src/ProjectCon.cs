@@ -1587,12 +1587,12 @@ namespace DAvE3GUI
 				XmlDocument doc = new XmlDocument();
 				doc.Load(prjFilePath);
 				string prjDir = prjFilePath;
-				int lastbkslsh = prjDir.LastIndexOf("\\");
+				int lastbkslsh = prjDir.LastIndexOfAny(new char[] {'\\', Path.DirectorySeparatorChar});
 				if( lastbkslsh > -1 )
 					prjDir = prjDir.Remove(lastbkslsh,
 						prjDir.Length - lastbkslsh);
 				// e.g. "C:\W\A\a.davprj" gives "C:\W\A\".
-				prjDir += "\\";
+				prjDir += Path.DirectorySeparatorChar;
 				
 				// Clear onto a new project structure, we may have been 
 				//using an existing.

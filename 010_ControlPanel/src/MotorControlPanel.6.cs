@@ -208,7 +208,7 @@ namespace ControlPanel
             // the form is still hidden.
             if (m.Msg == WM_SYSCOMMAND && m.WParam.ToInt32() == SC_CLOSE)
             {
-                // The flag is held while disconnecting and resetting the tab, so
+                // The flag is held while disconnecting, resetting the tab and moving the focus, so
                 // TextBox_Trigger_Level_V does not cancel the focus change on an unparsable
                 // trigger level.
                 isControlBoxPressed = true;
@@ -225,8 +225,8 @@ namespace ControlPanel
                     ShowMessage(exp.Message, true);
                 }
                 tbctl.SelectedIndex = 0;
-                isControlBoxPressed = false;
                 btnExit.Focus();
+                isControlBoxPressed = false;
                 this.Hide();
 
             }

@@ -174,17 +174,54 @@ namespace AxQuataRelLib
 			ApplyExtent();
 		}
 
+		/// <summary>
+		/// The pane last changed keeps its width; the other side panes give way to it.
+		/// </summary>
 		private void ApplyExtent()
+		{
+			ApplyExtent(false);
+			foreach (DockWindowFormImpl pane in Studio.DockWindows.Panes)
+			{
+				if (pane != this)
+				{
+					pane.ApplyExtent(true);
+				}
+			}
+		}
+
+		private void ApplyExtent(bool giveWay)
 		{
 			int e = autoHide && !expanded ? TabExtent : extent;
 			if (Vertical)
 			{
-				Panel.Width = e;
+				Panel.Width = giveWay ? Math.Min(e, SideRoom()) : e;
 			}
 			else
 			{
 				Panel.Height = e;
 			}
+		}
+
+		/// <summary>
+		/// A side pane takes at most the width that the other side panes of its host leave, as
+		/// docked windows never overlap.
+		/// </summary>
+		private int SideRoom()
+		{
+			Control host = Panel.Parent;
+			if (host == null)
+			{
+				return extent;
+			}
+			int room = host.ClientSize.Width - TabExtent;
+			foreach (DockWindowFormImpl pane in Studio.DockWindows.Panes)
+			{
+				if (pane != this && pane.Panel.Parent == host && pane.Panel.Visible && pane.Vertical)
+				{
+					room -= pane.Panel.Width;
+				}
+			}
+			return Math.Max(TabExtent, room);
 		}
 
 		private void ApplyLayout()
@@ -193,9 +230,9 @@ namespace AxQuataRelLib
 			tab.Visible = collapsed;
 			captionBar.Visible = !collapsed;
 			HostedForm.Visible = !collapsed;
-			ApplyExtent();
 			Panel.Visible = visible && !floating;
 			Splitter.Visible = visible && !floating && !collapsed;
+			ApplyExtent();
 			if (floatForm != null)
 			{
 				floatForm.Visible = visible && floating;
@@ -359,6 +396,11 @@ namespace AxQuataRelLib
 						if (autoHide)
 						{
 							SetAutoHide(false);
+							// Docking an auto-hidden pane again shows it whole, as expanding does.
+							if (Expand != null)
+							{
+								Expand();
+							}
 						}
 						break;
 				}

@@ -43,7 +43,24 @@ namespace AxSHDocVw
 		public bool Busy { get { return false; } }
 		public string LocationName { get { return locationName; } }
 		public string LocationURL { get { return locationUrl; } }
-		public int CtlTop { get { return Top; } set { Top = value; } }
+		/// <summary>
+		/// Docked at the bottom, moving the top edge grows or shrinks the control.
+		/// </summary>
+		public int CtlTop
+		{
+			get { return Top; }
+			set
+			{
+				if (Dock == DockStyle.Bottom && Parent != null)
+				{
+					Height = Math.Max(0, Parent.ClientSize.Height - value);
+				}
+				else
+				{
+					Top = value;
+				}
+			}
+		}
 
 		public void BeginInit() { }
 		public void EndInit() { }

@@ -56,6 +56,7 @@ int Compress(int numFiles, const char **files, const char *cabName, const char *
 	GFile *base = g_file_new_for_path(baseFolder);
 	int ok = 1;
 	int i;
+	guint nfiles;
 	for (i = 0; ok && i < numFiles; i++)
 	{
 		GFile *file = g_file_new_for_path(files[i]);
@@ -83,6 +84,7 @@ int Compress(int numFiles, const char **files, const char *cabName, const char *
 		g_object_unref(file);
 	}
 	g_object_unref(base);
+	nfiles = gcab_folder_get_nfiles(folder);
 	if (ok)
 		ok = gcab_cabinet_add_folder(cab, folder, &error);
 	g_object_unref(folder);
@@ -99,5 +101,12 @@ int Compress(int numFiles, const char **files, const char *cabName, const char *
 		g_object_unref(out);
 	}
 	g_object_unref(cab);
+	if (ok)
+	{
+		/* The caller shows this text after packing, so it reports what was written. */
+		char *text = g_strdup_printf("%u files packed into %s.", nfiles, cabName);
+		set_message(errMessage, text);
+		g_free(text);
+	}
 	return ok ? 1 : fail(errMessage, error, "Cannot write the cabinet.");
 }
