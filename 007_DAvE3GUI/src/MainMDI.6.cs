@@ -497,7 +497,9 @@ namespace DAvE3GUI
 						this.DispDAvEPrjTreeNode(ref node);
 					}
 				}
-				else
+				// A workspace without an active project (none yet, or none marked in its file) has
+				// no marker to set.
+				else if (WorkspaceMgr.Instance.CurActiveProject != null)
 				{
 					if (WorkspaceMgr.Instance.CurSlnName == WorkspaceMgr.Instance.CurActiveProject.ProjectName)
                     {
@@ -520,7 +522,8 @@ namespace DAvE3GUI
 					}
 				}
 			
-				WorkspaceMgr.Instance.RegVarChngHdlr();
+				// Every project was reopened above, so each gets its handler, as Open Workspace does.
+				WorkspaceMgr.Instance.RegAllVarChngHdlrs();
 				
 				UpdateMRUList(newWSDir + newWSName + ".davws");
 				this.Cursor = Cursors.Arrow;
