@@ -28,8 +28,14 @@ namespace DAvE3GUI
 			varList.Columns.Add("Value", 120);
 			varList.Columns.Add("Default", 100);
 			varList.Columns.Add("Description", 240);
+			Button btnClose = new Button();
+			btnClose.Text = "Close";
+			btnClose.Dock = DockStyle.Bottom;
+			btnClose.DialogResult = DialogResult.Cancel;
+			CancelButton = btnClose;
 			Controls.Add(varList);
 			Controls.Add(cfgTree);
+			Controls.Add(btnClose);
 		}
 
 		public void CreateTree(ConfigElem rootElem)

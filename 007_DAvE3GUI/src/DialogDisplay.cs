@@ -18,6 +18,15 @@ namespace DAvE3GUI
 			this.ShowInTaskbar = false;
 		}
 
+		/// <summary>
+		/// Mono's MdiClient scales its child forms with the main window's auto-scaling, and the
+		/// add-in panels, already children here, scale themselves again when they load: the
+		/// dialogs are left to their own scaling.
+		/// </summary>
+		protected override void ScaleCore(float x, float y)
+		{
+		}
+
 		public object ProgressIndicator
 		{
 			get { return ProgressCursorAni.GetCursor(); }

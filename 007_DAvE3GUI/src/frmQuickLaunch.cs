@@ -279,6 +279,15 @@ namespace DAvE3GUI
 		/// Sets the cursor of the whole form, not of sender, so all hover targets share one cursor
 		/// state.
 		/// </summary>
+		/// <summary>
+		/// Mono also reports a leave when the cursor of the form changes over the picture; the
+		/// highlight stays while the mouse is still on it.
+		/// </summary>
+		private static bool MouseStillOver(Control picture)
+		{
+			return picture.ClientRectangle.Contains(picture.PointToClient(Control.MousePosition));
+		}
+
 		private void EnableHyperLink(object sender , bool flag)
 		{
 			if(flag)
@@ -368,6 +377,7 @@ namespace DAvE3GUI
 		#region picNewWSHightLight
 		private void picNewWSHightLight_MouseLeave(object sender, System.EventArgs e)
 		{
+			if (MouseStillOver((Control)sender)) return;
 			HighLightNewWsS(sender , false);
 		}
 
@@ -379,6 +389,7 @@ namespace DAvE3GUI
 		#region picOpenWSHighLight
 		private void picOpenWSHighLight_MouseLeave(object sender, System.EventArgs e)
 		{
+			if (MouseStillOver((Control)sender)) return;
 			HighLightOpenWsS(sender , false);
 		}
 
@@ -390,6 +401,7 @@ namespace DAvE3GUI
 		#region PicHelpHighLight
 		private void PicHelpHighLight_MouseLeave(object sender, System.EventArgs e)
 		{
+			if (MouseStillOver((Control)sender)) return;
 			HighLightHelp(sender , false);
 		}
 
@@ -406,6 +418,7 @@ namespace DAvE3GUI
 
 		private void picQuitHightLight_MouseLeave(object sender, System.EventArgs e)
 		{
+			if (MouseStillOver((Control)sender)) return;
 			HighLightQuit(sender , false);
 		}
 

@@ -46,13 +46,13 @@ namespace ControlPanel
         private const byte SOF_REQ = 0xA5, SOF_REP = 0x5A;
         private const byte CMD_IDENTIFY = 0x01, CMD_READ = 0x02, CMD_WRITE = 0x03, CMD_START = 0x04,
             CMD_STOP = 0x05, CMD_TRACE = 0x10, CMD_TRACE_STATE = 0x11, CMD_TRACE_READ = 0x12;
-        private const int ReplyTimeout = 500;
+        private const int ReplyTimeout = 1000;
         private const int TraceChunk = 50;
         // Status word bits, as the panel labels them.
         private const short SW_ON = 0x1, SW_CTRAP = 0x20;
 
-        public event StateChangeHandler OnStateChange;
-        public event DirChangeHandler OnDirChange;
+        public StateChangeHandler OnStateChange;
+        public DirChangeHandler OnDirChange;
         public TimerDelegate timerDelegate;
         public TimerDelegate timerDelegateForSpecifcStgy;
         public TimerDelegate captureDelegate;
@@ -671,7 +671,6 @@ namespace ControlPanel
             }
             catch (Exception ex)
             {
-                Console.Error.WriteLine("DEBUG " + ex);
                 CloseLine();
                 Disconnected();
                 MotorControlPanel.ShowMessage("Connection to the target lost: " + ex.Message, true);

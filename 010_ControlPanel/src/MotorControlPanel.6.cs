@@ -202,11 +202,13 @@ namespace ControlPanel
         //=========================================================
         protected override void WndProc(ref Message m)
         {
-            // A close from the caption button or system menu never reaches base.WndProc. The
+            // A close from the caption button or system menu never reaches base.WndProc, nor
+            // does a WM_CLOSE of the visible panel (Mono's MDI close box, which base.WndProc
+            // would follow by validating every box and disposing the form). The
             // target is disconnected, the graph window closed and the form only hidden, so the
             // same instance is reused when shown again. A failure in DisConnect is reported, but
             // the form is still hidden.
-            if (m.Msg == WM_SYSCOMMAND && m.WParam.ToInt32() == SC_CLOSE)
+            if ((m.Msg == WM_SYSCOMMAND && m.WParam.ToInt32() == SC_CLOSE) || (m.Msg == WM_CLOSE && Visible))
             {
                 // The flag is held while disconnecting, resetting the tab and moving the focus, so
                 // TextBox_Trigger_Level_V does not cancel the focus change on an unparsable

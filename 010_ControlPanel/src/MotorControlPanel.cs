@@ -33,6 +33,10 @@ namespace ControlPanel
         /// menu or the title-bar buttons, including the close box.
         /// </summary>
         private const int WM_SYSCOMMAND = 274;
+        /// <summary>
+        /// Win32 message id 0x0010, sent by Close; under Mono the MDI close box sends it too.
+        /// </summary>
+        private const int WM_CLOSE = 16;
         #endregion
 
         #region Class Level Declarations

@@ -18,18 +18,10 @@ namespace ControlPanel
 		#region Control Events
 
 		/// <summary>
-		/// A user close of the visible panel (the MDI close box) only hides it, through the same
-		/// SC_CLOSE handling as WndProc. A hidden panel closes, ignoring any disconnect error.
+		/// Cancel is forced false and any disconnect error is ignored, so the form always closes.
 		/// </summary>
 		private void ControlPanel_Closing(object sender, CancelEventArgs e)
 		{
-			if (Visible)
-			{
-				e.Cancel = true;
-				Message m = Message.Create(Handle, WM_SYSCOMMAND, (IntPtr)SC_CLOSE, IntPtr.Zero);
-				WndProc(ref m);
-				return;
-			}
 			// Close (with out triggering the code in the Form.Closing Event)
 			// We catch the close ourselves.
 			try

@@ -50,6 +50,9 @@ namespace CANControlPanel
                     (string)compilerOptions);
             }
             ctrlPanel.Show();
+            // Mono shows a hidden MDI child again behind the others, and BringToFront alone
+            // leaves it there.
+            ctrlPanel.SendToBack();
             ctrlPanel.BringToFront();
 			return true;
 		}

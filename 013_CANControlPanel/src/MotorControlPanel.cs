@@ -1460,7 +1460,10 @@ namespace CANControlPanel
 
 		public void CloseCP(bool closeOrHide)
 		{
-			btnExit.PerformClick();
+			// Exit's click acts only while its button holds focus, which the program's close does
+			// not give: the panel disconnects and hides as its close box does, before the adapter
+			// could call back into destroyed windows.
+			HideOnClose();
 		}
 
 		public void UpdateHexFilePath(string path,string prjName,string compiler)
@@ -2679,8 +2682,11 @@ namespace CANControlPanel
 			{
 				if(graphWindow.WindowState == FormWindowState.Minimized)
 					graphWindow.WindowState = FormWindowState.Normal;
-				graphWindow.BringToFront();
 				graphWindow.Show();
+				// Mono shows a hidden MDI child again behind the others, and BringToFront alone
+				// leaves it there.
+				graphWindow.SendToBack();
+				graphWindow.BringToFront();
 				graphWindow.GraphDialog_Resize(null,null);
 			}
 

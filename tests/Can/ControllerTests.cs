@@ -172,5 +172,31 @@ namespace Tests.Can
 				Disconnect(panel);
 			}
 		}
+
+		[Fact]
+		public void ClosingTheAddInDisconnectsTheBoard()
+		{
+			typeof(Controller).GetField("OnStateChange", Any).SetValue(Controller.Instance, null);
+			typeof(Controller).GetField("OnDirChange", Any).SetValue(Controller.Instance, null);
+			CANControlPanelAddIn addIn = new CANControlPanelAddIn();
+			Panel panel = (Panel)addIn.Open(null, AppDomain.CurrentDomain.BaseDirectory, new string[] { "" });
+			System.Windows.Forms.Timer answers = AnswerMessageBoxes();
+			try
+			{
+				addIn.Show(null);
+				Controller.Instance.Connect("DRIVEMONITOR");
+				Assert.True(WaitFor(() => Controller.Instance.TgtState == TargetState.STOP));
+
+				// The main window's exit closes every add-in this way.
+				addIn.Close(true);
+				Assert.Equal(TargetState.DISCONNECT, Controller.Instance.TgtState);
+				Assert.False(panel.Visible);
+			}
+			finally
+			{
+				answers.Stop();
+				Disconnect(panel);
+			}
+		}
 	}
 }

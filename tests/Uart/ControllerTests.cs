@@ -27,6 +27,14 @@ namespace Tests.Uart
             string exe = Path.Combine(Path.GetDirectoryName(typeof(ControllerTests).Assembly.Location), "..", "UartBoard", "uartboard");
             board = Process.Start(new ProcessStartInfo(exe, "-p COM1 -b 57600") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
             board.StandardOutput.ReadLine();
+            // The Controller is one per process: a panel made by another test must not answer here.
+            ctrl.OnStateChange = null;
+            ctrl.OnDirChange = null;
+            ctrl.timerDelegate = ctrl.timerDelegateForSpecifcStgy = ctrl.captureDelegate = null;
+            ctrl.resetcaptureDelegate = null;
+            ctrl.loadFunc = ctrl.saveFunc = null;
+            ctrl.SWDelegate = null;
+            ctrl.graphDelegate = null;
             ctrl.loadParams = null;
         }
 
