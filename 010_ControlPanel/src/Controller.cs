@@ -763,8 +763,6 @@ namespace ControlPanel
         {
             while (count > 0)
             {
-                if (sw.ElapsedMilliseconds > ReplyTimeout)
-                    throw new TimeoutException("The target did not answer");
                 int n = 0;
                 try
                 {
@@ -773,6 +771,9 @@ namespace ControlPanel
                 catch (TimeoutException)
                 {
                 }
+                // Checked after a read that found nothing, so a pause of this thread is no timeout.
+                if (n == 0 && sw.ElapsedMilliseconds > ReplyTimeout)
+                    throw new TimeoutException("The target did not answer");
                 offset += n;
                 count -= n;
             }
