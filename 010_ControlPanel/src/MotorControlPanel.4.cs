@@ -650,7 +650,6 @@ namespace ControlPanel
             this.gbGraphVarSel.Text = "Graph and Variable Selection";
             // cb_Var3
             this.cbVar3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbVar3.ItemHeight = 13;
             this.cbVar3.Location = new System.Drawing.Point(57, 96);
             this.cbVar3.Name = "cbVar3";
             this.cbVar3.Size = new System.Drawing.Size(121, 21);
@@ -663,7 +662,6 @@ namespace ControlPanel
             this.cboxG3.Text = "G3";
             // cb_Var2
             this.cbVar2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbVar2.ItemHeight = 13;
             this.cbVar2.Location = new System.Drawing.Point(57, 64);
             this.cbVar2.Name = "cbVar2";
             this.cbVar2.Size = new System.Drawing.Size(121, 21);
@@ -676,7 +674,6 @@ namespace ControlPanel
             this.cboxG2.Text = "G2";
             // cb_Var1
             this.cbVar1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbVar1.ItemHeight = 13;
             this.cbVar1.Location = new System.Drawing.Point(57, 32);
             this.cbVar1.Name = "cbVar1";
             this.cbVar1.Size = new System.Drawing.Size(121, 21);

@@ -383,7 +383,8 @@ namespace ControlPanel
 		{
 			OpenFileDialog openHexFile = new OpenFileDialog();
 			openHexFile.Title = "Select Hex File To Download";
-			openHexFile.Filter = "Hex Files (*.Hex;*.Ihx;*.H86)|*.Hex;*.Ihx;*.H86|All Files (*.*)|*.*";
+			// File names are case-sensitive on some systems, so the lower-case patterns are listed too.
+			openHexFile.Filter = "Hex Files (*.Hex;*.Ihx;*.H86)|*.Hex;*.Ihx;*.H86;*.hex;*.ihx;*.h86|All Files (*.*)|*.*";
 			openHexFile.FilterIndex = 1;
 			openHexFile.RestoreDirectory = true;
 			if (HexDirPath != null)

@@ -152,6 +152,8 @@ static void step(void)
 	speed = w * 60 / (2 * M_PI);
 	if (running)
 		trace_step();
+	else if (tr_state == 1)
+		tr_prev = raw(tr_trigger);   /* an edge is looked for from the value at the restart */
 }
 
 /* Framing */
