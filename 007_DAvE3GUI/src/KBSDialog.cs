@@ -346,8 +346,8 @@ namespace DAvE3GUI
 			try
 			{
 				Control con = (Control)o;
-				// A click on a Button that does not hold focus is dropped.
-				if (con is Button && con.Focused == false) return;
+				// A clicked Button takes focus; the click is dropped only when it cannot take it.
+				if (con is Button && con.Focused == false && con.Focus() == false) return;
 				BlockEvents = true;
 				ControlTag ct = (ControlTag)con.Tag;
 				this.Cursor = ProgressCursorAni.GetCursor();

@@ -185,11 +185,15 @@ namespace DAvE3GUI
 			}
 			catch(Exception ex)
 			{
-				// Any failure while opening resets the workspace information, so no partly opened
-				// workspace stays current.
+				// Any failure while opening closes what was opened (the projects already read and the
+				// workspace file) and resets the workspace information, so no partly opened
+				// workspace stays current. Without an open workspace file there is only the reset.
 				ErrorHandler errHandle = WorkspaceMgr.Instance.ErrHandler;
 				errHandle.ShowError("OpenWorkspace", "OpenWorkspace", "Unable to open workspace - \"" + paraWs + "\" [Details: " + ex.Message + "]", Severity.Critical);
-				WorkspaceMgr.Instance.ResetWSInformation();
+				if (WorkspaceMgr.Instance.WSFileStream != null)
+					WorkspaceMgr.Instance.CloseWorkspace(false);
+				else
+					WorkspaceMgr.Instance.ResetWSInformation();
 				Cursor = Cursors.Arrow;
 			}
 		}

@@ -334,15 +334,13 @@ namespace DAvE3GUI
 
 						if (tmpPrj.projects != null && tmpPrj.projects[0] != null)
 						{							
-							string newDir = newPrjDir + tmpPrj.projects[0].ProjectName + "\\";
+							string newDir = newPrjDir + ProjectCon.ConfigDir;
 
 							if (tmpPrj.projects[0].prj != null)
 							{
-								// The inner project is saved in its own subfolder as
-								// "<project>_<inner project>", e.g. "P1_Main" in
-								// "C:\ws2\P1\Main\", a folder made here first.
-								Directory.CreateDirectory(newDir);
-								tmpPrj.projects[0].prj.SaveAs(newDir, tmpPrj.ProjectName + "_" + tmpPrj.projects[0].ProjectName);
+								// The inner project is saved over the copy's own KBS project file in
+								// its Configuration folder, the file the copied .davprj names.
+								tmpPrj.projects[0].prj.SaveAs(newDir, Path.GetFileNameWithoutExtension(tmpPrj.projects[0].KBSProjFile));
 							}
 						}
  
@@ -569,13 +567,11 @@ namespace DAvE3GUI
                 if (WorkspaceMgr.Instance.CurActiveProject.projects != null && WorkspaceMgr.Instance.CurActiveProject.projects[0] != null)
                 {
 
-                    newDir = newPrjDir + WorkspaceMgr.Instance.CurActiveProject.projects[0].ProjectName + "\\";
+                    newDir = newPrjDir + ProjectCon.ConfigDir;
 
                     if (WorkspaceMgr.Instance.CurActiveProject.projects[0].prj != null)
                     {
-                        // The inner project is saved into its own folder, made here first.
-                        Directory.CreateDirectory(newDir);
-                        WorkspaceMgr.Instance.CurActiveProject.projects[0].prj.SaveAs(newDir, newPrjName + "_" + WorkspaceMgr.Instance.CurActiveProject.projects[0].ProjectName);
+                        WorkspaceMgr.Instance.CurActiveProject.projects[0].prj.SaveAs(newDir, Path.GetFileNameWithoutExtension(WorkspaceMgr.Instance.CurActiveProject.projects[0].KBSProjFile));
                     }
                 }
  
@@ -709,13 +705,11 @@ namespace DAvE3GUI
 							
                 if (prjToSaveAs.projects != null && prjToSaveAs.projects[0] != null)
                 {
-					string newDir = newPrjDir + prjToSaveAs.projects[0].ProjectName + "\\";
+					string newDir = newPrjDir + ProjectCon.ConfigDir;
 
 					if (prjToSaveAs.projects[0].prj != null)
 					{
-                        // The inner project is saved into its own folder, made here first.
-                        Directory.CreateDirectory(newDir);
-                        prjToSaveAs.projects[0].prj.SaveAs(newDir, newPrjName + "_" + prjToSaveAs.projects[0].ProjectName);
+                        prjToSaveAs.projects[0].prj.SaveAs(newDir, Path.GetFileNameWithoutExtension(prjToSaveAs.projects[0].KBSProjFile));
 					}
                 }         
 		

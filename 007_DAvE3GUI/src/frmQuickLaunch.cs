@@ -276,10 +276,6 @@ namespace DAvE3GUI
 		}
 		#endregion
 		/// <summary>
-		/// Sets the cursor of the whole form, not of sender, so all hover targets share one cursor
-		/// state.
-		/// </summary>
-		/// <summary>
 		/// Mono also reports a leave when the cursor of the form changes over the picture; the
 		/// highlight stays while the mouse is still on it.
 		/// </summary>
@@ -288,6 +284,10 @@ namespace DAvE3GUI
 			return picture.ClientRectangle.Contains(picture.PointToClient(Control.MousePosition));
 		}
 
+		/// <summary>
+		/// Sets the cursor of the whole form, not of sender, so all hover targets share one cursor
+		/// state.
+		/// </summary>
 		private void EnableHyperLink(object sender , bool flag)
 		{
 			if(flag)

@@ -1668,7 +1668,7 @@ namespace CANControlPanel
 			{
 				curController.DisConnect();
 				if(graphWindow != null && !graphWindow.IsDisposed)
-					graphWindow.Close();
+					graphWindow.Hide();
 			}
 			catch(Exception ex)
 			{
@@ -2405,6 +2405,8 @@ namespace CANControlPanel
 				BeginInvoke((MethodInvoker)delegate { CallBackFunction(ref frame); });
 				return;
 			}
+			if(curController.TgtState == TargetState.DISCONNECT)
+				return;
 			int tempData;
 			short tgtData;
 			byte tmpData;

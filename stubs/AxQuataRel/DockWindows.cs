@@ -175,7 +175,8 @@ namespace AxQuataRelLib
 		}
 
 		/// <summary>
-		/// The pane last changed keeps its width; the other side panes give way to it.
+		/// The pane last changed keeps its width as far as the other side panes can narrow; they
+		/// then give way to it.
 		/// </summary>
 		private void ApplyExtent()
 		{
@@ -194,7 +195,7 @@ namespace AxQuataRelLib
 			int e = autoHide && !expanded ? TabExtent : extent;
 			if (Vertical)
 			{
-				Panel.Width = giveWay ? Math.Min(e, SideRoom()) : e;
+				Panel.Width = Math.Min(e, SideRoom(giveWay));
 			}
 			else
 			{
@@ -204,9 +205,9 @@ namespace AxQuataRelLib
 
 		/// <summary>
 		/// A side pane takes at most the width that the other side panes of its host leave, as
-		/// docked windows never overlap.
+		/// docked windows never overlap; unless it gives way, they count at their narrowest.
 		/// </summary>
-		private int SideRoom()
+		private int SideRoom(bool giveWay)
 		{
 			Control host = Panel.Parent;
 			if (host == null)
@@ -218,7 +219,7 @@ namespace AxQuataRelLib
 			{
 				if (pane != this && pane.Panel.Parent == host && pane.Panel.Visible && pane.Vertical)
 				{
-					room -= pane.Panel.Width;
+					room -= giveWay ? pane.Panel.Width : TabExtent;
 				}
 			}
 			return Math.Max(TabExtent, room);

@@ -5,9 +5,8 @@
  * an inner current loop (strategy SCC) of a small brushless motor on a 24 V bridge, run at the
  * PWM frequency in real time.
  *
- * uartboard [-p COMn | -l link] [-b baud]
+ * uartboard [-p COMn] [-b baud]
  *   -p COMn  link at $DAVE3_SERIAL_DIR/comn, or ~/.dave3/serial/comn (default COM1)
- *   -l path  link at path
  *   -b baud  answer only at this baud rate (default: any, as with auto-baud detection)
  * Lines on standard input: "trap" raises a CTrap (the motor stops until a trap reset), "quit".
  */
@@ -330,9 +329,7 @@ int main(int argc, char **argv)
 	char link[4096] = "", com[16] = "com1";
 	long baud = 0;
 	for (int a = 1; a + 1 < argc; a += 2) {
-		if (!strcmp(argv[a], "-l"))
-			snprintf(link, sizeof link, "%s", argv[a + 1]);
-		else if (!strcmp(argv[a], "-p")) {
+		if (!strcmp(argv[a], "-p")) {
 			snprintf(com, sizeof com, "%s", argv[a + 1]);
 			for (char *c = com; *c; c++)
 				*c = (char)(*c >= 'A' && *c <= 'Z' ? *c + 32 : *c);

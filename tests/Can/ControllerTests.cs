@@ -91,34 +91,6 @@ namespace Tests.Can
 		}
 
 		[Fact]
-		public void ConnectStartStopAndDisconnectFollowTheBoard()
-		{
-			Panel panel = NewPanel();
-			System.Windows.Forms.Timer answers = AnswerMessageBoxes();
-			try
-			{
-				Controller.Instance.Connect("DRIVEMONITOR");
-				Assert.True(WaitFor(() => Controller.Instance.TgtState == TargetState.STOP));
-
-				Controller.Instance.RunOrStop();
-				Assert.True(WaitFor(() => Controller.Instance.TgtState == TargetState.START));
-				Assert.True(WaitFor(() => int.Parse(Field(panel, "tbRTSpeed").Text) > 0));
-
-				Controller.Instance.RunOrStop();
-				Assert.True(WaitFor(() => Controller.Instance.TgtState == TargetState.STOP));
-
-				Controller.Instance.DisConnect();
-				Assert.Equal(TargetState.DISCONNECT, Controller.Instance.TgtState);
-				Assert.Equal("XXXX", Field(panel, "tbRTSpeed").Text);
-			}
-			finally
-			{
-				answers.Stop();
-				Disconnect(panel);
-			}
-		}
-
-		[Fact]
 		public void SetParametersAreReadBack()
 		{
 			Panel panel = NewPanel();
@@ -173,18 +145,31 @@ namespace Tests.Can
 			}
 		}
 
-		[Fact]
-		public void ClosingTheAddInDisconnectsTheBoard()
+		/// <summary>The panel as the add-in host opens it (the only one listening to the controller).</summary>
+		private static Panel OpenAddIn(CANControlPanelAddIn addIn)
 		{
 			typeof(Controller).GetField("OnStateChange", Any).SetValue(Controller.Instance, null);
 			typeof(Controller).GetField("OnDirChange", Any).SetValue(Controller.Instance, null);
+			return (Panel)addIn.Open(null, AppDomain.CurrentDomain.BaseDirectory, new string[] { "" });
+		}
+
+		[Fact]
+		public void ConnectStartStopAndClosingTheAddInFollowTheBoard()
+		{
 			CANControlPanelAddIn addIn = new CANControlPanelAddIn();
-			Panel panel = (Panel)addIn.Open(null, AppDomain.CurrentDomain.BaseDirectory, new string[] { "" });
+			Panel panel = OpenAddIn(addIn);
 			System.Windows.Forms.Timer answers = AnswerMessageBoxes();
 			try
 			{
 				addIn.Show(null);
 				Controller.Instance.Connect("DRIVEMONITOR");
+				Assert.True(WaitFor(() => Controller.Instance.TgtState == TargetState.STOP));
+
+				Controller.Instance.RunOrStop();
+				Assert.True(WaitFor(() => Controller.Instance.TgtState == TargetState.START));
+				Assert.True(WaitFor(() => int.Parse(Field(panel, "tbRTSpeed").Text) > 0));
+
+				Controller.Instance.RunOrStop();
 				Assert.True(WaitFor(() => Controller.Instance.TgtState == TargetState.STOP));
 
 				// The main window's exit closes every add-in this way.
@@ -195,6 +180,28 @@ namespace Tests.Can
 			finally
 			{
 				answers.Stop();
+				Disconnect(panel);
+			}
+		}
+
+		[Fact]
+		public void GetGraphShowsTheGraphAfterThePanelWasClosedBeforeAnyGraph()
+		{
+			CANControlPanelAddIn addIn = new CANControlPanelAddIn();
+			Panel panel = OpenAddIn(addIn);
+			Form graph = (Form)typeof(Panel).GetField("graphWindow", Any).GetValue(panel);
+			try
+			{
+				addIn.Show(null);
+				panel.Close();
+				addIn.Show(null);
+				Handler(panel, "btnGetGraph_Click");
+				Assert.False(graph.IsDisposed);
+				Assert.True(graph.Visible);
+			}
+			finally
+			{
+				graph.Dispose();
 				Disconnect(panel);
 			}
 		}

@@ -93,6 +93,10 @@ namespace Tests.Config
             Assert.True(con.HandleEvent("Port", "txtPin", "SetVar PinName", "ControlChanged", "P3.1"));
             Assert.True(con.HandleEvent("Port", "btnAdd", "SetDBData PinTable PinName PinDir", "Clicked", ""));
             Assert.Equal("Output", Row(db.GetDBRows("PinTable"), "P3.1"));
+            // Adding the same key again is refused with a message box.
+            Timer answers = Tests.Gui.MainWindowTests.Answer(f => f.Close());
+            Assert.False(con.HandleEvent("Port", "btnAdd", "SetDBData PinTable PinName PinDir", "Clicked", ""));
+            answers.Dispose();
 
             Assert.True(con.HandleEvent("Port", "cmbDir", "SetVar PinDir", "ControlChanged", "Input"));
             Assert.True(con.HandleEvent("Port", "btnUpd", "UpdateDBData PinTable PinName PinDir", "Clicked", ""));
@@ -108,6 +112,38 @@ namespace Tests.Config
                 if (rows[i, 0] == key)
                     return rows[i, 1];
             return null;
+        }
+
+        [Fact]
+        public void ModuleDialogOpenedFromTheTreeShowsTheBaseValueAndItsButtonSetsTheVariable()
+        {
+            MainMDI mdi = Tests.Gui.MainWindowTests.NewMainWindow();
+            DAvE3FxCore.WorkspaceMgr ws = DAvE3FxCore.WorkspaceMgr.Instance;
+            ws.CurSlnName = "Ws";
+            ws.prjControllers[prj.GetHashCode()] = con;
+            try
+            {
+                // The Clock module's node selected in the project tree.
+                DAvEPrjTreeNode node = new DAvEPrjTreeNode();
+                node.type = NodeTypes.ModuleNode;
+                node.tag = prj.prj.GetModules()[0];
+                node.parentPrj = prj;
+                mdi.DispDAvEPrjTreeNode(ref node);
+
+                KBSDialog dlg = (KBSDialog)con.dlgs["Clock"];
+                Assert.True(dlg.Visible);
+                Control freq = dlg.Controls.Find("txtFreq", true)[0];
+                Assert.Equal("20", freq.Text);
+                ((Button)dlg.Controls.Find("btnFast", true)[0]).PerformClick();
+                Assert.Equal(40.0, prj.prj.GetVar("Freq"));
+                Assert.Equal("40", freq.Text);
+            }
+            finally
+            {
+                ws.prjControllers.Remove(prj.GetHashCode());
+                ws.CurSlnName = "";
+                mdi.Dispose();
+            }
         }
     }
 }

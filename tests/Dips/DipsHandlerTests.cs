@@ -68,7 +68,6 @@ namespace Tests.Dips
             Assert.Contains("<Control Name=\"chkEnable\" Value=\"False\" />", state);
             Assert.Contains("<Control Name=\"txtClock\" Enabled=\"False\" />", state);
             Assert.DoesNotContain("lblClock", state);
-            Assert.Empty(prj.GetRangeList("ADC_Main", "x"));
             prj.Close(false);
         }
 

@@ -1,10 +1,14 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DAvE3FxCore;
 using DAvE3GUI;
+using iDAvE;
 using Microsoft.Win32;
 using QuataRel;
+using Tests.Workspace;
 using Xunit;
 
 namespace Tests.Gui
@@ -16,11 +20,12 @@ namespace Tests.Gui
     {
         static readonly string KbsRoot = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "kbs")) + Path.DirectorySeparatorChar;
 
-        static MainMDI NewMainWindow()
+        internal static MainMDI NewMainWindow()
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Pelrebex Technologies\DAvE Drive"))
             {
                 key.SetValue("ROOTNDISPATH", KbsRoot);
+                key.SetValue("UNKNOWNICONPATH", KbsRoot + "Images" + Path.DirectorySeparatorChar + "blank.png");
             }
             MainMDI mdi = new MainMDI();
             mdi.Show();
@@ -33,31 +38,81 @@ namespace Tests.Gui
             return mdi.dsDockWndCtrl.Commands.GetToolButton(command).Enabled;
         }
 
-        static ToolStripMenuItem FindMenuItem(Control parent, string text)
+        /// <summary>
+        /// A menu item of a menu bar's menus, or a button of a toolbar, by its text.
+        /// </summary>
+        static ToolStripItem FindItem(Control parent, string text)
         {
             foreach (Control control in parent.Controls)
             {
-                MenuStrip menu = control as MenuStrip;
-                if (menu != null)
+                ToolStrip bar = control as ToolStrip;
+                if (bar != null)
                 {
-                    foreach (ToolStripMenuItem top in menu.Items)
+                    foreach (ToolStripItem top in bar.Items)
                     {
-                        foreach (ToolStripItem item in top.DropDownItems)
+                        if (top.Text == text)
                         {
-                            if (item.Text == text)
+                            return top;
+                        }
+                        if (top is ToolStripMenuItem)
+                        {
+                            foreach (ToolStripItem item in ((ToolStripMenuItem)top).DropDownItems)
                             {
-                                return (ToolStripMenuItem)item;
+                                if (item.Text == text)
+                                {
+                                    return item;
+                                }
                             }
                         }
                     }
                 }
-                ToolStripMenuItem found = FindMenuItem(control, text);
+                ToolStripItem found = FindItem(control, text);
                 if (found != null)
                 {
                     return found;
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// Hands each modal window that comes up (a message box, the About box, the Config
+        /// Browser) to answer, which reads it and closes it, as the user would.
+        /// </summary>
+        internal static Timer Answer(Action<Form> answer)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Modal && f.Visible && f.DialogResult == DialogResult.None)
+                    {
+                        answer(f);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
+        /// A workspace with one project on the workbook node, Freq set to 30, saved with the
+        /// project active and opened again as Recent Workspaces opens it. Returns the project.
+        /// </summary>
+        internal static Project OpenWorkspace(MainMDI mdi, WorkspaceTests workspace)
+        {
+            WorkspaceMgr ws = WorkspaceMgr.Instance;
+            Project top = workspace.NewProject("Motor");
+            ws.CurActiveProject = top;
+            Assert.Equal(Validation.ValidationCode.OK, top.projects[0].prj.PutVar("Freq", "30").code);
+            ws.SaveWorkspace();
+            string file = ws.CurSlnPath + ws.CurSlnName + ".davws";
+            ws.CloseWorkspace(false);
+            mdi.menuOpenWorkspace_Click(file);
+            return ws.CurActiveProject;
         }
 
         [Fact]
@@ -98,7 +153,7 @@ namespace Tests.Gui
             MainMDI mdi = NewMainWindow();
             try
             {
-                ToolStripMenuItem errorLog = FindMenuItem(mdi, "&Error Log");
+                ToolStripItem errorLog = FindItem(mdi, "&Error Log");
                 Assert.NotNull(errorLog);
                 Assert.True(mdi.dsDockWndCtrl.DockWindows.GetForm(2).Visible);
 
@@ -110,6 +165,135 @@ namespace Tests.Gui
             }
             finally
             {
+                mdi.Dispose();
+            }
+        }
+
+        [Fact]
+        public void HelpMenuShowsEachPageInOneWindowWithBackAndForward()
+        {
+            MainMDI mdi = NewMainWindow();
+            try
+            {
+                FindItem(mdi, "&User Manual").PerformClick();
+                FindItem(mdi, "&Block Commutation").PerformClick();
+                FindItem(mdi, "&Field Oriented Control").PerformClick();
+                Form help = mdi.MdiChildren.Single(f => f is HelpWin);
+                Assert.Equal("Help : Field Oriented Control", help.Text);
+                ToolStripItem back = FindItem(help, "Back");
+                ToolStripItem forward = FindItem(help, "Forward");
+                Assert.False(forward.Enabled);
+
+                back.PerformClick();
+                Assert.Equal("Help : Block Commutation", help.Text);
+                back.PerformClick();
+                Assert.Equal("Help : DAvE Drive User Manual", help.Text);
+                Assert.False(back.Enabled);
+                forward.PerformClick();
+                Assert.Equal("Help : Block Commutation", help.Text);
+                Assert.True(back.Enabled);
+                Assert.True(forward.Enabled);
+            }
+            finally
+            {
+                mdi.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AboutBoxShowsTheProductAndItsVersion()
+        {
+            MainMDI mdi = NewMainWindow();
+            string title = null;
+            string[] lines = null;
+            Timer answers = Answer(f =>
+            {
+                title = f.Text;
+                lines = ((AboutDORBEDEX)f).lstAbout.Items.Cast<string>().ToArray();
+                f.Close();
+            });
+            try
+            {
+                FindItem(mdi, "&About...").PerformClick();
+                // 007's AssemblyInfo: the version without its last part.
+                Assert.Equal("About DAvE Drive", title);
+                Assert.Equal(new[] { "DAvE Drive", "Version 3.0.0", "Pelrebex Technologies" }, lines);
+            }
+            finally
+            {
+                answers.Dispose();
+                mdi.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ConfigBrowserListsTheActiveProjectWithItsModulesAndVariables()
+        {
+            MainMDI mdi = NewMainWindow();
+            WorkspaceTests workspace = new WorkspaceTests();
+            TreeView tree = null;
+            ListView vars = null;
+            Timer answers = Answer(f =>
+            {
+                tree = f.Controls.OfType<TreeView>().Single();
+                vars = f.Controls.OfType<ListView>().Single();
+                tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+                f.Close();
+            });
+            try
+            {
+                OpenWorkspace(mdi, workspace);
+                FindItem(mdi, "&Config Browser").PerformClick();
+                Assert.Equal("Motor", tree.Nodes[0].Text);
+                Assert.Equal("SPGSample", tree.Nodes[0].Nodes[0].Text);
+                Assert.Equal(new[] { "Clock", "Port" }, tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                ListViewItem freq = vars.Items[0];
+                Assert.Equal(new[] { "Freq", "30", "20" }, new[] { freq.Text, freq.SubItems[1].Text, freq.SubItems[2].Text });
+            }
+            finally
+            {
+                answers.Dispose();
+                workspace.Dispose();
+                mdi.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ExitAsksToSaveTheChangedWorkspaceThenSavesItAndCloses()
+        {
+            MainMDI mdi = NewMainWindow();
+            WorkspaceTests workspace = new WorkspaceTests();
+            string asked = null;
+            Timer answers = Answer(f =>
+            {
+                asked = f.Text;
+                f.DialogResult = DialogResult.Yes;
+            });
+            try
+            {
+                Project top = OpenWorkspace(mdi, workspace);
+                // A change made in the Clock dialog.
+                ProjectCon con = (ProjectCon)WorkspaceMgr.Instance.prjControllers[top.projects[0].GetHashCode()];
+                Assert.True(con.HandleEvent("Clock", "txtFreq", "SetVar Freq", "ControlChanged", "35"));
+
+                // File > Exit asks whether to exit; Yes runs CloseDORBEDEX.
+                typeof(MainMDI).GetMethod("CloseDORBEDEX", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, null);
+                Assert.Equal("Close Workspace", asked);
+                Assert.Equal("", WorkspaceMgr.Instance.CurSlnName);
+                Assert.True(mdi.IsDisposed);
+
+                Project parent = null;
+                Project reopened = new ProjectCon().OpenProject("Motor", top.ProjectDir + "Motor.davprj", ref parent);
+                Assert.Equal(35.0, reopened.projects[0].prj.GetVar("Freq"));
+                reopened.projects[0].prj.Close(false);
+                reopened.ProjectFileStream.Close();
+            }
+            finally
+            {
+                answers.Dispose();
+                // Takes the quit messages the close posts, which would end the next modal window.
+                Application.DoEvents();
+                workspace.Dispose();
                 mdi.Dispose();
             }
         }

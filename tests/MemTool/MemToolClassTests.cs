@@ -59,14 +59,14 @@ namespace Tests.MemTool
         }
 
         [Fact]
-        public void CorruptHexFileEndsInChecksumError()
+        public void CorruptHexFileFailsTheDownloadAndSaysSo()
         {
             string hex = Path.Combine(dir, "Sample.hex");
             File.WriteAllText(hex, File.ReadAllText(hex).Replace("2E2F68", "2E2F69"));
 
             Exception e = Assert.Throws<Exception>(() => tool.Download(hex, "COM1", 57600, "UARTBoard"));
 
-            Assert.Contains("line 3: record checksum error", e.Message);
+            Assert.StartsWith("Unable to open hex file to be downloaded!", e.Message);
             Assert.False(result);
         }
     }

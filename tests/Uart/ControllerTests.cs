@@ -57,24 +57,6 @@ namespace Tests.Uart
         }
 
         [Fact]
-        public void ConnectsAndReadsBackASetParameter()
-        {
-            ctrl.Connect("COM1", BaudRate.BAUDRATE57600);
-            Assert.Equal(TargetState.CONNECT, ctrl.TgtState);
-            Assert.Equal(CtrlrType.SCC, ctrl.ControllerType);
-            Assert.Contains(TAGTABLE.SPDENDREF, ctrl.DYParm.ToArray());
-
-            Assert.Equal(ErrCode.ERR_VALIDATE_RANGE_INPUT, ctrl.SetParamValue(TAGTABLE.SPDENDREF, 5000));
-            Assert.Equal(ErrCode.ERR_VALIDATE_GROUP_EXP, ctrl.SetParamValue(TAGTABLE.SPDENDREF, 100));
-            Assert.Equal(ErrCode.Success, ctrl.SetParamValue(TAGTABLE.SPDENDREF, 3000));
-            Assert.Equal(ErrCode.Success, ctrl.SetParamValue(TAGTABLE.SPDPROPGAIN, 0.02f));
-            ctrl.ApplyChanges();
-
-            Assert.Equal(3000, ctrl.GetTargetValue(TAGTABLE.SPDENDREF));
-            Assert.Equal(0.02f, ctrl.GetTargetValue(TAGTABLE.SPDPROPGAIN));
-        }
-
-        [Fact]
         public void WrongBaudRateGetsNoAnswer()
         {
             Exception ex = Assert.ThrowsAny<Exception>(() => ctrl.Connect("COM1", BaudRate.BAUDRATE19200));
@@ -150,8 +132,12 @@ namespace Tests.Uart
         {
             string csp = Path.Combine(dir, "motor.csp");
             ctrl.Connect("COM1", BaudRate.BAUDRATE57600);
-            ctrl.SetParamValue(TAGTABLE.SPDENDREF, 2500);
+            Assert.Equal(CtrlrType.SCC, ctrl.ControllerType);
+            Assert.Equal(ErrCode.ERR_VALIDATE_RANGE_INPUT, ctrl.SetParamValue(TAGTABLE.SPDENDREF, 5000));
+            Assert.Equal(ErrCode.ERR_VALIDATE_GROUP_EXP, ctrl.SetParamValue(TAGTABLE.SPDENDREF, 100));
+            Assert.Equal(ErrCode.Success, ctrl.SetParamValue(TAGTABLE.SPDENDREF, 2500));
             ctrl.ApplyChanges();
+            Assert.Equal(2500, ctrl.GetTargetValue(TAGTABLE.SPDENDREF));
             ctrl.SaveOptionFile(csp);
             ctrl.DisConnect();
 

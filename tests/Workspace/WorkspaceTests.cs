@@ -1,19 +1,23 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using DAvE3FxCore;
 using DAvE3GUI;
 using iDAvE;
 using Microsoft.Win32;
+using Tests.Gui;
 using Xunit;
 
 namespace Tests.Workspace
 {
     /// <summary>
     /// The workspace and project jobs as the main window joins them: projects on the sample
-    /// workbook node (kbs/Nodes/SPGSample.ndis) made through ProjectCon, saved, closed and
-    /// reopened through WorkspaceMgr, in a workspace folder of their own.
+    /// workbook node (kbs/Nodes/SPGSample.ndis) or the Variants node made through ProjectCon,
+    /// saved, closed and reopened through WorkspaceMgr, in a workspace folder of their own.
     /// </summary>
     public class WorkspaceTests : IDisposable
     {
@@ -36,7 +40,15 @@ namespace Tests.Workspace
             ws.CurSlnPath = wsDir;
             ws.CurSlnName = "Ws";
             ws.curWSSavedOnce = false;
-            ws.ErrHandler.errDispDelegate = delegate(ErrorInfo info) { errors.Add(info.ErrorSource + ": " + info.ErrorDesc); };
+            ws.ErrHandler.errDispDelegate = Record;
+        }
+
+        /// <summary>
+        /// Keeps the errors reported; the main window's log takes them over when it is made.
+        /// </summary>
+        internal void Record(ErrorInfo info)
+        {
+            errors.Add(info.ErrorSource + ": " + info.ErrorDesc);
         }
 
         public void Dispose()
@@ -55,10 +67,11 @@ namespace Tests.Workspace
         }
 
         /// <summary>
-        /// A project as New Project and the choice of the SPG node make it: its own folder in the
-        /// workspace, the node's project inside it, registered and listed in the workspace.
+        /// A project as New Project and the choice of a node (the SPG node unless another is
+        /// named) make it: its own folder in the workspace, the node's project inside it,
+        /// registered and listed in the workspace.
         /// </summary>
-        Project NewProject(string name)
+        internal Project NewProject(string name, string nodeName = "SPGSample")
         {
             Project top = new Project();
             top.ProjectName = name;
@@ -66,7 +79,7 @@ namespace Tests.Workspace
             ProjectInfo info = new ProjectInfo();
             info.PrjName = name;
             ws.prjInfos.Add(name, info);
-            KTreeNode node = ws.kTreeRoot.SearchKTreeNode("SPGSample");
+            KTreeNode node = ws.kTreeRoot.SearchKTreeNode(nodeName);
             Project kbsPrj = new ProjectCon().CreateProject(name, node.ndInfo.name, top.ProjectDir, ref node, true);
             Utility.Instance.AddPrjToParentPrj(ref top, ref kbsPrj);
             ws.AddProject(name, ref top);
@@ -107,6 +120,8 @@ namespace Tests.Workspace
         {
             NewProject("Motor");
             ws.CurActiveProject = NewProject("Pump");
+            // A second save writes over the workspace file the first one made.
+            ws.SaveWorkspace();
             ws.SaveWorkspace();
             ws.WSFileStream.Close();
             ws.WSFileStream = null;
@@ -124,6 +139,97 @@ namespace Tests.Workspace
             Assert.StartsWith(@".\", dir);
             Assert.True(File.Exists(dir.Replace(@".\", wsDir) + "Pump.davprj"));
             Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void SaveProjectAsCarriesAChangeNotYetSavedIntoTheCopy()
+        {
+            MainMDI mdi = MainWindowTests.NewMainWindow();
+            ws.ErrHandler.errDispDelegate = Record;
+            try
+            {
+                MainWindowTests.OpenWorkspace(mdi, this).projects[0].prj.PutVar("Freq", "31");
+                // The step behind the Save Project As dialog.
+                typeof(MainMDI).GetMethod("SaveProjectAs", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string), typeof(string) }, null)
+                    .Invoke(mdi, new object[] { wsDir + "Copy" + Path.DirectorySeparatorChar, "Copy" });
+
+                // The copy is reopened from its own files.
+                Project copy = (Project)ws.prjTrees["Copy"];
+                Assert.Equal(wsDir + "Copy" + Path.DirectorySeparatorChar, copy.ProjectDir);
+                Assert.Equal(31.0, copy.projects[0].prj.GetVar("Freq"));
+                Assert.Empty(errors);
+            }
+            finally
+            {
+                mdi.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AWorkspaceThatFailedToOpenOpensOnceItsProjectIsBack()
+        {
+            MainMDI mdi = MainWindowTests.NewMainWindow();
+            ws.ErrHandler.errDispDelegate = Record;
+            try
+            {
+                NewProject("Motor");
+                ws.CurActiveProject = NewProject("Pump");
+                ws.SaveWorkspace();
+                ws.CloseWorkspace(false);
+                string pumpFile = wsDir + "Pump" + Path.DirectorySeparatorChar + "Pump.davprj";
+                File.Move(pumpFile, pumpFile + ".bak");
+
+                mdi.menuOpenWorkspace_Click(wsDir + "Ws.davws");
+                Assert.Contains(errors.Cast<string>(), e => e.StartsWith("OpenWorkspace"));
+                Assert.Empty(ws.prjTrees);
+
+                File.Move(pumpFile + ".bak", pumpFile);
+                errors.Clear();
+                mdi.menuOpenWorkspace_Click(wsDir + "Ws.davws");
+                Assert.Empty(errors);
+                Assert.Equal(new[] { "Motor", "Pump" }, ws.prjOrder.Cast<string>());
+                Assert.Equal("Pump", ws.CurActiveProject.ProjectName);
+            }
+            finally
+            {
+                mdi.Dispose();
+            }
+        }
+
+        [Fact]
+        public void EachVariantChosenOnTheSelectionNodeGivesItsModules()
+        {
+            MainMDI mdi = MainWindowTests.NewMainWindow();
+            string[] variants = { "VarClock", "VarADC" };
+            string[] modules = { "Clock,Port", "ADC" };
+            try
+            {
+                for (int i = 0; i < variants.Length; i++)
+                {
+                    Project top = NewProject("P" + i, "Variants");
+                    ws.CurActiveProject = top;
+                    Assert.Equal("SELECTION", top.projects[0].ProjectType);
+                    // The variant's icon is double-clicked in the selection dialog.
+                    Timer answers = MainWindowTests.Answer(f =>
+                    {
+                        Control icon = f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>())
+                            .FirstOrDefault(c => c is SelectionNode && c.Text == variants[i]);
+                        if (icon == null)
+                            f.Close();
+                        else
+                            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(icon, new object[] { EventArgs.Empty });
+                    });
+                    mdi.DisplayKTreeNode(ws.kTreeRoot.SearchKTreeNode("Variants"), top.projects[0]);
+                    answers.Dispose();
+
+                    Assert.Equal(variants[i], top.projects[0].NDISVirtualPath);
+                    Assert.Equal(modules[i], string.Join(",", top.projects[0].prj.GetModules().Select(m => m.name)));
+                }
+            }
+            finally
+            {
+                mdi.Dispose();
+            }
         }
     }
 }

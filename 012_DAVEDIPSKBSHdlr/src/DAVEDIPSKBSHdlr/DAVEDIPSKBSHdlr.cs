@@ -16,7 +16,7 @@ namespace DAVEDIPSKBSHdlr
     /// </summary>
     public class DAVEDIPSKBSHdlr : IKBS, IDisposable
     {
-        private const string DavPrjExtn = ".dav";
+        internal const string DavPrjExtn = ".dav";
 
         string kbsPath;
         //engine object of each open project, by project file path

@@ -282,8 +282,8 @@ namespace DAVEDIPSKBSHdlr
         {
             try
             {
-                projectPath = projpath + projname;
-                return daveIop.SaveAsProject(projpath + projname);
+                projectPath = projpath + projname + DAVEDIPSKBSHdlr.DavPrjExtn;
+                return daveIop.SaveAsProject(projectPath);
             }
             catch (Exception e)
             {
