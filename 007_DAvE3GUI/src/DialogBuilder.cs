@@ -988,38 +988,40 @@ namespace DAvE3GUI
 
 		/// <summary>
 		/// Puts the dialog's menu on its toolbar: one button a MenuItem, whose Tag carries the
-		/// command that ds_CommandClick sends back as "MenuClick". A "Popup <name>" command
-		/// becomes a popup menu of the items the project gives for menu <name> of the dialog.
+		/// command that ds_CommandClick sends back as "MenuClick".
 		/// </summary>
 		public void CreateMenu(KBSDialog dlg, string menuXml, iDAvE.Project prj)
 		{
 			try
 			{
-				XmlDocument menuDoc = new XmlDocument();
-				menuDoc.LoadXml(menuXml);
-				foreach (XmlElement item in menuDoc.SelectNodes("/Menu/MenuItem"))
-				{
-					string command = item.GetAttribute("Command");
-					if (command.StartsWith("Popup "))
-					{
-						QuataRel.CommandPopupMenu popup = dlg.ds.Commands.AddPopupMenu(item.GetAttribute("Name"), item.GetAttribute("Caption"), null, "DialogMenu", null);
-						XmlDocument subDoc = new XmlDocument();
-						subDoc.LoadXml(prj.prj.GetMenuDef(dlg.Name, command.Substring(6)));
-						foreach (XmlElement sub in subDoc.SelectNodes("/Menu/MenuItem"))
-						{
-							dlg.ds.Commands.AddToolButton(sub.GetAttribute("Name"), sub.GetAttribute("Caption"), null, "DialogMenu", null).Tag = sub.GetAttribute("Command");
-							popup.CommandBar.Controls.Add(sub.GetAttribute("Name"), -1);
-						}
-					}
-					else
-						dlg.ds.Commands.AddToolButton(item.GetAttribute("Name"), item.GetAttribute("Caption"), null, "DialogMenu", null).Tag = command;
-					dlg.oBar.Controls.Add(item.GetAttribute("Name"), -1);
-				}
+				AddMenuItems(dlg, menuXml, prj, dlg.oBar.Controls);
 				dlg.oBar.Visible = true;
 			}
 			catch(Exception e)
 			{
 				WorkspaceMgr.Instance.ErrHandler.ShowError("DialogBuilder", "CreateMenu", e.Message, Severity.Error);
+			}
+		}
+
+		/// <summary>
+		/// Adds the items of a menu definition to a bar. A "Popup <name>" command becomes a popup
+		/// menu of the items the project gives for menu <name> of the dialog.
+		/// </summary>
+		private void AddMenuItems(KBSDialog dlg, string menuXml, iDAvE.Project prj, QuataRel.CommandBarControls controls)
+		{
+			XmlDocument menuDoc = new XmlDocument();
+			menuDoc.LoadXml(menuXml);
+			foreach (XmlElement item in menuDoc.SelectNodes("/Menu/MenuItem"))
+			{
+				string command = item.GetAttribute("Command");
+				if (command.StartsWith("Popup "))
+				{
+					QuataRel.CommandPopupMenu popup = dlg.ds.Commands.AddPopupMenu(item.GetAttribute("Name"), item.GetAttribute("Caption"), null, "DialogMenu", null);
+					AddMenuItems(dlg, prj.prj.GetMenuDef(dlg.Name, command.Substring(6)), prj, popup.CommandBar.Controls);
+				}
+				else
+					dlg.ds.Commands.AddToolButton(item.GetAttribute("Name"), item.GetAttribute("Caption"), null, "DialogMenu", null).Tag = command;
+				controls.Add(item.GetAttribute("Name"), -1);
 			}
 		}
 

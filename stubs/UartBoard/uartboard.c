@@ -326,7 +326,7 @@ static double now(void)
 
 int main(int argc, char **argv)
 {
-	char link[4096] = "", com[16] = "com1";
+	char link[4096], com[16] = "com1";
 	long baud = 0;
 	for (int a = 1; a + 1 < argc; a += 2) {
 		if (!strcmp(argv[a], "-p")) {
@@ -340,18 +340,16 @@ int main(int argc, char **argv)
 		fprintf(stderr, "uartboard: baud rate %ld not supported\n", baud);
 		return 2;
 	}
-	if (!*link) {
-		const char *dir = getenv("DAVE3_SERIAL_DIR");
-		char def[4000];
-		if (!dir || !*dir) {
-			snprintf(def, sizeof def, "%s/.dave3", getenv("HOME") ? getenv("HOME") : "/tmp");
-			mkdir(def, 0755);
-			strcat(def, "/serial");
-			dir = def;
-		}
-		mkdir(dir, 0755);
-		snprintf(link, sizeof link, "%s/%s", dir, com);
+	const char *dir = getenv("DAVE3_SERIAL_DIR");
+	char def[4000];
+	if (!dir || !*dir) {
+		snprintf(def, sizeof def, "%s/.dave3", getenv("HOME") ? getenv("HOME") : "/tmp");
+		mkdir(def, 0755);
+		strcat(def, "/serial");
+		dir = def;
 	}
+	mkdir(dir, 0755);
+	snprintf(link, sizeof link, "%s/%s", dir, com);
 
 	master = posix_openpt(O_RDWR | O_NOCTTY);
 	if (master < 0 || grantpt(master) || unlockpt(master)) {

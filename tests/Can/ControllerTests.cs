@@ -31,23 +31,12 @@ namespace Tests.Can
 		/// <summary>Answers every message box with Yes (the reset question too) and keeps its text.</summary>
 		private System.Windows.Forms.Timer AnswerMessageBoxes()
 		{
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
+			return Tests.Gui.MainWindowTests.Answer(f =>
 			{
-				foreach (Form f in Application.OpenForms)
-				{
-					if (f.Modal && f.Visible && f.DialogResult == DialogResult.None)
-					{
-						FieldInfo text = f.GetType().GetField("msgbox_text", Any);
-						messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
-						f.DialogResult = DialogResult.Yes;
-						return;
-					}
-				}
-			};
-			timer.Start();
-			return timer;
+				FieldInfo text = f.GetType().GetField("msgbox_text", Any);
+				messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+				f.DialogResult = DialogResult.Yes;
+			});
 		}
 
 		private static bool WaitFor(Func<bool> condition, int ms = 8000)

@@ -55,21 +55,13 @@ namespace Tests.Config
 
             // The refusal is shown in a message box; it is closed as soon as it is up.
             string shown = null;
-            Timer t = new Timer();
-            t.Interval = 200;
-            t.Tick += delegate
+            Timer answers = Tests.Gui.MainWindowTests.Answer(f =>
             {
-                foreach (Form f in Application.OpenForms)
-                    if (f.Modal)
-                    {
-                        shown = f.Text;
-                        f.Close();
-                        break;
-                    }
-            };
-            t.Start();
+                shown = f.Text;
+                f.Close();
+            });
             Assert.False(Event("txtFreq", "SetVar Freq", "ControlChanged", "99"));
-            t.Stop();
+            answers.Dispose();
             Assert.Equal("Error", shown);
             Assert.Equal(25.0, prj.prj.GetVar("Freq"));
         }
