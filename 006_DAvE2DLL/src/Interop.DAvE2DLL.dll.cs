@@ -97,7 +97,7 @@ namespace DAvE2DLL
             {
                 // The count is read once. The loop returns right after the first removal, so the
                 // shrinking list is never indexed past its end.
-                int aCount = this.m_aEventSinkHelpers.Count;
+                int aCount = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int aIndex = 0;
                 if ((aIndex < aCount))
                 {
@@ -237,7 +237,7 @@ namespace DAvE2DLL
             global::System.Threading.Monitor.Enter(this);
             try
             {
-                int aCount = this.m_aEventSinkHelpers.Count;
+                int aCount = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int aIndex = 0;
                 if ((aIndex < aCount))
                 {
@@ -302,7 +302,7 @@ namespace DAvE2DLL
             global::System.Threading.Monitor.Enter(this);
             try
             {
-                int aCount = this.m_aEventSinkHelpers.Count;
+                int aCount = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int aIndex = 0;
                 if ((aIndex < aCount))
                 {
