@@ -329,7 +329,8 @@ namespace DAvE3GUI
 						al.Add(iconPath);
 				}
 			}
-			AddToList(treeFile, al); 		
+			if(treeFile != null)
+				AddToList(treeFile, al); 		
 			foreach(DictionaryEntry de in curKTreeNode.kTreeNodes)
 				GetNodeFiles( (KTreeNode)de.Value,al);
 		}
