@@ -768,7 +768,7 @@ namespace DAvE3GUI
 													control.Size = img.Size;
 												}
 												
-												control.BackgroundImage = Image.FromStream(ms);
+												control.BackgroundImage = img;
 												
 												break;
 											}
