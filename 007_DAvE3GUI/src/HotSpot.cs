@@ -24,6 +24,7 @@ namespace DAvE3GUI
         {
             if(this.Parent == null)
             {
+                bInitialized = false;
                 return;
             }
             base.Parent.ParentChanged += new EventHandler(Parent_ParentChanged);
