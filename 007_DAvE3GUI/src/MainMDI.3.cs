@@ -732,6 +732,10 @@ namespace DAvE3GUI
 			/// Delete the old WS Directory and its contents
 			if (Directory.Exists(curDir)) 
 			{
+				if(MessageBox.Show("Directory \"" + curDir + "\" already exists. Overwrite it ?", "Save Workspace As", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+				{
+					return;
+				}
 				try
 				{
 					Directory.Delete(curDir, true);
