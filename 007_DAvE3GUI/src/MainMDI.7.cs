@@ -112,7 +112,7 @@ namespace DAvE3GUI
                     
                     if (result != 0) 
                     {						
-                        CopyDir(dir.FullName, newPrjDir + dir.Name, oldPrjName, newPrjName, false);
+                        CopyDir(dir.FullName, Path.Combine(newPrjDir, dir.Name), oldPrjName, newPrjName, false);
                     } 
             }
         }
