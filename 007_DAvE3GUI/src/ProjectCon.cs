@@ -781,9 +781,8 @@ namespace DAvE3GUI
 							// "SetVarRange a b" passes "a b".
 							string arr = cmd.Replace("SetVarRange",string.Empty).Trim();
 							string[] rangeList = prj.prj.GetRangeList(dlgname,arr);
-							int len = rangeList.Length;
 
-							for(int i=0;i<len;i++)
+							for(int i=0;i<rangeList.Length;i++)
 							{
 								if(rangeList[i] != string.Empty)
 								{
@@ -1252,7 +1251,8 @@ namespace DAvE3GUI
 						if(prj == null)
 							prj = new iDAvE.Project();
 
-						AssignNewPrjDetails(dorbedexPrjName, prjName, curPrjPath, ref kTreeNode, ref prj);
+						if( ! AssignNewPrjDetails(dorbedexPrjName, prjName, curPrjPath, ref kTreeNode, ref prj) )
+							throw new Exception( "Unable to create Project" );
 						// Selection projects are neither marked configured nor added to
 						// CreatedProjects.
 						prj.configured = false;
@@ -1284,7 +1284,8 @@ namespace DAvE3GUI
 						if(prj == null)
 							prj = new iDAvE.Project();
 
-						AssignNewPrjDetails(dorbedexPrjName, prjName, curPrjPath, ref kTreeNode, ref prj);
+						if( ! AssignNewPrjDetails(dorbedexPrjName, prjName, curPrjPath, ref kTreeNode, ref prj) )
+							throw new Exception( "Unable to create Project" );
 						
 						if( kTreeNode.ndInfo.groupInfo.dlg.hotspots != null )
 						{
@@ -1351,7 +1352,8 @@ namespace DAvE3GUI
 						string tt = curPrjPath + ConfigDir;
 						curPrjPath = tt;
 
-						AssignNewPrjDetails(dorbedexPrjName, prjName, curPrjPath, ref kTreeNode, ref prj);
+						if( ! AssignNewPrjDetails(dorbedexPrjName, prjName, curPrjPath, ref kTreeNode, ref prj) )
+							throw new Exception( "Unable to create Project" );
 
 						prj.configured = true;
 						
