@@ -775,6 +775,8 @@ namespace DAvE3GUI
          iDAvE.Project prjNode = null;
          iDAvE.Module clickedModNode = null;
          iDAvE.Module modNode = null;
+         if (this.curSelTreeNode != null && this.curSelTreeNode.Tag is DAvEPrjTreeNode)
+            clickedPrjNode = ((DAvEPrjTreeNode)this.curSelTreeNode.Tag).tag as iDAvE.Project;
          if (this.prevSelTreeNode != null)
          {
             if (this.curSelTreeNode != null)
@@ -847,7 +849,7 @@ namespace DAvE3GUI
             if (WorkspaceMgr.Instance.CurActiveProject.projects.Length > 0)
             {
                ProjectCon ctrlr = (ProjectCon)WorkspaceMgr.Instance.prjControllers [WorkspaceMgr.Instance.CurActiveProject.projects [0].GetHashCode ()];
-               if (ctrlr.prj != null)
+               if (ctrlr != null && ctrlr.prj != null)
                {
                   KBSDialog startup = null;
                   startup = (KBSDialog)ctrlr.dlgs ["Startup"];
