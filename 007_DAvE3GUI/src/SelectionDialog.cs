@@ -141,7 +141,7 @@ namespace DAvE3GUI {
 
 						if (yPos > 4)
 						{
-							yPos = 0;
+							yPos = 1;
 							xPos = 0;
 							row  += 90;
 						}
@@ -326,7 +326,7 @@ namespace DAvE3GUI {
 			{
 				try
 				{
-					this.unknownIconPath = (string) keyDAvE.GetValue(keyEntry.ToUpper());
+					this.unknownIconPath = (string) keyDAvE.GetValue(keyEntry.ToUpper(), "C:\\UserData\\jdoe\\Data\\Sample Workplace\\DAvE30\\DAvE30_KBS\\Applications\\Images\\Unknown.ico");
 				}
 				catch
 				{
