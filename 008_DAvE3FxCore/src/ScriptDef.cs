@@ -20,8 +20,8 @@ namespace DAvE3FxCore
 		public string reqValue = string.Empty;
 		
 		/// <summary>
-		/// Missing root attributes read as "". Any load or parse exception is swallowed, leaving
-		/// the fields partly set.
+		/// Missing root attributes read as "". Any load or parse exception is reported and not
+		/// rethrown, leaving the fields partly set.
 		/// </summary>
 		public ScriptDef(string prjTmplFile)
 		{
@@ -87,8 +87,11 @@ namespace DAvE3FxCore
 					stringReader.Close();
 				}				
 			}
-			catch
+			catch (System.Exception ex)
 			{
+				DAvE3FxCore.WorkspaceMgr.Instance.ErrHandler.ShowError("Generate Project File",
+					"Generate Project File",
+					"Error in reading project template file: " + ex.Message, Severity.Fatal);
 			}
 		}
 
