@@ -113,7 +113,7 @@ namespace QuataRel
             {
                 // The count is taken before any removal. It lets the count == 1 test below detect
                 // that the list held only the sink being removed.
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers?.Count ?? 0;
                 for (int i = 0; i < count; i++)
                 {
                     _ICommandCustomPopupEvents_SinkHelper tmpSinkHelper = (_ICommandCustomPopupEvents_SinkHelper)m_aEventSinkHelpers[i];
@@ -164,7 +164,7 @@ namespace QuataRel
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers?.Count ?? 0;
                 for (int i = 0; i < count; i++)
                 {
                     _ICommandCustomPopupEvents_SinkHelper tmpSinkHelper = (_ICommandCustomPopupEvents_SinkHelper)m_aEventSinkHelpers[i];
@@ -204,7 +204,7 @@ namespace QuataRel
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers?.Count ?? 0;
                 for (int i = 0; i < count; i++)
                 {
                     _ICommandCustomPopupEvents_SinkHelper tmpSinkHelper = (_ICommandCustomPopupEvents_SinkHelper)m_aEventSinkHelpers[i];
@@ -244,7 +244,7 @@ namespace QuataRel
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers?.Count ?? 0;
                 for (int i = 0; i < count; i++)
                 {
                     _ICommandCustomPopupEvents_SinkHelper tmpSinkHelper = (_ICommandCustomPopupEvents_SinkHelper)m_aEventSinkHelpers[i];
@@ -284,7 +284,7 @@ namespace QuataRel
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers?.Count ?? 0;
                 for (int i = 0; i < count; i++)
                 {
                     _ICommandCustomPopupEvents_SinkHelper tmpSinkHelper = (_ICommandCustomPopupEvents_SinkHelper)m_aEventSinkHelpers[i];
@@ -324,7 +324,7 @@ namespace QuataRel
         {
             lock (this)
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers?.Count ?? 0;
                 for (int i = 0; i < count; i++)
                 {
                     _ICommandCustomPopupEvents_SinkHelper tmpSinkHelper = (_ICommandCustomPopupEvents_SinkHelper)m_aEventSinkHelpers[i];
