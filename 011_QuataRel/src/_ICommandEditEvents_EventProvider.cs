@@ -105,7 +105,7 @@ namespace QuataRel
             {
                 // This is the count before removal, so tmpKey <= 1 below means the sink being
                 // removed was the only one, whatever event it served.
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
                 if ((0 < tmpKey))
                 {
@@ -180,7 +180,7 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
                 if ((0 < tmpKey))
                 {
@@ -244,7 +244,7 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
                 if ((0 < tmpKey))
                 {
@@ -308,7 +308,7 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
                 if ((0 < tmpKey))
                 {
@@ -372,7 +372,7 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
                 if ((0 < tmpKey))
                 {
@@ -436,7 +436,7 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
                 if ((0 < tmpKey))
                 {
@@ -500,7 +500,7 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
                 if ((0 < tmpKey))
                 {
@@ -564,7 +564,7 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
                 if ((0 < tmpKey))
                 {
@@ -628,7 +628,7 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
                 if ((0 < tmpKey))
                 {
@@ -692,7 +692,7 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
                 if ((0 < tmpKey))
                 {
