@@ -159,7 +159,7 @@ namespace QuataRel
             {
                 // This is the count before removal, so tmpKey <= 1 means this was the only sink
                 // left.
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int i = 0;
                 if ((0 < tmpKey))
                 {
@@ -222,7 +222,7 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int i = 0;
                 if ((0 < tmpKey))
                 {
@@ -280,7 +280,7 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = this.m_aEventSinkHelpers.Count;
+                int tmpKey = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int i = 0;
                 if ((0 < tmpKey))
                 {
