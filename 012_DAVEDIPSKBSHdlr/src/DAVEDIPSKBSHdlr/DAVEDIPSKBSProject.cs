@@ -242,7 +242,10 @@ namespace DAVEDIPSKBSHdlr
                 if (bSaveProject)
                 {
                     //Call interopt to Save
-                    daveIop.SaveProject();
+                    if (!daveIop.SaveProject())
+                    {
+                        return false;
+                    }
                 }
                 //Close KBS project
                 daveIop.CloseProject();
