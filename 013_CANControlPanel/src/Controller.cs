@@ -35,7 +35,7 @@ namespace CANControlPanel
 
         public void RunInDir()
         {
-            bool dir = false;
+            bool dir = runDir != Direction.FORWARD;
             Direction direction = dir ? Direction.FORWARD : Direction.BACKWARD;
             DirChanged(direction);
         }
