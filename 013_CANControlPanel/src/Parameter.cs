@@ -75,6 +75,12 @@ namespace CANControlPanel {
                         if (oldT != newT && !IsChanged)
                             IsChanged = true;
                     }
+                    else if (TargetVal is bool) {
+                        bool oldT = (bool)TargetVal;
+                        bool newT = (bool)value;
+                        if (oldT != newT && !IsChanged)
+                            IsChanged = true;
+                    }
                 }
                 else {
                     IsChanged = false;
