@@ -219,6 +219,8 @@ namespace DAvE_IDE
 
 					foreach(XmlNode n in groupNode)
 					{
+						if(n.NodeType!=XmlNodeType.Element)
+							continue;
 						//Read the attribute of the xml file
 						visible=text=name=String.Empty;
 						for(int i=0;i<n.Attributes.Count;i++)
@@ -541,6 +543,7 @@ namespace DAvE_IDE
 								{
 									ComboBox tempCombo = (ComboBox)formCtrl;
 									NameValueCollection map=((NameValueCollection)tempCombo.Tag);
+									value=((IDEVar)varMap[formCtrl.Name]).varValue;
 									for(int i=0;i<map.Count;i++)
 									{
 										if(map[i] == (String)tempCombo.SelectedItem)
