@@ -94,7 +94,7 @@ internal sealed partial class _ICustomizeImageEditEvents_EventProvider : _ICusto
         Monitor.Enter(this);
         try
         {
-            int count = this.m_aEventSinkHelpers.Count;
+            int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
             for (int i = 0; i < count; i++)
             {
                 _ICustomizeImageEditEvents_SinkHelper helper2 = (_ICustomizeImageEditEvents_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -256,7 +256,7 @@ internal sealed partial class _ICommandMRUFileListEvents_EventProvider : _IComma
         Monitor.Enter(this);
         try
         {
-            int count = this.m_aEventSinkHelpers.Count;
+            int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
             for (int i = 0; i < count; i++)
             {
                 _ICommandMRUFileListEvents_SinkHelper helper2 = (_ICommandMRUFileListEvents_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -316,7 +316,7 @@ internal sealed partial class _ICommandMRUFileListEvents_EventProvider : _IComma
         Monitor.Enter(this);
         try
         {
-            int count = this.m_aEventSinkHelpers.Count;
+            int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
             for (int i = 0; i < count; i++)
             {
                 _ICommandMRUFileListEvents_SinkHelper helper2 = (_ICommandMRUFileListEvents_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -373,7 +373,7 @@ internal sealed partial class _ICommandMRUFileListEvents_EventProvider : _IComma
         Monitor.Enter(this);
         try
         {
-            int count = this.m_aEventSinkHelpers.Count;
+            int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
             for (int i = 0; i < count; i++)
             {
                 _ICommandMRUFileListEvents_SinkHelper helper2 = (_ICommandMRUFileListEvents_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -430,7 +430,7 @@ internal sealed partial class _ICommandMRUFileListEvents_EventProvider : _IComma
         Monitor.Enter(this);
         try
         {
-            int count = this.m_aEventSinkHelpers.Count;
+            int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
             for (int i = 0; i < count; i++)
             {
                 _ICommandMRUFileListEvents_SinkHelper helper2 = (_ICommandMRUFileListEvents_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -593,7 +593,7 @@ internal sealed partial class _ICommandToolButtonEvents_EventProvider : _IComman
         Monitor.Enter(this);
         try
         {
-            int count = this.m_aEventSinkHelpers.Count;
+            int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
             for (int i = 0; i < count; i++)
             {
                 _ICommandToolButtonEvents_SinkHelper helper2 = (_ICommandToolButtonEvents_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -650,7 +650,7 @@ internal sealed partial class _ICommandToolButtonEvents_EventProvider : _IComman
         Monitor.Enter(this);
         try
         {
-            int count = this.m_aEventSinkHelpers.Count;
+            int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
             for (int i = 0; i < count; i++)
             {
                 _ICommandToolButtonEvents_SinkHelper helper2 = (_ICommandToolButtonEvents_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -707,7 +707,7 @@ internal sealed partial class _ICommandToolButtonEvents_EventProvider : _IComman
         Monitor.Enter(this);
         try
         {
-            int count = this.m_aEventSinkHelpers.Count;
+            int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
             for (int i = 0; i < count; i++)
             {
                 _ICommandToolButtonEvents_SinkHelper helper2 = (_ICommandToolButtonEvents_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -764,7 +764,7 @@ internal sealed partial class _ICommandToolButtonEvents_EventProvider : _IComman
         Monitor.Enter(this);
         try
         {
-            int count = this.m_aEventSinkHelpers.Count;
+            int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
             for (int i = 0; i < count; i++)
             {
                 _ICommandToolButtonEvents_SinkHelper helper2 = (_ICommandToolButtonEvents_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -821,7 +821,7 @@ internal sealed partial class _ICommandToolButtonEvents_EventProvider : _IComman
         Monitor.Enter(this);
         try
         {
-            int count = this.m_aEventSinkHelpers.Count;
+            int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
             for (int i = 0; i < count; i++)
             {
                 _ICommandToolButtonEvents_SinkHelper helper2 = (_ICommandToolButtonEvents_SinkHelper) this.m_aEventSinkHelpers[i];
