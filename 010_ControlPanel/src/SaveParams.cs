@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
@@ -24,6 +25,33 @@ namespace ControlPanel
             saveHS = new Hashtable();
         }
 
+        private sealed class SaveParamsBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                string asm = new AssemblyName(assemblyName).Name;
+                Assembly own = typeof(SaveParams).Assembly;
+                Assembly core = typeof(object).Assembly;
+                if (asm == own.GetName().Name)
+                {
+                    Type ownType = own.GetType(typeName, false);
+                    if (ownType != null)
+                        return ownType;
+                }
+                else if (asm == "mscorlib" || asm == core.GetName().Name)
+                {
+                    Type type = core.GetType(typeName, false);
+                    Type t = type;
+                    while (t != null && t.IsArray)
+                        t = t.GetElementType();
+                    if (t != null && (t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal)
+                        || t == typeof(DateTime) || t == typeof(Hashtable)))
+                        return type;
+                }
+                throw new SerializationException("Unexpected type in settings file: " + typeName);
+            }
+        }
+
         public void SerializeData(string fileName)
         {
             using (Stream stream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
@@ -43,6 +71,7 @@ namespace ControlPanel
             using (Stream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 IFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new SaveParamsBinder();
                 ctrlType = (CtrlrType)(short)formatter.Deserialize(stream);
                 isBEMF = (CtrlrType)(short)formatter.Deserialize(stream);
                 saveHS = (Hashtable)formatter.Deserialize(stream);
