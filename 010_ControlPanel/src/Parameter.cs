@@ -120,6 +120,15 @@ namespace ControlPanel
                             IsChanged = true;
                         }
                     }
+                    else if (TargetVal is bool)
+                    {
+                        bool temp = (bool)TargetVal;
+                        bool newTempt = (bool)value;
+                        if (temp != newTempt && IsChanged == false)
+                        {
+                            IsChanged = true;
+                        }
+                    }
                 }
                 else
                 {
