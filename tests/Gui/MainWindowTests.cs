@@ -77,7 +77,8 @@ namespace Tests.Gui
 
         /// <summary>
         /// Hands each modal window that comes up (a message box, the About box, the Config
-        /// Browser) to answer, which reads it and closes it, as the user would.
+        /// Browser) to answer, which reads it and closes it, as the user would. Of nested ones,
+        /// the last opened comes first.
         /// </summary>
         internal static Timer Answer(Action<Form> answer)
         {
@@ -85,13 +86,10 @@ namespace Tests.Gui
             timer.Interval = 200;
             timer.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms)
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None);
+                if (top != null)
                 {
-                    if (f.Modal && f.Visible && f.DialogResult == DialogResult.None)
-                    {
-                        answer(f);
-                        return;
-                    }
+                    answer(top);
                 }
             };
             timer.Start();

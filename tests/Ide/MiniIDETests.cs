@@ -88,6 +88,9 @@ namespace Tests.Ide
         public void ProjectOptionsApplyWritesVarMapAndProjectFile()
         {
             string dir = MakeWorkspace("ide_options", "return x;", "Motor");
+            // A stored value that none of its combo's options gives.
+            string dprPath = Path.Combine(dir, "Motor", "Source", "Motor.dpr");
+            File.WriteAllText(dprPath, File.ReadAllText(dprPath).Replace("</Project>", "<Var Name=\"SDCC_Optimize\" Value=\"--stack-auto\"/>\n</Project>"));
             frmMainMDI ide = new frmMainMDI(Path.Combine(dir, "Sln.dws"), new Size(600, 400), new Point(0, 0));
             ide.Show();
             try
@@ -103,7 +106,8 @@ namespace Tests.Ide
                 IDEProject prj = IDEWorkSpace.SingleInstance.ActiveProject;
                 Assert.Equal("--model-large", ((IDEVar)prj.VarMap["SDCC_Model"]).varValue);
                 Assert.Equal("0x100", ((IDEVar)prj.VarMap["CodeLoc"]).varValue);
-                string dpr = File.ReadAllText(Path.Combine(dir, "Motor", "Source", "Motor.dpr"));
+                Assert.Equal("--stack-auto", ((IDEVar)prj.VarMap["SDCC_Optimize"]).varValue);
+                string dpr = File.ReadAllText(dprPath);
                 Assert.Contains("<Var Name=\"SDCC_Model\" Value=\"--model-large\" />", dpr);
             }
             finally

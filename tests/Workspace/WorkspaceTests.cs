@@ -149,6 +149,9 @@ namespace Tests.Workspace
             try
             {
                 MainWindowTests.OpenWorkspace(mdi, this).projects[0].prj.PutVar("Freq", "31");
+                string notes = Path.Combine("Configuration", "Notes", "a.txt");
+                Directory.CreateDirectory(Path.GetDirectoryName(wsDir + "Motor" + Path.DirectorySeparatorChar + notes));
+                File.WriteAllText(wsDir + "Motor" + Path.DirectorySeparatorChar + notes, "");
                 // The step behind the Save Project As dialog.
                 typeof(MainMDI).GetMethod("SaveProjectAs", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string), typeof(string) }, null)
                     .Invoke(mdi, new object[] { wsDir + "Copy" + Path.DirectorySeparatorChar, "Copy" });
@@ -157,11 +160,70 @@ namespace Tests.Workspace
                 Project copy = (Project)ws.prjTrees["Copy"];
                 Assert.Equal(wsDir + "Copy" + Path.DirectorySeparatorChar, copy.ProjectDir);
                 Assert.Equal(31.0, copy.projects[0].prj.GetVar("Freq"));
+                Assert.True(File.Exists(copy.ProjectDir + notes));
                 Assert.Empty(errors);
             }
             finally
             {
                 mdi.Dispose();
+            }
+        }
+
+        static Control Field(FormToCreateNew dialog, string name)
+        {
+            return (Control)typeof(FormToCreateNew).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+        }
+
+        [Fact]
+        public void SaveWorkspaceAsIntoAnExistingFolderReplacesItOnlyWhenTheUserAgrees()
+        {
+            MainMDI mdi = MainWindowTests.NewMainWindow();
+            ws.ErrHandler.errDispDelegate = Record;
+            string name = "Other" + Guid.NewGuid().ToString("N");
+            string other = Path.Combine(Path.GetTempPath(), name);
+            Directory.CreateDirectory(other);
+            File.WriteAllText(Path.Combine(other, "keep.txt"), "");
+            ArrayList asked = new ArrayList();
+            DialogResult reply = DialogResult.No;
+            // The Save Workspace As dialog names the folder, then its note and the question are
+            // answered.
+            Timer answers = MainWindowTests.Answer(f =>
+            {
+                FormToCreateNew dialog = f as FormToCreateNew;
+                if (dialog == null)
+                {
+                    asked.Add(f.Text);
+                    f.DialogResult = f.Text == "Save Workspace As" ? reply : DialogResult.OK;
+                }
+                else if (dialog.Tag == null)
+                {
+                    dialog.Tag = name;
+                    Field(dialog, "dir").Text = Path.GetTempPath();
+                    Field(dialog, "name").Text = name;
+                    dialog.BeginInvoke((Action)((Button)Field(dialog, "okBtn")).PerformClick);
+                }
+            });
+            MethodInfo saveAs = typeof(MainMDI).GetMethod("menuSaveWorkspaceAs_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            try
+            {
+                MainWindowTests.OpenWorkspace(mdi, this);
+                saveAs.Invoke(mdi, null);
+                Assert.Contains("Save Workspace As", asked.Cast<string>());
+                Assert.True(File.Exists(Path.Combine(other, "keep.txt")));
+                Assert.Equal("Ws", ws.CurSlnName);
+
+                reply = DialogResult.Yes;
+                saveAs.Invoke(mdi, null);
+                Assert.False(File.Exists(Path.Combine(other, "keep.txt")));
+                Assert.True(File.Exists(Path.Combine(other, name + ".davws")));
+                Assert.Equal(name, ws.CurSlnName);
+                Assert.Empty(errors);
+            }
+            finally
+            {
+                answers.Dispose();
+                mdi.Dispose();
+                try { Directory.Delete(other, true); } catch { }
             }
         }
 
