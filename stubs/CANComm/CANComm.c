@@ -1,6 +1,6 @@
 /*
  * Stand-in for CANComm.dll, the CAN adapter library of the CAN motor control panel
- * (013_CANControlPanel, CANCommAPI.cs), together with the motor board behind the adapter.
+ * (CANControlPanel, CANCommAPI.cs), together with the motor board behind the adapter.
  *
  * The board is simulated on the frames the panel handles:
  *   0x0007  status/heartbeat: DATA0 status bits (0 off, 1 on, 2 FOC enabled, 3 trap),

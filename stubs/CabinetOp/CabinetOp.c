@@ -1,5 +1,5 @@
 /*
- * Stand-in for CabinetOp.dll, the cabinet library of 007 CompDecomp: Compress packs files into a
+ * Stand-in for CabinetOp.dll, the cabinet library of DAvE3GUI CompDecomp: Compress packs files into a
  * .cab and DeCompress unpacks one, both through libgcab.
  * Signatures as CompDecomp declares them (default marshalling under Mono): bool is a 4-byte
  * BOOL, strings are UTF-8 char*, string[] is char**, and "ref string" is a char** whose old

@@ -1,6 +1,6 @@
-// Stand-in for the knowledge-base engine DLL that 006's DAvEInterOpClass reaches through COM.
-// There is no COM here, so the DAVEDIPS handler (012) creates this managed class instead; it
-// implements the members of DAvE2DLL.DAvEInterOp that 012 calls.
+// Stand-in for the knowledge-base engine DLL that DAvE2DLL's DAvEInterOpClass reaches through COM.
+// There is no COM here, so the DAVEDIPS handler (DAVEDIPSKBSHdlr) creates this managed class instead; it
+// implements the members of DAvE2DLL.DAvEInterOp that DAVEDIPSKBSHdlr calls.
 //
 // Knowledge base: a plain XML data file (the KBS node's TargetPath):
 //   <KnowledgeBase Version="..">

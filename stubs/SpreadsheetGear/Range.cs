@@ -1,4 +1,4 @@
-// Stand-in for the SpreadsheetGear library (IRange): the members 009_SPGKBSHdlr calls, handing
+// Stand-in for the SpreadsheetGear library (IRange): the members SPGKBSHdlr calls, handing
 // the work to NPOI's HSSF (defined names, cell values, formulas evaluated).
 using System;
 using NPOI.SS;

@@ -1,5 +1,5 @@
 // Stand-in for the SpreadsheetGear library (Factory, IWorkbook, IWorksheet, IWorkbookSet): the
-// members 009_SPGKBSHdlr calls, handing the work to NPOI's HSSF (.xls workbooks).
+// members SPGKBSHdlr calls, handing the work to NPOI's HSSF (.xls workbooks).
 using System;
 using System.IO;
 using NPOI.HSSF.UserModel;

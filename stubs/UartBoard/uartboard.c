@@ -1,7 +1,7 @@
 /*
- * Stand-in for the motor drive board on the serial port of the UART control panel (010): opens a
+ * Stand-in for the motor drive board on the serial port of the UART control panel (ControlPanel): opens a
  * pseudo-terminal, links it where the panel's COMn points, and answers the Controller's framing
- * (see the top of 010_ControlPanel/src/Controller.cs) with a simulated drive: speed control with
+ * (see the top of ControlPanel/src/Controller.cs) with a simulated drive: speed control with
  * an inner current loop (strategy SCC) of a small brushless motor on a 24 V bridge, run at the
  * PWM frequency in real time.
  *
@@ -31,7 +31,7 @@
 #define PWM_HZ 10000
 #define DT (1.0 / PWM_HZ)
 
-/* Parameter indexes (010 PARAMINDEX) */
+/* Parameter indexes (ControlPanel PARAMINDEX) */
 enum { STATUS_WORD = 1, DIRECTION, TRAP_RESET, CURRENT, SPEED, NOM_SPEED, SPEED_REF = 8,
 	START_REF, END_REF, PHASE_CURRENT_REF, RAMP_UP_TIME, KP_SPEED = 18, KI_SPEED, KP_CURRENT,
 	KI_CURRENT, CPU_FREQUENCY = 23, PWM_FREQUENCY, PI_CTLR_OUT, DUTY_CYCLE = 28, CCU6_T12 };

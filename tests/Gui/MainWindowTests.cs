@@ -213,7 +213,7 @@ namespace Tests.Gui
             try
             {
                 FindItem(mdi, "&About...").PerformClick();
-                // 007's AssemblyInfo: the version without its last part.
+                // DAvE3GUI's AssemblyInfo: the version without its last part.
                 Assert.Equal("About DAvE Drive", title);
                 Assert.Equal(new[] { "DAvE Drive", "Version 3.0.0", "Pelrebex Technologies" }, lines);
             }

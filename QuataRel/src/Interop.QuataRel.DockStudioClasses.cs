@@ -465,7 +465,7 @@ namespace QuataRel
    }
 
 #if QUATAREL_SHORT_HOTKEYS
-   // HotKeyCodeConstants and HotKeyModifierConstants are built from QuataRel.3.cs, the fuller copy.
+   // HotKeyCodeConstants and HotKeyModifierConstants are built from QuataRel.WindowsAndHotKeys.cs, the fuller copy.
    public enum HotKeyCodeConstants
    {
       /// <summary>
