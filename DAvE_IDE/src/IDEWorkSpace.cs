@@ -35,7 +35,7 @@ namespace DAvE_IDE
 		public Hashtable VarMap=new Hashtable();
 		public ArrayList SourceFiles=new ArrayList();
 		public ArrayList HeaderFiles=new ArrayList();
-		public bool settingChnged=false;
+		public bool settingChanged=false;
 
 		public IDEProject(String paramName, String paramPrjFilePath)
 		{
@@ -133,7 +133,7 @@ namespace DAvE_IDE
 				node.SetAttribute("Value", var.varValue);
 			}
 			doc.Save(PrjFilePath);
-			settingChnged=false;
+			settingChanged=false;
 		}
 	}
 

@@ -234,7 +234,6 @@ namespace DAvE_IDE
 									name=n.Attributes[i].Value;
 									break;
 								case "Default":
-									String e=n.Attributes[i].Value;
 									break;
 								case "Value":
 									break;
@@ -274,7 +273,6 @@ namespace DAvE_IDE
 										{
 											combo.Items.Add(optionNode.Attributes["Text"].Value);
 											map.Add(optionNode.Attributes["Value"].Value, optionNode.Attributes["Text"].Value);
-											String value=optionNode.Attributes["Value"].Value.Trim();
 											// Every Name in the definition file must have an entry
 											// in the project's VarMap. A missing entry throws
 											// here, and SettingsBuildGUI catches and logs it.
@@ -328,18 +326,17 @@ namespace DAvE_IDE
 									TextBox txtBox = new TextBox();
 									SetTextProperties(txtBox, name, topPos, leftPos);
 
-									TextBox myTextBox = (TextBox)txtBox;
 			
 									// ValidateInputs treats a text box as a range field only when
 									// its Tag holds a RangeProperties. Plain entries set Tag to
 									// null to skip validation.
-									myTextBox.Tag =  new RangeProperties(format,min.ToString(),max.ToString());
+									txtBox.Tag =  new RangeProperties(format,min, max);
 								
-									myTextBox.Text=((IDEVar)varMap[myTextBox.Name]).varValue;
+									txtBox.Text=((IDEVar)varMap[txtBox.Name]).varValue;
 									topPos+=HeightDiff;
 
 									myTabPage.Controls.Add(myLabel);
-									myTabPage.Controls.Add(myTextBox);
+									myTabPage.Controls.Add(txtBox);
 
 									myLabel=null;
 									txtBox=null;
@@ -416,10 +413,10 @@ namespace DAvE_IDE
 					{
 						if(((RangeProperties)formCtrl.Tag).format != String.Empty)
 						{
-							RangeProperties rangeServe = (RangeProperties)formCtrl.Tag;	
+							RangeProperties range = (RangeProperties)formCtrl.Tag;	
 							// Any format other than {X}, compared case-insensitively, is validated
 							// as a decimal integer.
-							if(rangeServe.format.Trim().ToLower()==("{X}").ToLower())
+							if(range.format.Trim().ToLower()==("{X}").ToLower())
 							{
 								try
 								{
@@ -438,9 +435,9 @@ namespace DAvE_IDE
 									}
 									// Min and Max of a hex range are always read as hex, with or
 									// without a 0x prefix, so Min="10" means 16.
-									minValue = long.Parse(rangeServe.min.Replace("0x",""), NumberStyles.HexNumber);
-									if(rangeServe.max!=String.Empty)
-										maxValue = long.Parse(rangeServe.max.Replace("0x",""), NumberStyles.HexNumber);
+									minValue = long.Parse(range.min.Replace("0x",""), NumberStyles.HexNumber);
+									if(range.max!=String.Empty)
+										maxValue = long.Parse(range.max.Replace("0x",""), NumberStyles.HexNumber);
 								}
 								catch(System.FormatException)
 								{
@@ -464,13 +461,13 @@ namespace DAvE_IDE
 								{
 									//Check for the right format
 									enteredValue = long.Parse(formCtrl.Text, NumberStyles.Number);
-									minValue = long.Parse(rangeServe.min, NumberStyles.Number);
-									// rangeServe is a copy of the struct held in Tag, so filling
+									minValue = long.Parse(range.min, NumberStyles.Number);
+									// range is a copy of the struct held in Tag, so filling
 									// in Int64.MaxValue here leaves the stored range empty and
 									// applies only to this check.
-									if(rangeServe.max==String.Empty)
-										rangeServe.max = Int64.MaxValue.ToString();
-									maxValue = long.Parse(rangeServe.max, NumberStyles.Number);
+									if(range.max==String.Empty)
+										range.max = Int64.MaxValue.ToString();
+									maxValue = long.Parse(range.max, NumberStyles.Number);
 								}
 								catch(System.FormatException)
 								{
@@ -490,7 +487,7 @@ namespace DAvE_IDE
 							}
 
 							//Now Check for the boundaries
-							if(rangeServe.max!=String.Empty)
+							if(range.max!=String.Empty)
 							{
 								if(!(enteredValue>=minValue && enteredValue<=maxValue))
 								{
@@ -572,7 +569,7 @@ namespace DAvE_IDE
 		}
 		private void SettingChanged()
 		{
-			IDEWorkSpace.SingleInstance.ActiveProject.settingChnged=true;
+			IDEWorkSpace.SingleInstance.ActiveProject.settingChanged=true;
 		}
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{

@@ -155,7 +155,7 @@ namespace DAvE_IDE
 		private void settingsWin_Closed(object sender, System.EventArgs e)
 		{
 			IDEProject prj=IDEWorkSpace.SingleInstance.ActiveProject;
-			if(((frmConfigDlg)sender).isCancelled || prj==null || !prj.settingChnged)
+			if(((frmConfigDlg)sender).isCancelled || prj==null || !prj.settingChanged)
 				return;
 			try
 			{
