@@ -14,10 +14,10 @@ namespace QuataRel
         void Float();
         void Dock();
         void ContextClick([In] ContextTypeConstants ContextType, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean Cancel);
-        void Show([In] VisibleStateChangedConstants Bars);
-        void Showing([In] VisibleStateChangedConstants Bars, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean Cancel);
-        void Hide([In] VisibleStateChangedConstants Bars);
-        void Hiding([In] VisibleStateChangedConstants Bars, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean Cancel);
+        void Show([In] VisibleStateChangedConstants Reason);
+        void Showing([In] VisibleStateChangedConstants Reason, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean Cancel);
+        void Hide([In] VisibleStateChangedConstants Reason);
+        void Hiding([In] VisibleStateChangedConstants Reason, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean Cancel);
     }
 
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
@@ -119,16 +119,16 @@ namespace QuataRel
     public delegate void _ICommandBarToolBarEvents_FloatEventHandler();
 
     [ComVisible(false)]
-    public delegate void _ICommandBarToolBarEvents_HideEventHandler([In] VisibleStateChangedConstants Bars);
+    public delegate void _ICommandBarToolBarEvents_HideEventHandler([In] VisibleStateChangedConstants Reason);
 
     [ComVisible(false)]
-    public delegate void _ICommandBarToolBarEvents_HidingEventHandler([In] VisibleStateChangedConstants Bars, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean Cancel);
+    public delegate void _ICommandBarToolBarEvents_HidingEventHandler([In] VisibleStateChangedConstants Reason, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean Cancel);
 
     [ComVisible(false)]
-    public delegate void _ICommandBarToolBarEvents_ShowEventHandler([In] VisibleStateChangedConstants Bars);
+    public delegate void _ICommandBarToolBarEvents_ShowEventHandler([In] VisibleStateChangedConstants Reason);
 
     [ComVisible(false)]
-    public delegate void _ICommandBarToolBarEvents_ShowingEventHandler([In] VisibleStateChangedConstants Bars, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean Cancel);
+    public delegate void _ICommandBarToolBarEvents_ShowingEventHandler([In] VisibleStateChangedConstants Reason, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean Cancel);
 
     [ComVisible(false)]
     public delegate void _ICommandComboBoxEvents_ChangeEventHandler([In, MarshalAs(UnmanagedType.Interface)] EventString Text, [In, MarshalAs(UnmanagedType.Interface)] EventBoolean Cancel);

@@ -390,17 +390,17 @@ namespace QuataRel
 
         public void ContextClick(ContextTypeConstants ContextType, EventBoolean Cancel) => m_ContextClickDelegate?.Invoke(ContextType, Cancel);
 
-        public void Show(VisibleStateChangedConstants Bars) => m_ShowDelegate?.Invoke(Bars);
+        public void Show(VisibleStateChangedConstants Reason) => m_ShowDelegate?.Invoke(Reason);
 
         /// <summary>
         /// The -ing events carry Cancel so a handler can act before the state change. Show and Hide
-        /// only report the bars affected.
+        /// only report why the visibility changed.
         /// </summary>
-        public void Showing(VisibleStateChangedConstants Bars, EventBoolean Cancel) => m_ShowingDelegate?.Invoke(Bars, Cancel);
+        public void Showing(VisibleStateChangedConstants Reason, EventBoolean Cancel) => m_ShowingDelegate?.Invoke(Reason, Cancel);
 
-        public void Hide(VisibleStateChangedConstants Bars) => m_HideDelegate?.Invoke(Bars);
+        public void Hide(VisibleStateChangedConstants Reason) => m_HideDelegate?.Invoke(Reason);
 
-        public void Hiding(VisibleStateChangedConstants Bars, EventBoolean Cancel) => m_HidingDelegate?.Invoke(Bars, Cancel);
+        public void Hiding(VisibleStateChangedConstants Reason, EventBoolean Cancel) => m_HidingDelegate?.Invoke(Reason, Cancel);
 
         internal _ICommandBarToolBarEvents_SinkHelper()
         {

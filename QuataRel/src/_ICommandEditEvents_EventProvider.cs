@@ -103,13 +103,13 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                // This is the count before removal, so tmpKey <= 1 below means the sink being
+                // This is the count before removal, so count <= 1 below means the sink being
                 // removed was the only one, whatever event it served.
-                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandEditEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandEditEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         // Sinks added by the other add methods get no DblClick delegate from this
@@ -122,7 +122,7 @@ namespace QuataRel
                                 // it is already out of the list.
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     // Unadvise comes first because the cookie belongs to this
                                     // connection point. Clearing both fields makes the next add
@@ -180,11 +180,11 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandEditEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandEditEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if ((tmpSinkHelper.m_LostFocusDelegate != null))
@@ -193,7 +193,7 @@ namespace QuataRel
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                     this.m_ConnectionPoint = null;
@@ -244,11 +244,11 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandEditEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandEditEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if ((tmpSinkHelper.m_GotFocusDelegate != null))
@@ -257,7 +257,7 @@ namespace QuataRel
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                     this.m_ConnectionPoint = null;
@@ -308,11 +308,11 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandEditEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandEditEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if ((tmpSinkHelper.m_ContextClickDelegate != null))
@@ -321,7 +321,7 @@ namespace QuataRel
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                     this.m_ConnectionPoint = null;
@@ -372,11 +372,11 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandEditEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandEditEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if ((tmpSinkHelper.m_KeyUpDelegate != null))
@@ -385,7 +385,7 @@ namespace QuataRel
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                     this.m_ConnectionPoint = null;
@@ -436,11 +436,11 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandEditEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandEditEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if ((tmpSinkHelper.m_KeyPressDelegate != null))
@@ -449,7 +449,7 @@ namespace QuataRel
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                     this.m_ConnectionPoint = null;
@@ -500,11 +500,11 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandEditEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandEditEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if ((tmpSinkHelper.m_KeyDownDelegate != null))
@@ -513,7 +513,7 @@ namespace QuataRel
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                     this.m_ConnectionPoint = null;
@@ -564,11 +564,11 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandEditEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandEditEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if ((tmpSinkHelper.m_ChangeDelegate != null))
@@ -577,7 +577,7 @@ namespace QuataRel
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                     this.m_ConnectionPoint = null;
@@ -628,11 +628,11 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandEditEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandEditEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if ((tmpSinkHelper.m_HighlightDelegate != null))
@@ -641,7 +641,7 @@ namespace QuataRel
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                     this.m_ConnectionPoint = null;
@@ -692,11 +692,11 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandEditEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandEditEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if ((tmpSinkHelper.m_ClickDelegate != null))
@@ -705,7 +705,7 @@ namespace QuataRel
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                     this.m_ConnectionPoint = null;

@@ -157,13 +157,13 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                // This is the count before removal, so tmpKey <= 1 means this was the only sink
+                // This is the count before removal, so count <= 1 means this was the only sink
                 // left.
-                int tmpKey = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandProgressEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if ((tmpSinkHelper.m_DblClickDelegate != null))
@@ -172,7 +172,7 @@ namespace QuataRel
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     // After Unadvise, removing the last sink releases the
                                     // connection point and clears both fields, so a later add runs
@@ -222,11 +222,11 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandProgressEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if ((tmpSinkHelper.m_ContextClickDelegate != null))
@@ -235,7 +235,7 @@ namespace QuataRel
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                     this.m_ConnectionPoint = null;
@@ -280,11 +280,11 @@ namespace QuataRel
             System.Threading.Monitor.Enter(this);
             try
             {
-                int tmpKey = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int i = 0;
-                if ((0 < tmpKey))
+                if ((0 < count))
                 {
-                    for (; (i < tmpKey); i = (i + 1))
+                    for (; (i < count); i = (i + 1))
                     {
                         QuataRel._ICommandProgressEvents_SinkHelper tmpSinkHelper = ((QuataRel._ICommandProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if ((tmpSinkHelper.m_ClickDelegate != null))
@@ -293,7 +293,7 @@ namespace QuataRel
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                if ((tmpKey <= 1))
+                                if ((count <= 1))
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                     this.m_ConnectionPoint = null;
