@@ -271,7 +271,7 @@ namespace AxQuataRelLib
 			{
 				if (e.Button == MouseButtons.Right)
 				{
-					Bar.Studio.CommandContextClickRaised(Command);
+					Bar.Studio.RaiseCommandContextClick(Command);
 				}
 			};
 			Update();

@@ -401,16 +401,16 @@ namespace AxQuataRelLib
 		{
 			get
 			{
-				Keys keys = (Keys)(int)Code;
-				if (((int)Modifiers & 1) != 0)
+				Keys keys = (Keys)Code;
+				if ((Modifiers & HotKeyModifierConstants.dsxpHotKeyModifierShift) != 0)
 				{
 					keys |= Keys.Shift;
 				}
-				if (((int)Modifiers & 2) != 0)
+				if ((Modifiers & HotKeyModifierConstants.dsxpHotKeyModifierControl) != 0)
 				{
 					keys |= Keys.Control;
 				}
-				if (((int)Modifiers & 4) != 0)
+				if ((Modifiers & HotKeyModifierConstants.dsxpHotKeyModifierAlt) != 0)
 				{
 					keys |= Keys.Alt;
 				}

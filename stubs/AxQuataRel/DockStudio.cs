@@ -220,7 +220,7 @@ namespace AxQuataRelLib
 		/// <summary>
 		/// A right click on a command's item.
 		/// </summary>
-		internal bool CommandContextClickRaised(Command command)
+		internal bool RaiseCommandContextClick(Command command)
 		{
 			EventBool cancel = new EventBool();
 			if (CommandContextClick != null)
