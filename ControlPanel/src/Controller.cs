@@ -54,7 +54,7 @@ namespace ControlPanel
         public StateChangeHandler OnStateChange;
         public DirChangeHandler OnDirChange;
         public TimerDelegate timerDelegate;
-        public TimerDelegate timerDelegateForSpecifcStgy;
+        public TimerDelegate timerDelegateForSpecificStrategy;
         public TimerDelegate captureDelegate;
         public TimerDelegateRet resetcaptureDelegate;
         public LoadSaveDelegate loadFunc;
@@ -66,7 +66,7 @@ namespace ControlPanel
         public SaveParams loadParams;
         public TargetState TgtState = TargetState.DISCONNECT;
         public CtrlrType ControllerType = CtrlrType.UNKNOWN;
-        public CtrlrType IsBMTF = CtrlrType.UNKNOWN;
+        public CtrlrType IsBEMF = CtrlrType.UNKNOWN;
         public bool Exponent;
 
         public ArrayList STParm = new ArrayList();
@@ -198,7 +198,7 @@ namespace ControlPanel
                         + "Check the connection, the baud rate and that the target is in MONITOR mode.");
                 }
                 ControllerType = (CtrlrType)(id[0] | (id[1] << 8));
-                IsBMTF = (id[2] & 1) != 0 ? CtrlrType.BEMF : CtrlrType.UNKNOWN;
+                IsBEMF = (id[2] & 1) != 0 ? CtrlrType.BEMF : CtrlrType.UNKNOWN;
                 Exponent = (id[2] & 2) != 0;
                 GraphSampleTime = 1000.0 / ReadRaw(PARAMINDEX.PWM_FREQUENCY);
                 connPort = comPort;
@@ -495,7 +495,7 @@ namespace ControlPanel
         {
             SaveParams sp = new SaveParams();
             sp.ctrlType = ControllerType;
-            sp.isBEMF = IsBMTF;
+            sp.isBEMF = IsBEMF;
             foreach (Parameter p in Settings())
                 sp.saveHS[p.Name] = p.Value;
             sp.comPort = connPort;
@@ -505,7 +505,7 @@ namespace ControlPanel
 
         private bool Applies(Parameter p)
         {
-            return (p.Controller & (ControllerType | IsBMTF)) != 0;
+            return (p.Controller & (ControllerType | IsBEMF)) != 0;
         }
 
         // The settings of the connected strategy: what is written to the target and saved.
@@ -664,8 +664,8 @@ namespace ControlPanel
                 StateChanged(state, trap);
                 if (timerDelegate != null)
                     timerDelegate();
-                if (timerDelegateForSpecifcStgy != null)
-                    timerDelegateForSpecifcStgy();
+                if (timerDelegateForSpecificStrategy != null)
+                    timerDelegateForSpecificStrategy();
                 if (GraphicFlags.Started && line != null)
                     PollTrace();
             }

@@ -179,9 +179,9 @@ namespace ControlPanel
             }
             // Snaps min down and max up to multiples of 10 at the given precision. At precision 1,
             // these are whole units.
-            min = (double)System.Math.Floor((min * System.Math.Pow(10, precision))/10) * 10 / System.Math.Pow(10, precision);
-            max = (double)System.Math.Ceiling((max * System.Math.Pow(10, precision))/10) * 10 / System.Math.Pow(10, precision);
-            extra =(double)System.Math.Ceiling(((max-min) / 10)* System.Math.Pow(10, precision)/10)*10 / System.Math.Pow(10, precision);
+            min = System.Math.Floor((min * System.Math.Pow(10, precision))/10) * 10 / System.Math.Pow(10, precision);
+            max = System.Math.Ceiling((max * System.Math.Pow(10, precision))/10) * 10 / System.Math.Pow(10, precision);
+            extra =System.Math.Ceiling(((max-min) / 10)* System.Math.Pow(10, precision)/10)*10 / System.Math.Pow(10, precision);
 
             // Forces the span to exactly 10 steps, matching YGridNumber 10.
             max = min + (extra * 10);
@@ -246,15 +246,15 @@ namespace ControlPanel
 		{
 			short ind= (short)index;
 			this.axNTGraphCtrl.Element = ind;
-			this.axNTGraphCtrl.ElementWidth = Constants.GrapThickNess;
+			this.axNTGraphCtrl.ElementWidth = Constants.GraphThickness;
 			this.axNTGraphCtrl.CursorMode = 0;
             for (int i = 0; i < al.Count; i++)
 			{
                 double val = (double) al[i];
                 if (val > this.max) this.max = val;
                 if (val < this.min) this.min = val;
-                this.axNTGraphCtrl.PlotXY((double)i * sampleTime, (double)val, ind);
-                this.axNTGraphCtrl.PlotXY(((double)i + 1) * sampleTime, (double)val, ind);
+                this.axNTGraphCtrl.PlotXY((double)i * sampleTime, val, ind);
+                this.axNTGraphCtrl.PlotXY(((double)i + 1) * sampleTime, val, ind);
 
 
             }

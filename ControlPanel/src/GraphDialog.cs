@@ -45,7 +45,7 @@ namespace ControlPanel
             this.arrayGCtrlr[1] = this.graphControl2;
             this.arrayGCtrlr[2] = this.graphControl3;
             this.Icon = null;
-            UpdataGraphWindow();
+            UpdateGraphWindow();
 		}
 
 		/// <summary>
@@ -65,7 +65,7 @@ namespace ControlPanel
 
 		#endregion
 
-		public void UpdataGraphWindow()
+		public void UpdateGraphWindow()
 		{
 			UpdateGraph();
 			// Resizing runs after the rebuild so the newly added graph controls get positions and
@@ -168,12 +168,12 @@ namespace ControlPanel
 			// 184. Integer division is used; an empty GraphTableData leaves the layout alone.
 			if (graphDataCount == 0)
 				return;
-			int gWinHeight = (int)(h-this.AutoScaleBaseSize.Height*4)/graphDataCount -graphDataCount;
+			int gWinHeight = (h-this.AutoScaleBaseSize.Height*4)/graphDataCount -graphDataCount;
 
 			for(int i = 0 ; i <graphDataCount ; i++)
 			{
 				GraphControl gCntrl = arrayGCtrlr[i];
-				gCntrl.Location = new System.Drawing.Point(this.AutoScaleBaseSize.Width,this.AutoScaleBaseSize.Height+(int)(gWinHeight*i));
+				gCntrl.Location = new System.Drawing.Point(this.AutoScaleBaseSize.Width,this.AutoScaleBaseSize.Height+gWinHeight*i);
 				gCntrl.Size = new System.Drawing.Size(w-this.AutoScaleBaseSize.Width*4,gWinHeight);
 			}
 		}

@@ -103,27 +103,27 @@ namespace ControlPanel
 			}
 		}
 
-		private void TestBox_UShort_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+		private void TextBox_UShort_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			TextBoxProcess(sender, "US", e);
 		}
 
-		private void TestBox_Short_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+		private void TextBox_Short_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			TextBoxProcess(sender, "S", e);
 		}
 
-		private void TestBox_Int_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+		private void TextBox_Int_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			TextBoxProcess(sender, "I", e);
 		}
 
-		private void TestBox_UInt_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+		private void TextBox_UInt_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			TextBoxProcess(sender, "UI", e);
 		}
 		
-		private void TestBox_Float_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+		private void TextBox_Float_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			TextBoxProcess(sender, "F", e);
 		}
@@ -141,9 +141,9 @@ namespace ControlPanel
 				{
 					case "F":	//Floating Type
 						float tval = float.Parse(val, System.Globalization.NumberStyles.Float);
-						// The value is rounded to Constants.DecimapPrecision digits, and the box
+						// The value is rounded to Constants.DecimalPrecision digits, and the box
 						// is rewritten so it shows exactly what is sent.
-						valParam = (float)Math.Round(tval,Constants.DecimapPrecision);
+						valParam = (float)Math.Round(tval,Constants.DecimalPrecision);
 						tb.Text = valParam.ToString();
 						break;
 					case "I":	// Integer (signed) 32 bits
@@ -207,8 +207,7 @@ namespace ControlPanel
 				}
 				else
 				{
-					string newVal = tb.Text;
-					tb.Text = newVal;			// Set it back again
+					tb.Text = tb.Text;			// Set it back again
 					e.Cancel = false;
 				}
 				
@@ -492,15 +491,15 @@ namespace ControlPanel
 			if (cbGenComPort.Text != String.Empty)
 			{
 				//System string for Matching string patterns.
-				string patternMoreThanCOM9= "^COM[1-9][0-9]*$";
+				string patternAnyCOM= "^COM[1-9][0-9]*$";
 				string patternMaxCOM9 ="^COM[1-9]$";
 				//for comparison of Case insensitive texts.
-				System.Text.RegularExpressions.Match matchComPortMoreThanCOM9 = System.Text.RegularExpressions.Regex.Match(cbGenComPort.Text, patternMoreThanCOM9);
+				System.Text.RegularExpressions.Match matchComPortAnyCOM = System.Text.RegularExpressions.Regex.Match(cbGenComPort.Text, patternAnyCOM);
 				System.Text.RegularExpressions.Match matchComPortMaxCOM9 = System.Text.RegularExpressions.Regex.Match(cbGenComPort.Text, patternMaxCOM9);
 
 				// The first pattern requires COM followed by a number with no leading zero. The
 				// second allows only COM1 to COM9. Either failure resets to the first list entry.
-				if (!matchComPortMoreThanCOM9.Success)
+				if (!matchComPortAnyCOM.Success)
 				{
 					if (!btnExit.Focused && !isControlBoxPressed)
 					{
@@ -675,13 +674,12 @@ namespace ControlPanel
 		/// </summary>
 		private void DisplayStatusWord(short stWord)
 		{
-			short val = stWord;
 			short iterator = 1;
 			BitArray bit = new BitArray(8);
 
 			for (byte i = 0; 8 > i; i++)
 			{
-				short check = (short)(val & iterator);
+				short check = (short)(stWord & iterator);
 				if (check != 0)
 					bit[i] = true;
 				iterator <<= 1;

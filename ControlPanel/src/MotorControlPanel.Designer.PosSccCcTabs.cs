@@ -77,7 +77,7 @@ namespace ControlPanel
             this.tbFOCPOSRampCTE.Text = "";
             this.tbFOCPOSRampCTE.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbFOCPOSRampCTE.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbFOCPOSRampCTE.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Short_Validating);
+            this.tbFOCPOSRampCTE.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Short_Validating);
             this.tbFOCPOSRampCTE.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCPOSRampCTE.Click += new System.EventHandler(this.Control_Clicked);
             this.lblFOCPOSRampCTE.Location = new System.Drawing.Point(248, 176);
@@ -94,7 +94,7 @@ namespace ControlPanel
             this.tbFOCPOSspdMaxRef.Text = "";
             this.tbFOCPOSspdMaxRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbFOCPOSspdMaxRef.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbFOCPOSspdMaxRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Short_Validating);
+            this.tbFOCPOSspdMaxRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Short_Validating);
             this.tbFOCPOSspdMaxRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCPOSspdMaxRef.Click += new System.EventHandler(this.Control_Clicked);
             this.lblFOCPOSspdMaxRef.Location = new System.Drawing.Point(248, 144);
@@ -112,7 +112,7 @@ namespace ControlPanel
             this.tbFOCPOSposPropGain.Text = "";
             this.tbFOCPOSposPropGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbFOCPOSposPropGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbFOCPOSposPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbFOCPOSposPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbFOCPOSposPropGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCPOSposPropGain.Click += new System.EventHandler(this.Control_Clicked);
             this.tbFOCPOSposCtlrType.Enabled = false;
@@ -142,7 +142,7 @@ namespace ControlPanel
             this.tbFOCPOSposRef.Text = "";
             this.tbFOCPOSposRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbFOCPOSposRef.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbFOCPOSposRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Int_Validating);
+            this.tbFOCPOSposRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Int_Validating);
             this.tbFOCPOSposRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCPOSposRef.Click += new System.EventHandler(this.Control_Clicked);
             this.tbFOCPOSpcurRef.Location = new System.Drawing.Point(136, 144);
@@ -153,7 +153,7 @@ namespace ControlPanel
             this.tbFOCPOSpcurRef.Text = "";
             this.tbFOCPOSpcurRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbFOCPOSpcurRef.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbFOCPOSpcurRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbFOCPOSpcurRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbFOCPOSpcurRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCPOSpcurRef.Click += new System.EventHandler(this.Control_Clicked);
             this.lblFOCPOSposRef.Location = new System.Drawing.Point(24, 176);
@@ -192,7 +192,7 @@ namespace ControlPanel
             this.tbFOCPOScurIntGain.Text = "0.029999";
             this.tbFOCPOScurIntGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbFOCPOScurIntGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbFOCPOScurIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbFOCPOScurIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbFOCPOScurIntGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCPOScurIntGain.Click += new System.EventHandler(this.Control_Clicked);
             this.lblFOCPOScurIntGain.Location = new System.Drawing.Point(216, 104);
@@ -209,7 +209,7 @@ namespace ControlPanel
             this.tbFOCPOSCurPropGain.Text = "0.019531";
             this.tbFOCPOSCurPropGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbFOCPOSCurPropGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbFOCPOSCurPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbFOCPOSCurPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbFOCPOSCurPropGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCPOSCurPropGain.Click += new System.EventHandler(this.Control_Clicked);
             this.tbFOCPOScurCtlrType.Enabled = false;
@@ -252,7 +252,7 @@ namespace ControlPanel
             this.tbFOCPOSspdIntGain.Text = "0.0014954";
             this.tbFOCPOSspdIntGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbFOCPOSspdIntGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbFOCPOSspdIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbFOCPOSspdIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbFOCPOSspdIntGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCPOSspdIntGain.Click += new System.EventHandler(this.Control_Clicked);
             this.lblFOCPOSspdIntGain.Location = new System.Drawing.Point(24, 104);
@@ -269,7 +269,7 @@ namespace ControlPanel
             this.tbFOCPOSspdPropGain.Text = "12";
             this.tbFOCPOSspdPropGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbFOCPOSspdPropGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbFOCPOSspdPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbFOCPOSspdPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbFOCPOSspdPropGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCPOSspdPropGain.Click += new System.EventHandler(this.Control_Clicked);
             this.tbFOCPOSspdCtlrType.Enabled = false;
@@ -354,7 +354,7 @@ namespace ControlPanel
             this.tbSCCrampUpTime.Text = "";
             this.tbSCCrampUpTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbSCCrampUpTime.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbSCCrampUpTime.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbSCCrampUpTime.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbSCCrampUpTime.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbSCCrampUpTime.Click += new System.EventHandler(this.Control_Clicked);
             this.lblSCCrampUpTime.Location = new System.Drawing.Point(408, 104);
@@ -371,7 +371,7 @@ namespace ControlPanel
             this.tbSCCspdEndRef.Text = "2000";
             this.tbSCCspdEndRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbSCCspdEndRef.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbSCCspdEndRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Int_Validating);
+            this.tbSCCspdEndRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Int_Validating);
             this.tbSCCspdEndRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbSCCspdEndRef.Click += new System.EventHandler(this.Control_Clicked);
             this.tbSCCspdStrtRef.Location = new System.Drawing.Point(520, 40);
@@ -382,7 +382,7 @@ namespace ControlPanel
             this.tbSCCspdStrtRef.Text = "500";
             this.tbSCCspdStrtRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbSCCspdStrtRef.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbSCCspdStrtRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Int_Validating);
+            this.tbSCCspdStrtRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Int_Validating);
             this.tbSCCspdStrtRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbSCCspdStrtRef.Click += new System.EventHandler(this.Control_Clicked);
             this.lblSCCspdEndRef.Location = new System.Drawing.Point(408, 72);
@@ -413,7 +413,7 @@ namespace ControlPanel
             this.tbSCCcurIntGain.Text = "0.029999";
             this.tbSCCcurIntGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbSCCcurIntGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbSCCcurIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbSCCcurIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbSCCcurIntGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbSCCcurIntGain.Click += new System.EventHandler(this.Control_Clicked);
             this.lblSCCcurIntGain.Location = new System.Drawing.Point(216, 104);
@@ -430,7 +430,7 @@ namespace ControlPanel
             this.tbSCCcurPropGain.Text = "0.019531";
             this.tbSCCcurPropGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbSCCcurPropGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbSCCcurPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbSCCcurPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbSCCcurPropGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbSCCcurPropGain.Click += new System.EventHandler(this.Control_Clicked);
             this.tbSCCcurCtlrType.Enabled = false;
@@ -468,7 +468,7 @@ namespace ControlPanel
             this.tbSCCspdIntGain.Text = "0.0014954";
             this.tbSCCspdIntGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbSCCspdIntGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbSCCspdIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbSCCspdIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbSCCspdIntGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbSCCspdIntGain.Click += new System.EventHandler(this.Control_Clicked);
             this.lblSCCspdIntGain.Location = new System.Drawing.Point(24, 104);
@@ -485,7 +485,7 @@ namespace ControlPanel
             this.tbSCCspdPropGain.Text = "12";
             this.tbSCCspdPropGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbSCCspdPropGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbSCCspdPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbSCCspdPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbSCCspdPropGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbSCCspdPropGain.Click += new System.EventHandler(this.Control_Clicked);
             this.tbSCCspdCtlrType.Enabled = false;
@@ -543,7 +543,7 @@ namespace ControlPanel
             this.tbCCcurRef.Text = "";
             this.tbCCcurRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbCCcurRef.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbCCcurRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbCCcurRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbCCcurRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbCCcurRef.Click += new System.EventHandler(this.Control_Clicked);
             this.lblCCcurRef.Location = new System.Drawing.Point(24, 136);
@@ -568,7 +568,7 @@ namespace ControlPanel
             this.tbCCcurIntGain.Text = "0.029999";
             this.tbCCcurIntGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbCCcurIntGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbCCcurIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbCCcurIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbCCcurIntGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbCCcurIntGain.Click += new System.EventHandler(this.Control_Clicked);
             this.lblCCcurIntGain.Location = new System.Drawing.Point(24, 104);
@@ -585,7 +585,7 @@ namespace ControlPanel
             this.tbCCcurPosGain.Text = "0.019531";
             this.tbCCcurPosGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbCCcurPosGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbCCcurPosGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbCCcurPosGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbCCcurPosGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbCCcurPosGain.Click += new System.EventHandler(this.Control_Clicked);
             this.tbCCcurCtlrType.Enabled = false;

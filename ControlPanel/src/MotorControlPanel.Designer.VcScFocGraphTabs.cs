@@ -70,7 +70,7 @@ namespace ControlPanel
             this.tbVCrampUpTime.Text = "";
             this.tbVCrampUpTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbVCrampUpTime.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbVCrampUpTime.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbVCrampUpTime.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbVCrampUpTime.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbVCrampUpTime.Click += new System.EventHandler(this.Control_Clicked);
             // lblVCrampUpTime
@@ -89,7 +89,7 @@ namespace ControlPanel
             this.tbVCvEndRef.Text = "";
             this.tbVCvEndRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbVCvEndRef.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbVCvEndRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbVCvEndRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbVCvEndRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbVCvEndRef.Click += new System.EventHandler(this.Control_Clicked);
             // tbVCvStrtRef
@@ -101,7 +101,7 @@ namespace ControlPanel
             this.tbVCvStrtRef.Text = "";
             this.tbVCvStrtRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbVCvStrtRef.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbVCvStrtRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbVCvStrtRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbVCvStrtRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbVCvStrtRef.Click += new System.EventHandler(this.Control_Clicked);
             // lblVCvEndRef
@@ -184,7 +184,7 @@ namespace ControlPanel
             this.tbSCspdrampUpTime.Text = "";
             this.tbSCspdrampUpTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbSCspdrampUpTime.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbSCspdrampUpTime.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbSCspdrampUpTime.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbSCspdrampUpTime.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbSCspdrampUpTime.Click += new System.EventHandler(this.Control_Clicked);
             // lblSCspdrampUpTime
@@ -203,7 +203,7 @@ namespace ControlPanel
             this.tbSCspdEndRef.Text = "2000";
             this.tbSCspdEndRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbSCspdEndRef.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbSCspdEndRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Int_Validating);
+            this.tbSCspdEndRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Int_Validating);
             this.tbSCspdEndRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbSCspdEndRef.Click += new System.EventHandler(this.Control_Clicked);
             // tbSCspdStrtRef
@@ -215,7 +215,7 @@ namespace ControlPanel
             this.tbSCspdStrtRef.Text = "500";
             this.tbSCspdStrtRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbSCspdStrtRef.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbSCspdStrtRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Int_Validating);
+            this.tbSCspdStrtRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Int_Validating);
             this.tbSCspdStrtRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbSCspdStrtRef.Click += new System.EventHandler(this.Control_Clicked);
             // lblSCspdEndRef
@@ -250,7 +250,7 @@ namespace ControlPanel
             this.tbSCspdIntGain.Text = "0.0014954";
             this.tbSCspdIntGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbSCspdIntGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbSCspdIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbSCspdIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbSCspdIntGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbSCspdIntGain.Click += new System.EventHandler(this.Control_Clicked);
             // lblSCspdIntGain
@@ -269,7 +269,7 @@ namespace ControlPanel
             this.tbSCspdPropGain.Text = "12";
             this.tbSCspdPropGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.tbSCspdPropGain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-            this.tbSCspdPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbSCspdPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbSCspdPropGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbSCspdPropGain.Click += new System.EventHandler(this.Control_Clicked);
             // tbSCspdCtlrType
@@ -353,7 +353,7 @@ namespace ControlPanel
             this.tbFOCphsCurRef.Tag = "Phase Current Reference";
             this.tbFOCphsCurRef.Text = "";
             this.tbFOCphsCurRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbFOCphsCurRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbFOCphsCurRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbFOCphsCurRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCphsCurRef.Click += new System.EventHandler(this.Control_Clicked);
             // lblFOCphsCurRef
@@ -395,7 +395,7 @@ namespace ControlPanel
             this.tbFOCrampUpTime.Tag = "RampUp Time";
             this.tbFOCrampUpTime.Text = "";
             this.tbFOCrampUpTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbFOCrampUpTime.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbFOCrampUpTime.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbFOCrampUpTime.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCrampUpTime.Click += new System.EventHandler(this.Control_Clicked);
             // lblFOCrampUpTime
@@ -413,7 +413,7 @@ namespace ControlPanel
             this.tbFOCspdEndRef.Tag = "Speed End Reference";
             this.tbFOCspdEndRef.Text = "2000";
             this.tbFOCspdEndRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbFOCspdEndRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Int_Validating);
+            this.tbFOCspdEndRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Int_Validating);
             this.tbFOCspdEndRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCspdEndRef.Click += new System.EventHandler(this.Control_Clicked);
             // tbFOCspdStrtRef
@@ -424,7 +424,7 @@ namespace ControlPanel
             this.tbFOCspdStrtRef.Tag = "Speed Start Reference";
             this.tbFOCspdStrtRef.Text = "500";
             this.tbFOCspdStrtRef.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbFOCspdStrtRef.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Int_Validating);
+            this.tbFOCspdStrtRef.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Int_Validating);
             this.tbFOCspdStrtRef.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCspdStrtRef.Click += new System.EventHandler(this.Control_Clicked);
             // lblFOCspdEndRef
@@ -458,7 +458,7 @@ namespace ControlPanel
             this.tbFOCcurIntGain.Tag = "Current Integral Gain";
             this.tbFOCcurIntGain.Text = "0.029999";
             this.tbFOCcurIntGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbFOCcurIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbFOCcurIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbFOCcurIntGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCcurIntGain.Click += new System.EventHandler(this.Control_Clicked);
             // lblFOCcurIntGain
@@ -476,7 +476,7 @@ namespace ControlPanel
             this.tbFOCcurPropGain.Tag = "Current Proportional Gain";
             this.tbFOCcurPropGain.Text = "0.019531";
             this.tbFOCcurPropGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbFOCcurPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbFOCcurPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbFOCcurPropGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCcurPropGain.Click += new System.EventHandler(this.Control_Clicked);
             // tbFOCcurCtlrType
@@ -518,7 +518,7 @@ namespace ControlPanel
             this.tbFOCspdIntGain.Tag = "Speed Integral Gain";
             this.tbFOCspdIntGain.Text = "0.0014954";
             this.tbFOCspdIntGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbFOCspdIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbFOCspdIntGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbFOCspdIntGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCspdIntGain.Click += new System.EventHandler(this.Control_Clicked);
             // lblFOCspdIntGain
@@ -536,7 +536,7 @@ namespace ControlPanel
             this.tbFOCspdPropGain.Tag = "Speed Proportional Gain";
             this.tbFOCspdPropGain.Text = "12";
             this.tbFOCspdPropGain.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.tbFOCspdPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+            this.tbFOCspdPropGain.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
             this.tbFOCspdPropGain.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
             this.tbFOCspdPropGain.Click += new System.EventHandler(this.Control_Clicked);
             // tbFOCspdCtlrType

@@ -637,7 +637,7 @@ namespace ControlPanel {
 			this.tbVoltInc.Text = "";
 			this.tbVoltInc.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbVoltInc.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-			this.tbVoltInc.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+			this.tbVoltInc.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
 			this.tbVoltInc.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
 			this.tbVoltInc.Click += new System.EventHandler(this.Control_Clicked);
 			// 
@@ -651,7 +651,7 @@ namespace ControlPanel {
 			this.tbFreqInc.Text = "";
 			this.tbFreqInc.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbFreqInc.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-			this.tbFreqInc.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+			this.tbFreqInc.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
 			this.tbFreqInc.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
 			this.tbFreqInc.Click += new System.EventHandler(this.Control_Clicked);
 			// 
@@ -710,7 +710,7 @@ namespace ControlPanel {
 			this.tbBEMFEndFreq.Text = "";
 			this.tbBEMFEndFreq.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbBEMFEndFreq.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-			this.tbBEMFEndFreq.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_UShort_Validating);
+			this.tbBEMFEndFreq.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_UShort_Validating);
 			this.tbBEMFEndFreq.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
 			this.tbBEMFEndFreq.Click += new System.EventHandler(this.Control_Clicked);
 			// 
@@ -733,7 +733,7 @@ namespace ControlPanel {
 			this.tbBEMFCheckFreq.Text = "";
 			this.tbBEMFCheckFreq.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbBEMFCheckFreq.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-			this.tbBEMFCheckFreq.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_UShort_Validating);
+			this.tbBEMFCheckFreq.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_UShort_Validating);
 			this.tbBEMFCheckFreq.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
 			this.tbBEMFCheckFreq.Click += new System.EventHandler(this.Control_Clicked);
 			// 
@@ -804,7 +804,7 @@ namespace ControlPanel {
 			this.tbStartFreq.Text = "";
 			this.tbStartFreq.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbStartFreq.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);
-			this.tbStartFreq.Validating += new System.ComponentModel.CancelEventHandler(this.TestBox_Float_Validating);
+			this.tbStartFreq.Validating += new System.ComponentModel.CancelEventHandler(this.TextBox_Float_Validating);
 			this.tbStartFreq.MouseHover += new System.EventHandler(this.MouseHoverToolTip);
 			this.tbStartFreq.Click += new System.EventHandler(this.Control_Clicked);
 			// 

@@ -27,7 +27,7 @@ namespace ControlPanel
                 if (curController.TgtState != TargetState.START)
                 {
                     // show the header to user
-                    GraphicsPrograssBar(false);
+                    GraphicsProgressBar(false);
                     pbGraphicsBar.Value = 0;
                     lblGraphicsStatus.Visible = true;
                     lblGraphicsStatus.Text = "Motor is Not Running";
@@ -35,7 +35,7 @@ namespace ControlPanel
                 else
                 {
                     lblGraphicsStatus.Visible = false;
-                    GraphicsPrograssBar(true);
+                    GraphicsProgressBar(true);
                     lblGraphicsStatus.Text = String.Empty;
                     if (pbGraphicsBar.Value + pbGraphicsBar.Step <= pbGraphicsBar.Maximum)
                         pbGraphicsBar.Value += pbGraphicsBar.Step;
@@ -53,7 +53,7 @@ namespace ControlPanel
             // enable/disable the UI.
             UpdateGraph(true);
             // show the header to user
-            GraphicsPrograssBar(false);
+            GraphicsProgressBar(false);
             pbGraphicsBar.Value = 0;
             lblGraphicsStatus.Visible = true;
             if (value == true)
@@ -172,7 +172,7 @@ namespace ControlPanel
 		{
             UpdateGraph(enableValue);
             // show the header to user
-            GraphicsPrograssBar(false);
+            GraphicsProgressBar(false);
             if (enableValue == false)
             {
                 lblGraphicsStatus.Text = string.Empty;
@@ -187,7 +187,7 @@ namespace ControlPanel
         /// The bar and the status label share one spot, and this decides which is on top. True
         /// raises the bar and false raises the label. Any exception is swallowed.
         /// </summary>
-        private void GraphicsPrograssBar(bool val)
+        private void GraphicsProgressBar(bool val)
         {
             try
             {

@@ -63,7 +63,7 @@ namespace ControlPanel
                     // Tab pages are added on every CONNECT and removed only by
                     // tbAppCtl.Controls.Clear() on DISCONNECT. These two must stay paired or pages
                     // pile up.
-                    AddControlTabs(curController.ControllerType,curController.IsBMTF);
+                    AddControlTabs(curController.ControllerType,curController.IsBEMF);
                     AddRTSpecificDelegate(curController.ControllerType);
 
                     // FillGraphCombos appends with AddRange, and only its null call clears the
@@ -414,7 +414,7 @@ namespace ControlPanel
                     {
                         graphWindow.WindowState = FormWindowState.Normal;
                     }
-                    graphWindow.UpdataGraphWindow();
+                    graphWindow.UpdateGraphWindow();
                     graphWindow.BringToFront();
                     graphWindow.Show();
                 }
@@ -468,8 +468,6 @@ namespace ControlPanel
         private void FillGraphCombos(ArrayList al)
         {
 
-            TextBox txtB1;
-
             if (al != null)
             {
                 string[] array = (string[])al.ToArray(typeof(string));
@@ -499,8 +497,7 @@ namespace ControlPanel
                 cboxG2.Checked = false;
                 cboxG3.Checked = false;
 
-                txtB1 = tbTriggerLevel;
-                txtB1.Clear();
+                tbTriggerLevel.Clear();
 
                 cbTrigVar.Items.Clear();
 
@@ -544,10 +541,10 @@ namespace ControlPanel
             try
             {
                 // float.Parse uses the current culture's decimal separator, and empty text fails
-                // to parse. The value is rounded to Constants.DecimapPrecision digits and written
+                // to parse. The value is rounded to Constants.DecimalPrecision digits and written
                 // back; with 2 digits, "1.236" becomes 1.24.
                 TriggerLevel = float.Parse(tbTriggerLevel.Text, System.Globalization.NumberStyles.Float);
-                TriggerLevel = (float)Math.Round((double) TriggerLevel, Constants.DecimapPrecision);
+                TriggerLevel = (float)Math.Round((double) TriggerLevel, Constants.DecimalPrecision);
                 tbTriggerLevel.Text = TriggerLevel.ToString();
             }
             catch (System.Exception excpt)
@@ -641,18 +638,18 @@ namespace ControlPanel
         // these delegates are used for timer tick.
         private void AddRTSpecificDelegate(CtrlrType control)
         {
-            curController.timerDelegateForSpecifcStgy = null;
+            curController.timerDelegateForSpecificStrategy = null;
             if (control == CtrlrType.FOCPOS)
             {
                 // Multicast delegate: both handlers run on each invocation, the position reference
                 // handler first. The field is reset to null above so handlers from an earlier
                 // connection do not accumulate.
-                curController.timerDelegateForSpecifcStgy = new TimerDelegate(FOCPOSDelegateForPosRef);
-                curController.timerDelegateForSpecifcStgy += new TimerDelegate(FOCPOSDelegateForRotAngCal);
+                curController.timerDelegateForSpecificStrategy = new TimerDelegate(FOCPOSDelegateForPosRef);
+                curController.timerDelegateForSpecificStrategy += new TimerDelegate(FOCPOSDelegateForRotAngCal);
             }
             else
             {
-                curController.timerDelegateForSpecifcStgy = null;
+                curController.timerDelegateForSpecificStrategy = null;
             }
         }
 
@@ -663,12 +660,11 @@ namespace ControlPanel
             try
             {
                 object data = null;
-                string valueStr = string.Empty;
                 TextBox txtBox = tbFOCPOSposRef;
                 // The (int) casts below are unboxing casts. GetTargetValue must return a boxed int
                 // here, or InvalidCastException lands in the catch. The 0 substituted for null is
                 // a boxed int and passes.
-                data = (object) curController.GetTargetValue(TAGTABLE.POSREF);
+                data = curController.GetTargetValue(TAGTABLE.POSREF);
                 if (data == null)
                 {
                     data = 0;
@@ -714,8 +710,7 @@ namespace ControlPanel
             try
             {
                 object data = null;
-                string valueStr = string.Empty;
-                data = (object) curController.GetTargetValue(TAGTABLE.RTRANGCAL);
+                data = curController.GetTargetValue(TAGTABLE.RTRANGCAL);
                 if (data == null)
                 {
                     tbFOCPOSposCali.Text = string.Empty;

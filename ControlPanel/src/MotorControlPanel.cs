@@ -401,10 +401,9 @@ namespace ControlPanel
         /// </summary>
         public void LoadConfiguration()
         {
-            object tempCpData = (object)Deserialize.DeserializeData(ConfigFilePath, typeof(ControlPanelData));
             // The explicit cast passes a null result through as null. A result of any other type
             // throws InvalidCastException, and cpData keeps its previous value.
-            cpData = (ControlPanelData)tempCpData;
+            cpData = (ControlPanelData)Deserialize.DeserializeData(ConfigFilePath, typeof(ControlPanelData));
             LoadMemTool();
         }
 

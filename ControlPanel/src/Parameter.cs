@@ -43,11 +43,11 @@ namespace ControlPanel
 			get{return paramVal;}
 			set
 			{
-                // Floats are rounded to DecimapPrecision, not to Precision. Other types are stored
+                // Floats are rounded to DecimalPrecision, not to Precision. Other types are stored
                 // unchanged.
                 if(value is float)
                 {
-                    this.paramVal = (float)Math.Round((float)value, Constants.DecimapPrecision);
+                    this.paramVal = (float)Math.Round((float)value, Constants.DecimalPrecision);
                 }
                 else
                 {
@@ -76,18 +76,18 @@ namespace ControlPanel
                     }
                     else if (TargetVal is float)
                     {
-                        float temp = (float)TargetVal;
-                        float newTempt = (float)value;
-                        if (temp != newTempt && IsChanged == false)
+                        float oldValue = (float)TargetVal;
+                        float newValue = (float)value;
+                        if (oldValue != newValue && IsChanged == false)
                         {
                             IsChanged = true;
                         }
                     }
                     else if (TargetVal is int)
                     {
-                        int temp = (int)TargetVal;
-                        int newTempt = (int)value;
-                        if (temp != newTempt && IsChanged == false)
+                        int oldValue = (int)TargetVal;
+                        int newValue = (int)value;
+                        if (oldValue != newValue && IsChanged == false)
                         {
                             IsChanged = true;
                         }
@@ -95,36 +95,36 @@ namespace ControlPanel
                     else if (TargetVal is uint)
                     {
 
-                        uint temp = (uint)TargetVal;
-                        uint newTempt = (uint)value;
-                        if (temp != newTempt && IsChanged == false)
+                        uint oldValue = (uint)TargetVal;
+                        uint newValue = (uint)value;
+                        if (oldValue != newValue && IsChanged == false)
                         {
                             IsChanged = true;
                         }
                     }
                     else if (TargetVal is short)
                     {
-                        short temp = (short)TargetVal;
-                        short newTempt = (short)value;
-                        if (temp != newTempt && IsChanged == false)
+                        short oldValue = (short)TargetVal;
+                        short newValue = (short)value;
+                        if (oldValue != newValue && IsChanged == false)
                         {
                             IsChanged = true;
                         }
                     }
                     else if (TargetVal is ushort)
                     {
-                        ushort temp = (ushort)TargetVal;
-                        ushort newTempt = (ushort)value;
-                        if (temp != newTempt && IsChanged == false)
+                        ushort oldValue = (ushort)TargetVal;
+                        ushort newValue = (ushort)value;
+                        if (oldValue != newValue && IsChanged == false)
                         {
                             IsChanged = true;
                         }
                     }
                     else if (TargetVal is bool)
                     {
-                        bool temp = (bool)TargetVal;
-                        bool newTempt = (bool)value;
-                        if (temp != newTempt && IsChanged == false)
+                        bool oldValue = (bool)TargetVal;
+                        bool newValue = (bool)value;
+                        if (oldValue != newValue && IsChanged == false)
                         {
                             IsChanged = true;
                         }

@@ -143,7 +143,7 @@ namespace MemProgram4
             this.InitHandler();
 
             this.selectedTgtName = selectedTgtName;
-            string selTgtName = this.GetSelTargetFile(this.selectedTgtName);
+            string targetFilePath = this.GetSelTargetFile(this.selectedTgtName);
 
             try
             {
@@ -155,7 +155,7 @@ namespace MemProgram4
                     this.ToolRegistered = this.RegisterProgrammer();
                 }
 
-                this.ChangePort(selTgtName, comPort, baudRate);
+                this.ChangePort(targetFilePath, comPort, baudRate);
             }
             catch (Exception e)
             {
@@ -173,7 +173,7 @@ namespace MemProgram4
                 try
                 {
 
-                    Memtool.Init(selTgtName);
+                    Memtool.Init(targetFilePath);
                 }
 
                 catch (Exception e)
@@ -386,10 +386,10 @@ namespace MemProgram4
             }
             return tgtNames;
         }
-        public bool SelectTarget(string tagretName)
+        public bool SelectTarget(string targetName)
         {
             // Only stores the name. Download overwrites it with its own argument.
-            this.selectedTgtName = tagretName;
+            this.selectedTgtName = targetName;
             return true;
         }
 
@@ -446,7 +446,7 @@ namespace MemProgram4
         /// Now comes the tricky part. Search for a contained string with wildcards. 
         /// These containe the Port and the Place where the number has to be inserted.
         /// </summary>
-        private void ChangePort(string targetName, string portNum, uint baudRate)
+        private void ChangePort(string targetFilePath, string portNum, uint baudRate)
         {
 
             StreamReader sr = null;
@@ -455,7 +455,7 @@ namespace MemProgram4
             {
 
                 // Strips the prefix so only the number is written, for example "COM3" becomes "3".
-                string tmPortNum = portNum.Replace("COM", string.Empty);
+                string portNumber = portNum.Replace("COM", string.Empty);
 
                 string porttext = "PortNum=";
                 string bdratetext = "BaudRate=";
@@ -464,7 +464,7 @@ namespace MemProgram4
                 string NoteText = null;
 
                 /* String Read */
-                sr = new StreamReader(targetName);
+                sr = new StreamReader(targetFilePath);
 
 
                 /* Entire String to Variable */
@@ -473,7 +473,7 @@ namespace MemProgram4
 
                 // For "COM3" at 115200 this builds newline + "BaudRate=115200" + newline +
                 // "PortNum=3".
-                string addition5 = System.Environment.NewLine + bdratetext + baudRate.ToString() + System.Environment.NewLine + porttext + tmPortNum; // Two Lines
+                string addition5 = System.Environment.NewLine + bdratetext + baudRate.ToString() + System.Environment.NewLine + porttext + portNumber; // Two Lines
                 // Matches a BaudRate line directly followed by a PortNum line, joined by the
                 // platform newline. Only the first such pair is replaced; if the file has no
                 // adjacent pair, it is left unchanged.
@@ -483,11 +483,9 @@ namespace MemProgram4
 
                 if (match5.Success == true)
                 {
-                    string check5 = match5.Value;
                     // The file is rewritten only when the found text differs, so a setup that
                     // already matches is never touched.
-                    int ergebnis5 = check5.CompareTo(addition5);
-                    if (ergebnis5 != 0)
+                    if (match5.Value.CompareTo(addition5) != 0)
                     {
                         /* Delete the position found */
                         NoteText = NoteText.Remove(match5.Index, match5.Length);
@@ -495,7 +493,7 @@ namespace MemProgram4
                         NoteText = NoteText.Insert(match5.Index, addition5);
 
                         /* Stream linking */
-                        sw = new StreamWriter(targetName);
+                        sw = new StreamWriter(targetFilePath);
 
                         /* Write without newline in the file */
                         sw.Write(NoteText);

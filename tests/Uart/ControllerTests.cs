@@ -30,7 +30,7 @@ namespace Tests.Uart
             // The Controller is one per process: a panel made by another test must not answer here.
             ctrl.OnStateChange = null;
             ctrl.OnDirChange = null;
-            ctrl.timerDelegate = ctrl.timerDelegateForSpecifcStgy = ctrl.captureDelegate = null;
+            ctrl.timerDelegate = ctrl.timerDelegateForSpecificStrategy = ctrl.captureDelegate = null;
             ctrl.resetcaptureDelegate = null;
             ctrl.loadFunc = ctrl.saveFunc = null;
             ctrl.SWDelegate = null;

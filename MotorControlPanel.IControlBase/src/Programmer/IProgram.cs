@@ -19,6 +19,6 @@ namespace MotorControlPanel.IControlBase.Programmer
         event Result DownloadResult;
         event Init DownloadInit;
         string[] GetSupportedTargets();
-        bool SelectTarget(string tagretName);
+        bool SelectTarget(string targetName);
     }
 }
