@@ -19,7 +19,7 @@ namespace CANControlPanel
         /// </summary>
         [DllImport(canDllPath)]
         private static extern void ExecuteCommand(ref byte address, ref byte dataWidth,
-                                                  ref Int16 data, ref byte reqCommmand);
+                                                  ref Int16 data, ref byte reqCommand);
         [DllImport(canDllPath)]
         private static extern void ResetHardware();
 	    
@@ -88,8 +88,8 @@ namespace CANControlPanel
             byte address = 0;
             byte dataWidth = 0;
             Int16 data = 0;
-            byte reqCommmand = 5;
-            ExecuteCommand(ref address, ref dataWidth, ref data, ref reqCommmand);
+            byte reqCommand = 5;
+            ExecuteCommand(ref address, ref dataWidth, ref data, ref reqCommand);
         }
         
         public static void StopCommand()
@@ -97,8 +97,8 @@ namespace CANControlPanel
             byte address = 0;
             byte dataWidth = 0;
             Int16 data = 0;
-            byte reqCommmand = 6;
-            ExecuteCommand(ref address, ref dataWidth, ref data, ref reqCommmand);
+            byte reqCommand = 6;
+            ExecuteCommand(ref address, ref dataWidth, ref data, ref reqCommand);
         }
         
         public static void ResetCTrapCommand()
@@ -106,8 +106,8 @@ namespace CANControlPanel
             byte address = 0;
             byte dataWidth = 0;
             Int16 data = 0;
-            byte reqCommmand = 8;
-            ExecuteCommand(ref address, ref dataWidth, ref data, ref reqCommmand);
+            byte reqCommand = 8;
+            ExecuteCommand(ref address, ref dataWidth, ref data, ref reqCommand);
         }
 
         /// <summary>
@@ -116,11 +116,11 @@ namespace CANControlPanel
         /// </summary>
         public static void ChangeDirectionCommand(Int16 currSpeed)
         {
-            byte address = 50;
+            byte address = (byte)ParamAddress.SPEED_REFERENCE;
             byte dataWidth = 2;
-            Int16 data = (Int16)(currSpeed);
-            byte reqCommmand = 0x80;
-            ExecuteCommand(ref address, ref dataWidth, ref data, ref reqCommmand);
+            Int16 data = currSpeed;
+            byte reqCommand = 0x80;
+            ExecuteCommand(ref address, ref dataWidth, ref data, ref reqCommand);
         }
 
         public static void GraphScaleCommand()
@@ -128,8 +128,8 @@ namespace CANControlPanel
             byte address = 0;
             byte dataWidth = 0;
             Int16 data = 0;
-            byte reqCommmand = 9;
-            ExecuteCommand(ref address, ref dataWidth, ref data, ref reqCommmand);
+            byte reqCommand = 9;
+            ExecuteCommand(ref address, ref dataWidth, ref data, ref reqCommand);
         }
 
         #endregion Commands
@@ -173,32 +173,27 @@ namespace CANControlPanel
 
         public static bool DownloadToTgt(string hexFullPath, int type)
         {
-            bool result = Download(hexFullPath,type);
-            return result;
+            return Download(hexFullPath,type);
         }
 
         public static bool InitializeTgt(string PortName)
         {
-            bool result = Initialize(PortName);
-            return result;
+            return Initialize(PortName);
         }
 
         public static bool SetTgtCANMode(uint canMode)
         {
-            bool result = SetCANMode(canMode);
-            return result;
+            return SetCANMode(canMode);
         }
 
         public static bool ConnectToTgt(string portName, bool resetFlag)
         {
-            bool result = Connect(portName, resetFlag);
-            return result;
+            return Connect(portName, resetFlag);
         }
 
         public static bool DisConnectTgt()
         {
-            bool result = DisConnect();
-            return result;
+            return DisConnect();
         }
 
         /// <summary>
@@ -207,8 +202,7 @@ namespace CANControlPanel
         /// </summary>
         public static bool InitAddressTable1(ref uint numOfData, byte[] data)
         {
-            bool result = CANCommAPI.InitAddressTable(ref numOfData, data);
-            return result;
+            return CANCommAPI.InitAddressTable(ref numOfData, data);
         }
 
         #endregion Others

@@ -124,7 +124,6 @@ namespace CANControlPanel
         /// </summary>
         public void RunOrStop()
         {
-            string errorMessage = string.Empty; ;
             if (TgtState == TargetState.START || TgtState == TargetState.CONNECT)
             {
                 CANCommAPI.StopCommand();

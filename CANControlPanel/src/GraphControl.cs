@@ -64,13 +64,13 @@ namespace CANControlPanel
 			if(data>=yMax)
 			{
 				this.yMax = data;
-				this.EvaulateMinMax(data,ref yMax,false);
+				this.EvaluateMinMax(data,ref yMax,false);
 				rangeChanged = true;
 			}
 			if (data<=yMin)
 			{
 				this.yMin = data;
-				EvaulateMinMax(data,ref yMin,true);
+				EvaluateMinMax(data,ref yMin,true);
 				rangeChanged = true;
 			}
 			if (MaxBufferSize != TraceManager.Instance.MaxBufferSize) 
@@ -105,8 +105,8 @@ namespace CANControlPanel
 		{
 			if (true)
 			{
-				this.EvaulateMinMax(data,ref max,false);
-				this.EvaulateMinMax(data,ref min,true);
+				this.EvaluateMinMax(data,ref max,false);
+				this.EvaluateMinMax(data,ref min,true);
 			}
 
 		}
@@ -116,7 +116,7 @@ namespace CANControlPanel
 		/// 40 and 0.37 becomes 0.4; as a minimum, 37 becomes 35. A value already on a whole step
 		/// moves out by half a step, so 40 as a maximum becomes 45. The data parameter is not read.
 		/// </summary>
-		private void EvaulateMinMax(double data, ref double dataValue,bool minMaxflag)
+		private void EvaluateMinMax(double data, ref double dataValue,bool minMaxflag)
 		{
 			bool flag = minMaxflag;
 			double newDataValue = 0;

@@ -10,7 +10,7 @@ namespace CANControlPanel
 	{
 		#region Constants
 
-		private readonly uint numOfParamaeters = 10;
+		private readonly uint numOfParameters = 10;
 
 		private const char space = ' ';
 		private const char underscore = '_';
@@ -1781,7 +1781,7 @@ namespace CANControlPanel
 					{
 						// The new direction is applied by resending the speed reference with the
 						// matching sign.
-						short tgtdata = GetValue(speedValue * value,(ParamAddress)50,true);
+						short tgtdata = GetValue(speedValue * value,ParamAddress.SPEED_REFERENCE,true);
 						CANCommAPI.ChangeDirectionCommand(tgtdata);
 					}
 
@@ -2057,7 +2057,7 @@ namespace CANControlPanel
 		{
 			this.Cursor = busyCursor;
 			System.Threading.Thread.Sleep(2000);
-			short [] data = new short[numOfParamaeters];
+			short [] data = new short[numOfParameters];
 
 			//Write data to Controls
 			
@@ -2070,26 +2070,26 @@ namespace CANControlPanel
 
 			ParseString(strdata,out scanerror,out fldata);
 			error = error || scanerror;
-			float tmpData=(float)(Math.Abs(fldata));
+			float tmpData=Math.Abs(fldata);
 			short DirData=1;
 			// The speed sent is the magnitude of the entry, signed by the current direction. For
 			// example, 1500 with BACKWARD is sent as -1500 before scaling.
 			if(CurDirection == Direction.BACKWARD)
 				DirData = (short)(-1);
 
-			data[0] = GetValue(tmpData * DirData,(ParamAddress)50,true);
+			data[0] = GetValue(tmpData * DirData,ParamAddress.SPEED_REFERENCE,true);
 				
 			//1.
 			strdata = tbSCCspdPropGain.Text;
 				
 			ParseString(strdata,out scanerror,out fldata);
-			data[1] = (short)(GetValue(fldata,(ParamAddress)147,true)-1);
+			data[1] = (short)(GetValue(fldata,ParamAddress.SPEED_PROP_GAIN,true)-1);
 			error = error || scanerror;
 
 			//2.
 			strdata = tbSCCspdIntGain.Text;
 			ParseString(strdata,out scanerror,out fldata);
-			data[2] = GetValue(fldata,(ParamAddress)149,true);
+			data[2] = GetValue(fldata,ParamAddress.SPEED_INT_GAIN,true);
 			error = error || scanerror;
 
 			//3.
@@ -2105,41 +2105,41 @@ namespace CANControlPanel
 			//4.
 			strdata = tbSCCIQPropGain.Text;
 			ParseString(strdata,out scanerror,out fldata);
-			data[4] = (short)(GetValue(fldata,(ParamAddress)139,true)-1);
+			data[4] = (short)(GetValue(fldata,ParamAddress.IQ_PROP_GAIN,true)-1);
 			error = error || scanerror;
 
 			//5.
 			strdata = tbSCCIQIntGain.Text;
 				
 			ParseString(strdata,out scanerror,out fldata);
-			data[5] = GetValue(fldata,(ParamAddress)141,true);
+			data[5] = GetValue(fldata,ParamAddress.IQ_INT_GAIN,true);
 			error = error || scanerror;
 
 			//6.
 			strdata = tbSCCIQStartUp.Text;
 			ParseString(strdata,out scanerror,out fldata);
-			data[6] = GetValue(fldata,(ParamAddress)56,true);
+			data[6] = GetValue(fldata,ParamAddress.IQ_STARTUP,true);
 			error = error || scanerror;
 				
 			//7.
 			strdata = tbSCCIQVFConstant.Text;
 				
 			ParseString(strdata,out scanerror,out fldata);
-			data[7] = GetValue(fldata,(ParamAddress)44,true);
+			data[7] = GetValue(fldata,ParamAddress.V_F_CONSTANT,true);
 			error = error || scanerror;
 			
 					
 			//8.
 			strdata = tbSCCIDPropGain.Text;
 			ParseString(strdata,out scanerror,out fldata);
-			data[8] = (short)(GetValue(fldata,(ParamAddress)131,true)-1);
+			data[8] = (short)(GetValue(fldata,ParamAddress.ID_PROP_GAIN,true)-1);
 			error = error || scanerror;
 
 			//9.
 			strdata = tbSCCIDIntGain.Text;
 					
 			ParseString(strdata,out scanerror,out fldata);
-			data[9] = GetValue(fldata,(ParamAddress)133,true);
+			data[9] = GetValue(fldata,ParamAddress.ID_INT_GAIN,true);
 			error = error || scanerror;
 
 			if(error)
@@ -2152,12 +2152,12 @@ namespace CANControlPanel
 			this.Cursor = Cursors.Arrow;
 		}
 
-		private void ParseString(string data,out bool errorFlag, out float short_data)
+		private void ParseString(string data,out bool errorFlag, out float value)
 		{//This converts incomming strings to numeric value
 			//It sets the errorflag to true if errors in conversion found
 			//It also set the return value to zero as default.
 			errorFlag = false;
-			short_data = 0;
+			value = 0;
 			// Null or empty text counts as an error and yields 0.
 			if(data == null || data == String.Empty)
 			{
@@ -2169,7 +2169,7 @@ namespace CANControlPanel
 			{
 				// Single.Parse uses the current culture, so the decimal separator follows the
 				// system settings.
-				short_data = Single.Parse(data);
+				value = Single.Parse(data);
 			}
 			catch
 			{
@@ -2197,9 +2197,9 @@ namespace CANControlPanel
 		{
 			
 			//Get Parameters Initializations
-			uint tCount = numOfParamaeters;
+			uint tCount = numOfParameters;
 			
-			// Ten addresses, the same count as numOfParamaeters. tCount is passed by reference to
+			// Ten addresses, the same count as numOfParameters. tCount is passed by reference to
 			// the API.
 			byte [] addLst = new byte[] 
 				{50,147,149,194,139,141,56,44,131,133};
@@ -2409,7 +2409,6 @@ namespace CANControlPanel
 				return;
 			int tempData;
 			short tgtData;
-			byte tmpData;
 
 			switch(can_data.CAN_ID)
 			{
@@ -2417,10 +2416,9 @@ namespace CANControlPanel
 				case 0x0007:
 					// Each 0x0007 frame counts as a sign of life for commcheckTimer.
 					commCheckFlag=true;
-					tmpData = can_data.DATA4;
 					GetValue(can_data.DATA4,can_data.DATA5,out tgtData);
 					float speedValue = tgtData;
-					tgtData = GetValue(speedValue,(ParamAddress)50,false);
+					tgtData = GetValue(speedValue,ParamAddress.SPEED_REFERENCE,false);
 					tbRTSpeed.Text = tgtData.ToString();
 
 					//To invoke the tracing Draw on demand
@@ -2440,16 +2438,16 @@ namespace CANControlPanel
 					//StatusBits
 					tempData = can_data.DATA0;
 
-					TargetState targetSate=TargetState.STOP;
+					TargetState targetState=TargetState.STOP;
 					CTrapHandled targetCTrap = CTrapHandled.YES;
 
 					// Status bit 0 selects STOP and bit 1 selects START. Bit 1 is tested second,
 					// so START wins if both bits are set. With neither bit set the state stays
 					// STOP.
-					if((tempData & 1) != 0) targetSate = TargetState.STOP;
+					if((tempData & 1) != 0) targetState = TargetState.STOP;
 					tbSWBit0.Text = (((tempData & 1) == 0)? "0" : "1");
 					
-					if((tempData & 2) != 0) targetSate = TargetState.START;
+					if((tempData & 2) != 0) targetState = TargetState.START;
 					tbSWBit1.Text = (((tempData & 2) == 0)? "0" : "1");
 					
 					tbSWBit2.Text = (((tempData & 4) == 0)? "0" : "1");
@@ -2467,9 +2465,9 @@ namespace CANControlPanel
 
 					// Trace threads are updated for the new state before the controller raises its
 					// state change.
-					TraceManager.Instance.InitThreads(targetSate);
+					TraceManager.Instance.InitThreads(targetState);
 					
-					curController.StateChanged(targetSate,targetCTrap);						
+					curController.StateChanged(targetState,targetCTrap);						
 					
 					break;
 
@@ -2490,14 +2488,12 @@ namespace CANControlPanel
 					
 					if(hsControlMap.ContainsKey(paramAdd))
 					{
-						short tAdd=0;
-						int tempAdd=0;
+						short rawValue=0;
 						short tScale=0;
 						short tMax=0;
 						float tempValue=0;
 						
-						GetValue(can_data.DATA2,can_data.DATA3,out tAdd);
-						tempAdd = tAdd;
+						GetValue(can_data.DATA2,can_data.DATA3,out rawValue);
 						
 						GetValue(can_data.DATA4,can_data.DATA5,out tScale);
 
@@ -2517,14 +2513,14 @@ namespace CANControlPanel
 							ctrl.SetVisible(TraceManager.Instance.ParameterEnabledCode);
 						}
 
-						tempValue = tempAdd/ctrl.Scale;
+						tempValue = rawValue/ctrl.Scale;
 						ctrl.MaxValue = tMax*1.0f;
 						if(paramAdd == ParamAddress.SPEED_REFERENCE)
 						{
 							// For the speed reference, the sign of the raw value carries the
 							// direction and the field shows only the magnitude. A raw -3000 with a
 							// scale of 2 shows 1500 and selects the direction for -1.
-							int dir = Math.Sign(tempAdd);
+							int dir = Math.Sign(rawValue);
 							UpdateDirectionStatus(dir);
 							tempValue = Math.Abs(tempValue);
 							tempValue = (float)Math.Round(tempValue,0);
@@ -2536,7 +2532,7 @@ namespace CANControlPanel
 							// The target value arrives as a signed short, so it is masked back to
 							// 0..65535 before the formula is inverted. With a raw value of 28036
 							// and a scale of 1, 24e6 / ((65536 - 28036) * 32) = 20.
-							int mod1 = tempAdd & 0xffff;
+							int mod1 = rawValue & 0xffff;
 							double denom = (Math.Pow(2,16) - mod1)*ctrl.selfScale*32;
 
 							tempValue = (float)(numer/denom);
@@ -2635,7 +2631,7 @@ namespace CANControlPanel
 						// the direction is chosen with the radio buttons.
 						if(Math.Sign(val) == -1)
 						{
-							val = (float)Math.Abs(val);
+							val = Math.Abs(val);
 							InputControl.Text = val.ToString();
 						}
 					}

@@ -33,7 +33,7 @@ namespace CANControlPanel {
             get { return paramVal; }
             set {
                 if (value is float)
-                    paramVal = (float)Math.Round((float)value, Constants.DecimapPrecision);
+                    paramVal = (float)Math.Round((float)value, Constants.DecimalPrecision);
                 else
                     paramVal = value;
             }

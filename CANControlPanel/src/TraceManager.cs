@@ -8,7 +8,7 @@ namespace CANControlPanel {
         public static readonly int DefaultPrecision = 2;
         public static readonly int ScalingRoundedTo = 4;
         public static readonly float DefaultParamScalingFactor = 1f;
-        public static int NomOfGraphs = 3;
+        public static int NumOfGraphs = 3;
         public static readonly float ScalingFactor = 100;
         public static readonly float DefaultZoomIndex = 10;
         public static readonly float MaxZoomIndex = 0.25f;
@@ -25,9 +25,9 @@ namespace CANControlPanel {
         public int TraceCounter = 0;
         public PrintDelegate printTraceDelegate = null;
 
-        private string[] GraphNames = new string[GraphConfig.NomOfGraphs];
-        private int[] precision = new int[GraphConfig.NomOfGraphs];
-        private double[] scaling = new double[GraphConfig.NomOfGraphs];
+        private string[] GraphNames = new string[GraphConfig.NumOfGraphs];
+        private int[] precision = new int[GraphConfig.NumOfGraphs];
+        private double[] scaling = new double[GraphConfig.NumOfGraphs];
         private static TraceManager instance = new TraceManager();
 
         private int parameterEnabledCode = 65535;
@@ -69,7 +69,7 @@ namespace CANControlPanel {
         }
 
         private void ResetToDefault() {
-            for (int i = 0; i < GraphConfig.NomOfGraphs; i++) {
+            for (int i = 0; i < GraphConfig.NumOfGraphs; i++) {
                 GraphNames[i] = GraphConfig.DefaultParamName;
                 precision[i] = GraphConfig.DefaultPrecision;
                 scaling[i] = GraphConfig.DefaultParamScalingFactor;
@@ -89,74 +89,73 @@ namespace CANControlPanel {
 
         public bool IsGraphsEnabled { get { return isGraphsEnabled; } }
 
-		public void InitGraphs(int garphSteckerCode) {
+		public void InitGraphs(int traceEnableMask) {
 			int graphCount = 0;
-			int val = garphSteckerCode;
 			if(!isGraphsInitDone) {
                 NumberOfInitGraphs = 0;
-				bool isSet = ((1 & val) == 1);
-				if(isSet && graphCount < GraphConfig.NomOfGraphs) {
+				bool isSet = (((int)TraceParamList.SPEED & traceEnableMask) == (int)TraceParamList.SPEED);
+				if(isSet && graphCount < GraphConfig.NumOfGraphs) {
 					GraphNames[graphCount]	= "Speed";
 					precision[graphCount] = 0;
 					graphCount++;
 				}
-				isSet = ((2 & val) == 2);
-				if(isSet && graphCount < GraphConfig.NomOfGraphs) {
+				isSet = (((int)TraceParamList.ID & traceEnableMask) == (int)TraceParamList.ID);
+				if(isSet && graphCount < GraphConfig.NumOfGraphs) {
 					precision[graphCount]		= 4;
 					GraphNames[graphCount++]	= "Id";
 				}
-				isSet = ((4 & val) == 4);
-				if(isSet && graphCount < GraphConfig.NomOfGraphs) {
+				isSet = (((int)TraceParamList.IQ & traceEnableMask) == (int)TraceParamList.IQ);
+				if(isSet && graphCount < GraphConfig.NumOfGraphs) {
 					precision[graphCount]		= 4;
 					GraphNames[graphCount++]	= "Iq";
 				}
-                isSet = ((8 & val) == 8);
-                if (isSet && graphCount < GraphConfig.NomOfGraphs) {
+                isSet = (((int)TraceParamList.I_ALPHA & traceEnableMask) == (int)TraceParamList.I_ALPHA);
+                if (isSet && graphCount < GraphConfig.NumOfGraphs) {
                     precision[graphCount] = 4;
                     GraphNames[graphCount++] = "Ialpha";
                 }
-                isSet = ((16 & val) == 16);
-                if (isSet && graphCount < GraphConfig.NomOfGraphs) {
+                isSet = (((int)TraceParamList.I_BETA & traceEnableMask) == (int)TraceParamList.I_BETA);
+                if (isSet && graphCount < GraphConfig.NumOfGraphs) {
                     precision[graphCount] = 4;
                     GraphNames[graphCount++] = "Ibeta";
                 }
-                isSet = ((32 & val) == 32);
-                if (isSet && graphCount < GraphConfig.NomOfGraphs) {
+                isSet = (((int)TraceParamList.I_A & traceEnableMask) == (int)TraceParamList.I_A);
+                if (isSet && graphCount < GraphConfig.NumOfGraphs) {
                     precision[graphCount] = 4;
                     GraphNames[graphCount++] = "Ia";
                 }
-                isSet = ((64 & val) == 64);
-                if (isSet && graphCount < GraphConfig.NomOfGraphs) {
+                isSet = (((int)TraceParamList.I_B & traceEnableMask) == (int)TraceParamList.I_B);
+                if (isSet && graphCount < GraphConfig.NumOfGraphs) {
                     precision[graphCount] = 4;
                     GraphNames[graphCount++] = "Ib";
                 }
-                isSet = ((128 & val) == 128);
-                if (isSet && graphCount < GraphConfig.NomOfGraphs) {
+                isSet = (((int)TraceParamList.V_ALPHA & traceEnableMask) == (int)TraceParamList.V_ALPHA);
+                if (isSet && graphCount < GraphConfig.NumOfGraphs) {
                     precision[graphCount] = 2;
                     GraphNames[graphCount++] = "Valpha";
                 }
-                isSet = ((256 & val) == 256);
-                if (isSet && graphCount < GraphConfig.NomOfGraphs) {
+                isSet = (((int)TraceParamList.V_BETA & traceEnableMask) == (int)TraceParamList.V_BETA);
+                if (isSet && graphCount < GraphConfig.NumOfGraphs) {
                     precision[graphCount] = 2;
                     GraphNames[graphCount++] = "Vbeta";
                 }
-                isSet = ((512 & val) == 512);
-                if (isSet && graphCount < GraphConfig.NomOfGraphs) {
+                isSet = (((int)TraceParamList.SPEED_REF & traceEnableMask) == (int)TraceParamList.SPEED_REF);
+                if (isSet && graphCount < GraphConfig.NumOfGraphs) {
                     precision[graphCount] = 0;
                     GraphNames[graphCount++] = "Speed Reference";
                 }
-                isSet = ((1024 & val) == 1024);
-                if (isSet && graphCount < GraphConfig.NomOfGraphs) {
+                isSet = (((int)TraceParamList.PI_SPEED_OUT & traceEnableMask) == (int)TraceParamList.PI_SPEED_OUT);
+                if (isSet && graphCount < GraphConfig.NumOfGraphs) {
                     precision[graphCount] = 2;
                     GraphNames[graphCount++] = "PI Out (Speed)";
                 }
-                isSet = ((2048 & val) == 2048);
-                if (isSet && graphCount < GraphConfig.NomOfGraphs) {
+                isSet = (((int)TraceParamList.PI_ID_OUT & traceEnableMask) == (int)TraceParamList.PI_ID_OUT);
+                if (isSet && graphCount < GraphConfig.NumOfGraphs) {
                     precision[graphCount] = 2;
                     GraphNames[graphCount++] = "PI Out (Id)";
                 }
-                isSet = ((4096 & val) == 4096);
-                if (isSet && graphCount < GraphConfig.NomOfGraphs) {
+                isSet = (((int)TraceParamList.PI_IQ_OUT & traceEnableMask) == (int)TraceParamList.PI_IQ_OUT);
+                if (isSet && graphCount < GraphConfig.NumOfGraphs) {
                     precision[graphCount] = 2;
                     GraphNames[graphCount++] = "PI Out (Iq)";
                 }
