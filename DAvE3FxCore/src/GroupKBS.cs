@@ -127,7 +127,6 @@ namespace DAvE3FxCore
 				WorkspaceMgr.Instance.ErrHandler.ShowError("BuildMaps", "BuildMaps Error", "Initialization Error. [Details: Error in building maps for the Group KBS.", Severity.Fatal);
 				return;
 			}
-			string actvKBSPrjName = actvKBSPrj.ProjectName;
 
 			moduleMap.Clear();
 			locVarToGlobVarMap.Clear();
@@ -286,8 +285,8 @@ namespace DAvE3FxCore
 		{
 			try
 			{
-				string actvKBSPrjName = source.KBSProjectName;
-				string prjModVarName = actvKBSPrjName + "::" + varName;
+				string sourcePrjName = source.KBSProjectName;
+				string prjModVarName = sourcePrjName + "::" + varName;
 
 				string globVarName = (string)locVarToGlobVarMap[prjModVarName];
 				if(globVarName != null)
@@ -303,12 +302,12 @@ namespace DAvE3FxCore
 								Validation validation = destIKBSProj.PutVar((string)sinkObj.localNames[destIKBSProj], valObj);
 								if(validation.code != Validation.ValidationCode.SUCCESS && validation.code != Validation.ValidationCode.INRANGE)
 								{
-									throw new Exception("PutVar for Variable - " + sinkObj.varLocalName + " in KBSProject - " + actvKBSPrjName  + " failed.");
+									throw new Exception("PutVar for Variable - " + sinkObj.varLocalName + " in KBSProject - " + sourcePrjName  + " failed.");
 								}
 
 								// The dialog refresh only runs after the value was accepted. A
 								// failed PutVar jumps to the catch and skips it.
-								Project dlgOwner = (Project)ikbsPrjToPrjMap[((Object)destIKBSProj).GetHashCode()];
+								Project dlgOwner = (Project)ikbsPrjToPrjMap[destIKBSProj.GetHashCode()];
 								if(updateKBSDlgsDelegate != null)
 								{
 									if(dlgOwner != null)
@@ -319,7 +318,7 @@ namespace DAvE3FxCore
 							}
 							catch
 							{
-								WorkspaceMgr.Instance.ErrHandler.ShowError("GroupKBS", "PutVarFailure", "PutVar for Local Variable " + "\"" + sinkObj.varLocalName + "\"" + " failed in KBS " + "\"" + actvKBSPrjName + "\"", Severity.Fatal);
+								WorkspaceMgr.Instance.ErrHandler.ShowError("GroupKBS", "PutVarFailure", "PutVar for Local Variable " + "\"" + sinkObj.varLocalName + "\"" + " failed in KBS " + "\"" + sourcePrjName + "\"", Severity.Fatal);
 							}
 						}	
 					}

@@ -69,8 +69,7 @@ namespace DAvE3FxCore
 
 		public string GetKBSVersion()
 		{
-			string KBSVersion = string.Empty;
-			return KBSVersion;
+			return string.Empty;
 		}
 
 		public string KBSName

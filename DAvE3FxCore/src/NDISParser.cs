@@ -28,9 +28,8 @@ namespace DAvE3FxCore
 				if (args == null)
 					return null;
 
-				string delimit = ",";
-				char[] trimWords = delimit.ToCharArray();
-				argsList = args.Split(trimWords);
+				char[] separators = ",".ToCharArray();
+				argsList = args.Split(separators);
 			}
 
 			return argsList;
@@ -527,9 +526,8 @@ namespace DAvE3FxCore
 				if (Args == null)
 					return null;
 
-				string delimit = ",";
-				char[] trimWords = delimit.ToCharArray();
-				argsList = Args.Split(trimWords);
+				char[] separators = ",".ToCharArray();
+				argsList = Args.Split(separators);
 			}
 
 			return argsList;

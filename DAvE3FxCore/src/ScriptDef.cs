@@ -97,7 +97,7 @@ namespace DAvE3FxCore
 
 		/// <summary>
 		/// Attributes are read by position, not by name, so templates must keep this order. Print:
-		/// text, modify, indent. Loop: start, end, step, indent, expanded. Section: name, include.
+		/// text, modify, indent. Loop: on, filter, filterValue, modify, contWithPrevLoop. Section: name, include.
 		/// VarInfo: name, isSpl, val, isFromKBS, KBSName, VarNameInKBS. A missing attribute repeats
 		/// the previous value. Print and VarInfo must be self-closing, because an end tag would be
 		/// parsed as another command. Loop and Section need explicit end tags, because their end
@@ -133,16 +133,16 @@ namespace DAvE3FxCore
 						if(reader.NodeType == System.Xml.XmlNodeType.Element)
 						{
 							reader.MoveToNextAttribute();
-							string tempStartIndex = reader.Value;
+							string tempOn = reader.Value;
 							reader.MoveToNextAttribute();
-							string tempEndIndex = reader.Value;
+							string tempFilter = reader.Value;
 							reader.MoveToNextAttribute();
-							string tempStepIndex = reader.Value;
+							string tempFilterValue = reader.Value;
 							reader.MoveToNextAttribute();
-							string tempIndent = reader.Value;
+							string tempModify = reader.Value;
 							reader.MoveToNextAttribute();
-							string tempExpanded = reader.Value;
-							LoopCmd tempLoopObject = new DAvE3FxCore.LoopCmd(tempStartIndex, tempEndIndex, tempStepIndex, bool.Parse(tempIndent), bool.Parse(tempExpanded));
+							string tempContWithPrevLoop = reader.Value;
+							LoopCmd tempLoopObject = new DAvE3FxCore.LoopCmd(tempOn, tempFilter, tempFilterValue, bool.Parse(tempModify), bool.Parse(tempContWithPrevLoop));
 							ParseScript(tempLoopObject.arrayScriptDefCmd);
 							paramArrayScriptDefCmd.Add(tempLoopObject);
 						}

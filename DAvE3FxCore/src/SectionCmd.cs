@@ -13,9 +13,9 @@ namespace DAvE3FxCore
 		/// paramInclude must parse with bool.Parse ("True" or "False", any case). Otherwise
 		/// FormatException is thrown, which ParseScript reports as fatal.
 		/// </summary>
-		public SectionCmd(string paremSectionName, string paramInclude)
+		public SectionCmd(string paramSectionName, string paramInclude)
 		{
-			sectionName = paremSectionName;
+			sectionName = paramSectionName;
 			include = bool.Parse(paramInclude);
 			arrayScriptDefCmd = new System.Collections.ArrayList();
 		}

@@ -554,20 +554,20 @@ namespace DAvE3FxCore
 			}
 		}
 
-		public IAddIn LoadAddin (AddinInfo addin)
+		public IAddIn LoadAddin (AddinInfo addinInfo)
 		{
-			IAddIn addinAssembly = null;
+			IAddIn addin = null;
 
-			Assembly addinAssemblyFile = null;
+			Assembly addinAssembly = null;
 			
-			string addinAbsPath = Path.Combine (addinsDataBaseAbsPath, addin.Path);
+			string addinAbsPath = Path.Combine (addinsDataBaseAbsPath, addinInfo.Path);
 			addinAbsPath = Path.GetFullPath (addinAbsPath);
-			addinAssemblyFile = Assembly.LoadFrom (addinAbsPath);
+			addinAssembly = Assembly.LoadFrom (addinAbsPath);
 			// Assembly.CreateInstance returns null when the class name is not found in the
 			// assembly.
-			addinAssembly = (IAddIn) addinAssemblyFile.CreateInstance (addin.ClassName);
+			addin = (IAddIn) addinAssembly.CreateInstance (addinInfo.ClassName);
 			
-			return addinAssembly;
+			return addin;
 		}
 
 		public KTreeNode GetRootNode ()
@@ -586,7 +586,6 @@ namespace DAvE3FxCore
 				throw new Exception ("Active Project not set for storing.");
 			}
 			
-			FileStream writeStream = null;
 			try
 			{
 				XmlTextWriter wrtStream = null;
@@ -605,13 +604,6 @@ namespace DAvE3FxCore
 			{
 				this.ErrHandler.ShowError ("Unable to save Project", "Unable to save project because of internal error. You may retry saving. \n\nName: \"" + CurActiveProject.ProjectName + "\"\nPath:\"" + CurActiveProject.ProjectDir + "\\" + CurActiveProject.ProjectFileName + "\"", Severity.Error);
 			}
-			finally
-			{			
-				if (writeStream != null)
-				{
-					writeStream.Close ();
-				}
-			}
 		}
 
 		public void SaveProject(string prjName)
@@ -624,7 +616,6 @@ namespace DAvE3FxCore
 				throw new Exception ("Unable to store Project - \"" + prjName + "\".");
 			}
 			
-			FileStream writeStream = null;
 			try
 			{
 				XmlTextWriter wrtStream = null;
@@ -640,13 +631,6 @@ namespace DAvE3FxCore
 			catch
 			{
 				throw new Exception ("Unable to save file - \"" + tgtPrj.ProjectDir + "\\\\" + tgtPrj.ProjectName);
-			}
-			finally
-			{			
-				if (writeStream != null)
-				{
-					writeStream.Close ();
-				}
 			}
 		}
 
@@ -1213,20 +1197,20 @@ namespace DAvE3FxCore
 						// The output names keep their case; each is upper-cased only for the match
 						// against ".C" and ".H". For example, "adc.c" becomes a source and "adc.h"
 						// a header. A name containing neither is dropped.
-						string localVarVal;
-						localVarVal = ".c";
-						localVarVal = localVarVal.ToUpper ();
-						string localVarVal1;
-						localVarVal1 = ".h";
-						localVarVal1 = localVarVal1.ToUpper ();
+						string srcExtUpper;
+						srcExtUpper = ".c";
+						srcExtUpper = srcExtUpper.ToUpper ();
+						string hdrExtUpper;
+						hdrExtUpper = ".h";
+						hdrExtUpper = hdrExtUpper.ToUpper ();
 						foreach (object obj in tempList.Values)
 						{
 							varVal = (string)obj;
-							if (varVal.ToUpper ().IndexOf (localVarVal) > -1)
+							if (varVal.ToUpper ().IndexOf (srcExtUpper) > -1)
 							{
 								actualSourceFiles.Add ((string)obj);
 							}
-							else if (varVal.ToUpper ().IndexOf (localVarVal1) > -1)
+							else if (varVal.ToUpper ().IndexOf (hdrExtUpper) > -1)
 							{
 								actualHeaderFiles.Add ((string)obj);
 							}
@@ -1257,8 +1241,7 @@ namespace DAvE3FxCore
 							}
 							else
 							{
-								string tmpStr = ".";
-								prjFileExtension = tmpStr + prjFileExtension;
+								prjFileExtension = "." + prjFileExtension;
 							}
 							
 							// The template is written to the _NewFile path, merged into _Temp, and
@@ -1349,7 +1332,7 @@ namespace DAvE3FxCore
 				// The .dpt file is updated only when the KBS variable named in its template equals
 				// the required value. Otherwise it is removed. File.Delete on a missing file does
 				// not throw, and other errors are ignored.
-				if (FileGenrationReq(keilScriptDef))
+				if (FileGenerationReq(keilScriptDef))
 				{
 					UpdateKeilPrjFile(prjToGen.ProjectDir + "Source" + Path.DirectorySeparatorChar + prjToGen.ProjectName + ".dpt", actualSourceFiles , actualHeaderFiles);
 				}
@@ -1378,15 +1361,14 @@ namespace DAvE3FxCore
 					{
 						// Project entries use PrjFileExtension and the workspace file uses
 						// WSFileExtension, with defaults ".dpr" and ".dws".
-						string wsFileExtension = (string)actvPrjVarMap["PrjFileExtension"];
-						if (wsFileExtension == null)
+						string prjFileExtension = (string)actvPrjVarMap["PrjFileExtension"];
+						if (prjFileExtension == null)
 						{
-							wsFileExtension = ".dpr";
+							prjFileExtension = ".dpr";
 						}
 						else
 						{
-							string tmpStr = ".";
-							wsFileExtension = tmpStr + wsFileExtension;
+							prjFileExtension = "." + prjFileExtension;
 						}
 						//Here Build Project Files
 						foreach (string dorbedexPrjName1 in prjOrder)
@@ -1396,9 +1378,8 @@ namespace DAvE3FxCore
 							{
 								throw new Exception ("Project - " + dorbedexPrjName1 + " not found.");
 							}
-							string prjFilePath1 = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + wsFileExtension;
-							string prjName1 = prj.ProjectName;
-							ProjectFileInfo prjFileInfo = new ProjectFileInfo (prjName1, prjFilePath1);
+							string prjFilePath1 = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + prjFileExtension;
+							ProjectFileInfo prjFileInfo = new ProjectFileInfo (prj.ProjectName, prjFilePath1);
 							prjFileInfos.Add (prjFileInfo);
 						}
 						
@@ -1407,15 +1388,14 @@ namespace DAvE3FxCore
 						actvPrjVarMap.Add ("ProjectFiles", prjFileInfos);
 
 						//Generating ECU WS
-						wsFileExtension = (string)actvPrjVarMap["WSFileExtension"];
+						string wsFileExtension = (string)actvPrjVarMap["WSFileExtension"];
 						if (wsFileExtension == null)
 						{
 							wsFileExtension = ".dws";
 						}
 						else
 						{
-							string tmpStr = ".";
-							wsFileExtension = tmpStr + wsFileExtension;
+							wsFileExtension = "." + wsFileExtension;
 						}
 
 						string szPath = CurSlnPath;
@@ -1453,7 +1433,7 @@ namespace DAvE3FxCore
 		/// CurActiveProject. The comparison ignores case, so "TRUE" matches "true". A missing
 		/// project or any failure in GetVar gives false.
 		/// </summary>
-		private bool FileGenrationReq(ScriptDef scriptDef)
+		private bool FileGenerationReq(ScriptDef scriptDef)
 		{
 			IKBSProject prj = FindIKBSProject (null, scriptDef.kbsName);
 		
@@ -1572,18 +1552,18 @@ namespace DAvE3FxCore
 						}
 					}
 
-					string localVarVal = ".c";
-					localVarVal = localVarVal.ToUpper ();
-					string localVarVal1 = ".h";
-					localVarVal1 = localVarVal1.ToUpper ();
+					string srcExtUpper = ".c";
+					srcExtUpper = srcExtUpper.ToUpper ();
+					string hdrExtUpper = ".h";
+					hdrExtUpper = hdrExtUpper.ToUpper ();
 					foreach (object obj in tempList.Values)
 					{
 						varVal = (string)obj;
-						if (varVal.ToUpper ().IndexOf (localVarVal) > -1)
+						if (varVal.ToUpper ().IndexOf (srcExtUpper) > -1)
 						{
 							actualSourceFiles.Add ((string)obj);
 						}
-						else if (varVal.ToUpper ().IndexOf (localVarVal1) > -1)
+						else if (varVal.ToUpper ().IndexOf (hdrExtUpper) > -1)
 						{
 							actualHeaderFiles.Add ((string)obj);
 						}
@@ -1607,8 +1587,7 @@ namespace DAvE3FxCore
 						}
 						else
 						{
-							string tmpStr = ".";
-							prjFileExtension = tmpStr + prjFileExtension;
+							prjFileExtension = "." + prjFileExtension;
 						}
 						
 						string szPath1 = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + "_NewFile" + prjFileExtension;
@@ -1698,33 +1677,30 @@ namespace DAvE3FxCore
 					bool genWS = Boolean.Parse (varVal);
 					if (genWS)
 					{
-						string wsFileExtension = (string)actvPrjVarMap["PrjFileExtension"];
-						if (wsFileExtension == null)
+						string prjFileExtension = (string)actvPrjVarMap["PrjFileExtension"];
+						if (prjFileExtension == null)
 						{
-							wsFileExtension = ".dpr";
+							prjFileExtension = ".dpr";
 						}
 						else
 						{
-							string tmpStr = ".";
-							wsFileExtension = tmpStr + wsFileExtension;
+							prjFileExtension = "." + prjFileExtension;
 						}
 						// Only this project is listed in ProjectFiles.
-						string prjFilePath1 = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + wsFileExtension;
-						string prjName1 = prj.ProjectName;
-						ProjectFileInfo prjFileInfo = new ProjectFileInfo (prjName1, prjFilePath1);
+						string prjFilePath1 = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + prjFileExtension;
+						ProjectFileInfo prjFileInfo = new ProjectFileInfo (prj.ProjectName, prjFilePath1);
 						prjFileInfos.Add (prjFileInfo);
 						actvPrjVarMap.Add ("ProjectFiles", prjFileInfos);
 
 						//Generating ECU WS
-						wsFileExtension = (string)actvPrjVarMap["WSFileExtension"];
+						string wsFileExtension = (string)actvPrjVarMap["WSFileExtension"];
 						if (wsFileExtension == null)
 						{
 							wsFileExtension = ".dws";
 						}
 						else
 						{
-							string tmpStr = ".";
-							wsFileExtension = tmpStr + wsFileExtension;
+							wsFileExtension = "." + wsFileExtension;
 						}
 
 						string szPath = CurSlnPath;
@@ -1756,7 +1732,7 @@ namespace DAvE3FxCore
 			// The .dpt template is read after the project and workspace steps, so the source and
 			// header lists from this run are already filled.
 			scriptDef = new ScriptDef(currPath + "Keil_Project_Template.xml");
-			if (FileGenrationReq(scriptDef))
+			if (FileGenerationReq(scriptDef))
 			{
 				UpdateKeilPrjFile (prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + ".dpt", actualSourceFiles , actualHeaderFiles);
 			}
@@ -1788,7 +1764,7 @@ namespace DAvE3FxCore
 				string tempPath = System.Environment.GetEnvironmentVariable("TEMP") + "\\" + "tempKeilFile.txt";
 
 				StreamReader sourceFileReader = new StreamReader(paraPath);
-				StreamWriter tempFileReader = new StreamWriter(tempPath);			
+				StreamWriter tempFileWriter = new StreamWriter(tempPath);			
 							
 				string readLine = System.String.Empty;
 				// The line is written after it is read, so the "[Files]" header itself is copied.
@@ -1796,7 +1772,7 @@ namespace DAvE3FxCore
 				while((readLine != null) && (readLine != "[Files]"))
 				{
 					readLine = sourceFileReader.ReadLine();
-					tempFileReader.WriteLine(readLine);
+					tempFileWriter.WriteLine(readLine);
 				}			
 					
 				// Now File Updating Started
@@ -1807,8 +1783,8 @@ namespace DAvE3FxCore
 					{
 						count++;
 						// Only the file name is written.
-						tempFileReader.WriteLine("File" + count + "=\"" + System.IO.Path.GetFileName(file) + "\"");
-						tempFileReader.WriteLine("Type" + count + "=\"" + "C" + "\"");
+						tempFileWriter.WriteLine("File" + count + "=\"" + System.IO.Path.GetFileName(file) + "\"");
+						tempFileWriter.WriteLine("Type" + count + "=\"" + "C" + "\"");
 					}
 				}  
 
@@ -1818,8 +1794,8 @@ namespace DAvE3FxCore
 					if((file != null) && (file != System.String.Empty))
 					{
 						count++;
-						tempFileReader.WriteLine("File" + count + "=\"" + System.IO.Path.GetFileName(file)  + "\"");
-						tempFileReader.WriteLine("Type" + count + "=\"" + "H" + "\"");
+						tempFileWriter.WriteLine("File" + count + "=\"" + System.IO.Path.GetFileName(file)  + "\"");
+						tempFileWriter.WriteLine("Type" + count + "=\"" + "H" + "\"");
 					}
 				}
 
@@ -1829,16 +1805,16 @@ namespace DAvE3FxCore
 				}
 
 				// A blank line separates the new entries from the copied "[Registers]" section.
-				tempFileReader.WriteLine(" ");
+				tempFileWriter.WriteLine(" ");
 				while(readLine != null)
 				{
-					tempFileReader.WriteLine(readLine);
+					tempFileWriter.WriteLine(readLine);
 					readLine = sourceFileReader.ReadLine();
 				}
 				
-				tempFileReader.Flush();
+				tempFileWriter.Flush();
 
-				tempFileReader.Close();
+				tempFileWriter.Close();
 				sourceFileReader.Close();
 				// The original .dpt file is overwritten only after the temporary copy under TEMP
 				// is complete and closed.
@@ -1867,8 +1843,7 @@ namespace DAvE3FxCore
 		/// </summary>
 		private string GetVarValue (Project parentPrj, VarInfo varInfo)
 		{
-			bool isFromKBS = varInfo.isFromKBS;
-			if (isFromKBS == false)
+			if (!varInfo.isFromKBS)
 			{
 				return "";
 			}
@@ -2479,15 +2454,14 @@ namespace DAvE3FxCore
 					bool genWS = Boolean.Parse (varVal);
 					if (genWS)
 					{
-						string wsFileExtension = (string)actvPrjVarMap["PrjFileExtension"];
-						if (wsFileExtension == null)
+						string prjFileExtension = (string)actvPrjVarMap["PrjFileExtension"];
+						if (prjFileExtension == null)
 						{
-							wsFileExtension = ".dpr";
+							prjFileExtension = ".dpr";
 						}
 						else
 						{
-							string tmpStr = ".";
-							wsFileExtension = tmpStr + wsFileExtension;
+							prjFileExtension = "." + prjFileExtension;
 						}
 
 						//Here Build Project Files
@@ -2498,7 +2472,7 @@ namespace DAvE3FxCore
 							{
 								throw new Exception ("Project - " + dorbedexPrjName + " not found.");
 							}
-							string prjFilePath = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + wsFileExtension;
+							string prjFilePath = prj.ProjectDir + "Source" + Path.DirectorySeparatorChar + prj.ProjectName + prjFileExtension;
 							// Projects whose file does not exist yet are left out of the
 							// workspace.
 							if (File.Exists (prjFilePath))
@@ -2512,15 +2486,14 @@ namespace DAvE3FxCore
 						actvPrjVarMap.Add ("ProjectFiles", prjFileInfos);
 
 						//Generating ECU WS
-						wsFileExtension = (string)actvPrjVarMap["WSFileExtension"];
+						string wsFileExtension = (string)actvPrjVarMap["WSFileExtension"];
 						if (wsFileExtension == null)
 						{
 							wsFileExtension = ".dws";
 						}
 						else
 						{
-							string tmpStr = ".";
-							wsFileExtension = tmpStr + wsFileExtension;
+							wsFileExtension = "." + wsFileExtension;
 						}
 						string szPath = CurSlnPath;
 						DirectoryInfo targetDir = Directory.CreateDirectory (szPath);
