@@ -172,7 +172,7 @@ namespace CGenerator
             // Throws NullReferenceException when tags is null; an empty array gives an empty map.
             for(int index=0; index < tags.Length; index++)
             {
-                TagRule rule = (TagRule)tags[index];
+                TagRule rule = tags[index];
                 // Add throws ArgumentException on a second Tag with the same Name instead of
                 // overwriting it, and ArgumentNullException for a Tag with no Name attribute. Keys
                 // compare with case-sensitive string equality, so "Func" and "func" are separate

@@ -214,7 +214,7 @@ namespace CGenerator
 
         private void WriteConfVar(ConfigVar conf, StreamWriter sw, String format)
         {
-            String rStart = DEFINE.REPLACECHARSTART.ToString();
+            String rStart = DEFINE.REPLACECHARSTART;
             String[] tokens = DEFINE.VARTOKENS;
             format = format.Replace(rStart+tokens[0], conf.name);
             format = format.Replace(rStart+tokens[1], 
@@ -1009,32 +1009,32 @@ namespace CGenerator
             
             while ((line = sr.ReadLine()) != null)
             {
-                if (line.IndexOf("#if") != -1)
+                if (line.IndexOf("#if") != DEFINE.ABSENT)
                 {
                     if (line.IndexOf("#if ") == DEFINE.ABSENT)
                         Counter++;
                 }
-                if (line.IndexOf("#endif") != -1)
+                if (line.IndexOf("#endif") != DEFINE.ABSENT)
                 {
                     if (Counter >= 1)
                         Counter--;
                 }
                 if (block == String.Empty)
                 {
-                    if (line.IndexOf("#endif") != -1 &&
+                    if (line.IndexOf("#endif") != DEFINE.ABSENT &&
                         Counter == tmpCounter - 1)
                     {
                         return;
                     }
-                    if ((line.IndexOf(DEFINE.ELSEIF) != -1 ||
-                         line.IndexOf("#else") != -1) &&
+                    if ((line.IndexOf(DEFINE.ELSEIF) != DEFINE.ABSENT ||
+                         line.IndexOf("#else") != DEFINE.ABSENT) &&
                         Counter == tmpCounter)
                     {
                         return;
                     }
 
                 }
-                else if (line.IndexOf(block) != (-1) &&
+                else if (line.IndexOf(block) != DEFINE.ABSENT &&
                     Counter == tmpCounter - 1)
                 {
                     return;
@@ -1131,7 +1131,7 @@ namespace CGenerator
                     if (!tmp2.StartsWith(DEFINE.SPACE))
                     {
                         NL = tmp1.LastIndexOf(DEFINE.SPACE);
-                        if (NL != -1)
+                        if (NL != DEFINE.ABSENT)
                         {
                             tmp1 =  ret.Substring(0, NL);
                         }
@@ -1187,7 +1187,7 @@ namespace CGenerator
                     if (!tmp2.StartsWith(DEFINE.SPACE))
                     {
                         NL = tmp1.LastIndexOf(DEFINE.SPACE);
-                        if (NL != -1)
+                        if (NL != DEFINE.ABSENT)
                         {
                             tmp1 =  ret.Substring(0, NL);
                         }
@@ -1241,7 +1241,7 @@ namespace CGenerator
                 {
                     int end = line.IndexOf(DEFINE.REPLACECHAREND, 
                         start+1);
-                    if (end == -1)
+                    if (end == DEFINE.ABSENT)
                     {
                         break;
                     }
@@ -1344,7 +1344,7 @@ namespace CGenerator
                     startSrch)) != DEFINE.ABSENT)
                 {
                     int end = line.IndexOf(DEFINE.REPLACECHAREND, start);
-                    if (end == -1)
+                    if (end == DEFINE.ABSENT)
                     {
                         break;
                     }
@@ -1784,9 +1784,8 @@ namespace CGenerator
             {
                 String CurrDecSep = Thread.CurrentThread.CurrentCulture.
                     NumberFormat.CurrencyDecimalSeparator;
-                String tmp = obj.ToString().Replace(CurrDecSep, 
+                return obj.ToString().Replace(CurrDecSep, 
                     DEFINE.DECIMAL);
-                return tmp;
             }
             else if (obj is String)
             {
@@ -1794,9 +1793,8 @@ namespace CGenerator
                 {
                     String CurrDecSep = Thread.CurrentThread.CurrentCulture.
                         NumberFormat.CurrencyDecimalSeparator;
-                    String tmp = obj.ToString().Replace(CurrDecSep, 
+                    return obj.ToString().Replace(CurrDecSep, 
                         DEFINE.DECIMAL);
-                    return tmp;
                 }
             }
             return obj.ToString();
