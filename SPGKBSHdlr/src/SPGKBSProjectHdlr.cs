@@ -33,11 +33,9 @@ namespace SPGKBSHdlr
         const string PopWinNoShow = "0";
         const string PopWinNotReq = "2";
 
-        const string PopupWinName = "Popup";
         const string DataSheetName = "DB1";
     
 		bool isDisposed=false;
-		object oMissing = System.Reflection.Missing.Value;
 
         private System.IO.FileStream fileStream = null;
 
@@ -72,21 +70,21 @@ namespace SPGKBSHdlr
 		}
 
         // Constructor 
-        public SPGKBSProjectHdlr(string projFile, SpreadsheetGear.IWorkbook wbook, string kbsname)
+        public SPGKBSProjectHdlr(string projFile, SpreadsheetGear.IWorkbook wbook, string kbsFilePath)
 		{
             projfile = projFile;			
 			projpath = string.Empty;
 			this.kbsname = string.Empty;
             // The third parameter is the base file path. kbsPath keeps the full path, and kbsname
             // becomes its file name without extension.
-            this.kbsPath = kbsname;
+            this.kbsPath = kbsFilePath;
 			spgBook = wbook;
 			guiDef = new Hashtable();
             GlbOutVar = new Hashtable();
 			GlbMemMap = new Hashtable();
 			// kbsname has to be set before the registry read below, because the registry name
 			// includes it.
-			this.kbsname = GetKBSName(kbsname);
+			this.kbsname = GetKBSName(kbsFilePath);
 
 			BuildGlbRegVar();
             string val = DAvE3FxCore.Utility.Instance.RegistryR(DAvE3FxCore.Utility.Instance.AppRegPath, PopWinVarName + this.kbsname);
@@ -199,13 +197,6 @@ namespace SPGKBSHdlr
 
                     System.Array array = ReturnedValue as System.Array;
                     int num = array.GetLength(0);
-                    int num2 = (array.Rank > 1) ? array.GetLength(1) : 1;
-                    int[] indices = new int[array.Rank];
-                    object[] values = new object[num2];
-                    for (int i = 0; i < array.Rank; i++)
-                    {
-                        indices[i] = array.GetLowerBound(i);
-                    }
                     char[] lineChar = { ';' };
                     for (int j = 0; j < num; j++)
                     {
@@ -408,12 +399,6 @@ namespace SPGKBSHdlr
 
 				int num = array.GetLength(0);
 				int num2 = (array.Rank > 1) ? array.GetLength(1): 1;
-				int[] indices = new int[array.Rank];
-				object[] values = new object[num2];
-				for (int i = 0; i < array.Rank; i++)
-				{
-					indices[i] = array.GetLowerBound(i);
-				}
 
 				for (int i = 1; i<num; i++)	//only from the second row
 				{
@@ -499,12 +484,6 @@ namespace SPGKBSHdlr
 
 				int row = array.GetLength(0);
 				int num2 = (array.Rank > 1) ? array.GetLength(1): 1;
-				int[] indices = new int[array.Rank];
-				object[] values = new object[num2];
-				for (int i = 0; i < array.Rank; i++)
-				{
-					indices[i] = array.GetLowerBound(i);
-				}
 
 				for (int i = 1; i < row; i++)
 				{
@@ -556,13 +535,6 @@ namespace SPGKBSHdlr
 
 				int row = array.GetLength(0);
 				int num2 = (array.Rank > 1) ? array.GetLength(1): 1;
-				int[] indices = new int[array.Rank];
-				object[] values = new object[num2];
-
-				for (int i = 0; i < array.Rank; i++)
-				{
-					indices[i] = array.GetLowerBound(i);
-				}
 
 				for (int i = 1; i < row; i++)
 				{
@@ -647,12 +619,6 @@ namespace SPGKBSHdlr
 				sb.AppendFormat("<Form Name = '{0:}' ", XMLReplace(newguiDef.GetValue(1, 0)));
 				int row = newguiDef.GetLength(0);
 				int num2 = (newguiDef.Rank > 1) ? newguiDef.GetLength(1): 1;
-				int[] indices = new int[newguiDef.Rank];
-				object[] values = new object[num2];
-				for (int i = 0; i < newguiDef.Rank; i++)
-				{
-					indices[i] = newguiDef.GetLowerBound(i);
-				}
 				// formed the string for Dialog Property
 				for (int i = 2; i < num2; i++)
 				{
@@ -682,13 +648,13 @@ namespace SPGKBSHdlr
 				sb.Append(">\n");
 
 				// formed the string for all Dialog Controls
-				StringBuilder sbi = null; string skOptName = "";
+				StringBuilder sbi = null; string ctrlTypeName = "";
 				for (int i = 2; i < row; i++)
 				{
 					StringBuilder tempSB = new StringBuilder();
                     int count = 0; ;
 					sbi = null;
-					skOptName = newguiDef.GetValue(i, 1).ToString();
+					ctrlTypeName = newguiDef.GetValue(i, 1).ToString();
 					tempSB.AppendFormat("<{0:} Name = '{1:}' ", 
 						XMLReplace(newguiDef.GetValue(i, 1)), 
 						XMLReplace(newguiDef.GetValue(i, 0)));
@@ -813,7 +779,7 @@ namespace SPGKBSHdlr
 						tempSB.Append("<Options>\n");
 						tempSB.Append(sbi.ToString());
 						tempSB.Append("</Options>\n");
-						tempSB.AppendFormat("</{0:}>", skOptName);
+						tempSB.AppendFormat("</{0:}>", ctrlTypeName);
 					}
 
 					// When a cache exists, a control with no counted change is left out of the
@@ -870,7 +836,6 @@ namespace SPGKBSHdlr
                 System.Array array = cfgobj as System.Array;
 				int row = array.GetLength(0);
 				int col = (array.Rank > 1) ? array.GetLength(1): 1;//for dynamic creatioin of 2 D Array
-				object[] values = new object[col];//for dynami creatioin of 2 D Array
 				bool flag = false;
 				for (int i = 1; i < row; i++)	//only from the second row
 				{
@@ -1009,8 +974,7 @@ namespace SPGKBSHdlr
 				{
 					try
 					{
-						string tmpval = val.ToString();
-						bool boolVal = bool.Parse(tmpval);
+						bool boolVal = bool.Parse(val.ToString());
 						c.Value = boolVal;
 						bflag = true;
 					}
@@ -1021,8 +985,7 @@ namespace SPGKBSHdlr
 					{
 						try
 						{
-							string tmpval = val.ToString();
-							int intVal = int.Parse(tmpval);
+							int intVal = int.Parse(val.ToString());
 							c.Value = intVal;
 							bflag = true;
 						}
@@ -1034,8 +997,7 @@ namespace SPGKBSHdlr
 					{
 						try
 						{
-							string tmpval = val.ToString();
-							double dblVal = double.Parse(tmpval);
+							double dblVal = double.Parse(val.ToString());
 							c.Value = dblVal;
 							bflag = true;
 						}
@@ -1094,8 +1056,8 @@ namespace SPGKBSHdlr
 					{
 						string[] result;
 						result = tempValue.Split(charSeparators);
-                        vld.code = (Validation.ValidationCode)int.Parse(result[0].ToString());
-						vld.message = result[1].ToString();
+                        vld.code = (Validation.ValidationCode)int.Parse(result[0]);
+						vld.message = result[1];
 						return vld;
 					}
 				}
@@ -1138,8 +1100,7 @@ namespace SPGKBSHdlr
 			{
 				if(spgBook != null)
 				{
-					string formula = dlgname + "_Def";	
-					SpreadsheetGear.IRange defRng = spgBook.Worksheets["GUI_"+dlgname].Cells[formula];
+					SpreadsheetGear.IRange defRng = spgBook.Worksheets["GUI_"+dlgname].Cells[dlgname + "_Def"];
 					object obj = defRng.Value;
 					defRng = null;
 					
@@ -1212,10 +1173,7 @@ namespace SPGKBSHdlr
 						return null;
 				}
 					
-				string formula = moduleName;
-			
-				
-				SpreadsheetGear.IRange cfgRngs = spgBook.Worksheets["Vars"].Cells[formula];
+				SpreadsheetGear.IRange cfgRngs = spgBook.Worksheets["Vars"].Cells[moduleName];
 				object obj = cfgRngs.Value;	
 				cfgObtain = FrameConfigElement(obj);
 				cfgObtain.name = moduleName;
@@ -1264,8 +1222,6 @@ namespace SPGKBSHdlr
 			
 			try
 			{
-				string formula = spgBook.Name + "!" + "Modules";
-			
 				SpreadsheetGear.IRange c = spgBook.Worksheets["GUI"].Cells["Modules"]; 
 				object obj = c.Value;
 				c = null;
@@ -1460,8 +1416,6 @@ namespace SPGKBSHdlr
 			{
 				if(spgBook != null)
 				{
-					string formula = spgBook.Name + "!" + dlgname + "_Def";	
-					
                     SpreadsheetGear.IRange defRng = spgBook.Worksheets["GUI_"+dlgname].Cells[dlgname+"_Def"];
 					if(defRng.HasFormula)
 					{
@@ -1494,8 +1448,6 @@ namespace SPGKBSHdlr
 			{
 				if(spgBook != null)
 				{
-					string formula = spgBook.Name + "!" + menuname + "_MenuDef";				
-					
 					SpreadsheetGear.IRange sngRng = spgBook.Worksheets["GUI_"+dlgname].Cells[menuname + "_MenuDef"];
 					
 					object obj = sngRng.Value;
@@ -1647,8 +1599,7 @@ namespace SPGKBSHdlr
 			
 			try
 			{
-				string tmpval = val.ToString();
-				bool boolVal = bool.Parse(tmpval);
+				bool boolVal = bool.Parse(val.ToString());
 				rng.Value = boolVal;
 				bflag = true;
 			}
@@ -1659,8 +1610,7 @@ namespace SPGKBSHdlr
 			{
 				try
 				{
-					string tmpval = val.ToString();
-					int intVal = int.Parse(tmpval);
+					int intVal = int.Parse(val.ToString());
 					rng.Value = intVal;
 					bflag = true;
 				}
@@ -1672,8 +1622,7 @@ namespace SPGKBSHdlr
 			{
 				try
 				{
-					string tmpval = val.ToString();
-					double dblVal = double.Parse(tmpval);
+					double dblVal = double.Parse(val.ToString());
 					rng.Value = dblVal;
 					bflag = true;
 				}
