@@ -360,8 +360,7 @@ namespace DAVEDIPSKBSHdlr
         {
             try
             {
-                string col = daveIop.GetKBSVersion();
-                return col;
+                return daveIop.GetKBSVersion();
             }
             catch (Exception e)
             {
@@ -449,8 +448,8 @@ namespace DAVEDIPSKBSHdlr
                 obj = DAVEDIPSKBSProject.CtrlLeft;
                 // Left goes through int, so "0120" is written as "120". A non-numeric Left throws
                 // FormatException, and the whole dialog comes back null.
-                int WinLeftbarCorrection = int.Parse((string)coll.Item(ref obj));
-                writer.WriteAttributeString(DAVEDIPSKBSProject.CtrlLeft, WinLeftbarCorrection.ToString());
+                int winLeft = int.Parse((string)coll.Item(ref obj));
+                writer.WriteAttributeString(DAVEDIPSKBSProject.CtrlLeft, winLeft.ToString());
 
                 obj = DAVEDIPSKBSProject.Ctrlheight;
                 writer.WriteAttributeString(DAVEDIPSKBSProject.Ctrlheight, (string)coll.Item(ref obj));
@@ -469,7 +468,7 @@ namespace DAVEDIPSKBSHdlr
                 for (int i = 1; i <= coll.Count() - 6; i++)
                 {
                     //Indexer since Count properties starts at 1
-                    object objdx = (Object)i;
+                    object objdx = i;
 
                     innerColl = (VBA.Collection)coll.Item(ref objdx);
                     object subobj = DAVEDIPSKBSProject.CtrlType;
@@ -755,10 +754,7 @@ namespace DAVEDIPSKBSHdlr
 
                 // The XML declaration states utf-16, because XmlTextWriter takes the encoding from
                 // the StringWriter.
-                string str = sb.ToString();
-
-
-                return str;
+                return sb.ToString();
             }
             catch (Exception e)
             {
@@ -1027,8 +1023,8 @@ namespace DAVEDIPSKBSHdlr
                 if (CheckUpdated((string)coll.Item(ref ppObj), (string)prevColl.Item(ref ppObj)))
                 {
 
-                    int winLeftCorrection = int.Parse((string)coll.Item(ref ppObj));
-                    writer.WriteAttributeString(DAVEDIPSKBSProject.CtrlLeft, winLeftCorrection.ToString());
+                    int winLeft = int.Parse((string)coll.Item(ref ppObj));
+                    writer.WriteAttributeString(DAVEDIPSKBSProject.CtrlLeft, winLeft.ToString());
                 }
 
                 ppObj = DAVEDIPSKBSProject.Ctrlheight;
@@ -1170,8 +1166,7 @@ namespace DAVEDIPSKBSHdlr
                 // baseline, so a change is reported again rather than lost.
                 prevColData[dlgname] = coll;
 
-                string str = sb.ToString();
-                return str;
+                return sb.ToString();
             }
 
             catch (Exception e)
@@ -1249,7 +1244,7 @@ namespace DAVEDIPSKBSHdlr
                 return null;
             }
         }
-        public GenRetValue Generate(string str)
+        public GenRetValue Generate(string outpath)
         {
             GenRetValue genOut = new GenRetValue();
 
@@ -1263,7 +1258,7 @@ namespace DAVEDIPSKBSHdlr
                 // becomes FAILURE and outputList stays empty.
                 genOut.retVal = RetStatus.SUCCESS;
                 genOut.outputList = new System.Collections.ArrayList();
-                col = daveIop.Generate(str);
+                col = daveIop.Generate(outpath);
                 for (int i = 0; i < col.Count(); i++)
                 {
                     // Engine results are looked up by the string keys "0" to Count-1, not by
@@ -1276,9 +1271,9 @@ namespace DAVEDIPSKBSHdlr
                     // engine reports are dropped.
                     if (strExtension.ToUpper() == ".C" || strExtension.ToUpper() == ".H")
                     {
-                        // The path is str followed directly by the file name, with no separator
-                        // added, so str must end with one: "gen\" + "main.c" gives "gen\main.c".
-                        genOut.outputList.Add(str + fileName);
+                        // The path is outpath followed directly by the file name, with no separator
+                        // added, so outpath must end with one: "gen\" + "main.c" gives "gen\main.c".
+                        genOut.outputList.Add(outpath + fileName);
                     }
                 }
                 return genOut;
@@ -1292,7 +1287,7 @@ namespace DAVEDIPSKBSHdlr
             }
         }
 
-        public string SendEvent(string source, string arg1, string arg2, object arg3)
+        public string SendEvent(string source, string controlName, string eventName, object valueobj)
         {
             try
             {
@@ -1300,20 +1295,19 @@ namespace DAVEDIPSKBSHdlr
                 if (daveIop != null)
                 {
                     // Booleans become "True" or "False", and other values use ToString. A null
-                    // arg3 throws and ends in the catch, which returns null.
-                    if (arg3 is bool)
+                    // valueobj throws and ends in the catch, which returns null.
+                    if (valueobj is bool)
                     {
-                        if ((bool)arg3)
+                        if ((bool)valueobj)
                         {
-                            arg3 = "True";
+                            valueobj = "True";
                         }
                         else
                         {
-                            arg3 = "False";
+                            valueobj = "False";
                         }
                     }
-                    string col = daveIop.SendEvent(source, arg1, arg2, arg3.ToString());
-                    return col;
+                    return daveIop.SendEvent(source, controlName, eventName, valueobj.ToString());
                 }
                 return null;
             }
@@ -1518,12 +1512,12 @@ namespace DAVEDIPSKBSHdlr
                 }
                 VBA.Collection coll = daveIop.GetVar(varname);
                 object objType = DAVEDIPSKBSProject.CtrlType;
-                string gridType = (string)coll.Item(ref objType);
+                string varType = (string)coll.Item(ref objType);
                 // The result's shape depends on the Type item. IRTAB32 gives a Hashtable with
                 // GridArrayCosnt and ListArrayConst, DataGrid gives the GridArray item as it is,
                 // and ProjectDataVar gives the item keyed by the variable name itself. Any other
                 // type gives null.
-                if (gridType == DAVEDIPSKBSProject.ControlIRTAB32)
+                if (varType == DAVEDIPSKBSProject.ControlIRTAB32)
                 {
                     if (coll.Count() > 0)
                     {
@@ -1537,12 +1531,12 @@ namespace DAVEDIPSKBSHdlr
                         return irtAB;
                     }
                 }
-                else if (gridType == DAVEDIPSKBSProject.ControlDataGrid)
+                else if (varType == DAVEDIPSKBSProject.ControlDataGrid)
                 {
                     objType = "GridArray";
                     return coll.Item(ref objType);
                 }
-                else if (gridType == "ProjectDataVar")
+                else if (varType == "ProjectDataVar")
                 {
                     objType = varname;
                     return (string)coll.Item(ref objType);
