@@ -53,7 +53,7 @@ namespace DAvE3GUI
 				this.fileList = new ArrayList();
 			}
 
-			public void AddFiles(string fileName)
+			public void AddFile(string fileName)
 			{
 			
 				string absFilePath = fileName;
@@ -67,7 +67,7 @@ namespace DAvE3GUI
 					if(dResult != DIALOGRESULT.YESTOALL && dResult != DIALOGRESULT.NOTOALL && dResult != DIALOGRESULT.CANCEL)
 					{
 						dlg =new FileCopyDialog();
-						dlg.SetLebel = absFilePath;
+						dlg.SetLabel = absFilePath;
 						dlg.ShowDialog();
 						dResult = dlg.Result;
 					}
@@ -159,7 +159,7 @@ namespace DAvE3GUI
 				{
 					FileInfo[] files= di.GetFiles();
 					for(int i = 0;i<files.Length;i++)
-						this.AddFiles(files[i].FullName);
+						this.AddFile(files[i].FullName);
 					DirectoryInfo[] dirs = di.GetDirectories();
 					for(int i=0;i<dirs.Length;i++)
 						this.AddToList(dirs[i].FullName);
@@ -218,16 +218,16 @@ namespace DAvE3GUI
 			bool bRetVal = false;
 			try
 			{
-				FileInfo tmpFile = new FileInfo(cabName);
-				if(!tmpFile.Directory.Exists)
-					Directory.CreateDirectory(tmpFile.Directory.FullName);
+				FileInfo cabFInfo = new FileInfo(cabName);
+				if(!cabFInfo.Directory.Exists)
+					Directory.CreateDirectory(cabFInfo.Directory.FullName);
 				else
 				{
 					// Clears earlier archives of the same stem. For "kbs.cab" the pattern is
 					// "kbs*.cab", which also removes "kbs1.cab".
-					string remString = tmpFile.Name.Replace(tmpFile.Extension,"");
-					string searchPattern = remString + "*" + tmpFile.Extension;
-					FileInfo[] fInfo = tmpFile.Directory.GetFiles(searchPattern);
+					string remString = cabFInfo.Name.Replace(cabFInfo.Extension,"");
+					string searchPattern = remString + "*" + cabFInfo.Extension;
+					FileInfo[] fInfo = cabFInfo.Directory.GetFiles(searchPattern);
 					foreach(FileInfo lf in fInfo)
 					{
 						File.Delete(lf.FullName);
@@ -288,7 +288,7 @@ namespace DAvE3GUI
 		/// </summary>
 		private static void GetNodeFiles(KTreeNode curKTreeNode, ArrayList al)
 		{
-			string treeFile = null;
+			string nodeFolder = null;
            	string path = curKTreeNode.NDISFilePath;
             string fPath = curKTreeNode.ndInfo.tgtPath;
 			string iconPath = curKTreeNode.ndInfo.icon;
@@ -300,11 +300,11 @@ namespace DAvE3GUI
 				// use the resolved path itself.
 				case "KBS":
 					FileInfo fInf = new FileInfo(path);
-					treeFile = fInf.Directory.FullName;
+					nodeFolder = fInf.Directory.FullName;
 					break;
 				case "GROUP":
 				case "SELECTION":
-					treeFile = path;
+					nodeFolder = path;
 					break;
 				default:
 					break;
@@ -329,8 +329,8 @@ namespace DAvE3GUI
 						al.Add(iconPath);
 				}
 			}
-			if(treeFile != null)
-				AddToList(treeFile, al); 		
+			if(nodeFolder != null)
+				AddToList(nodeFolder, al); 		
 			foreach(DictionaryEntry de in curKTreeNode.kTreeNodes)
 				GetNodeFiles( (KTreeNode)de.Value,al);
 		}
@@ -357,7 +357,6 @@ namespace DAvE3GUI
 			GetNodeFiles(curSelKTreeNode, al);
 			string[] sourceFiles = (string[]) al.ToArray(typeof(string));
             
-            string cabName = outCabFile;
 			string errMessage=new String(' ',256);
             
 			prbar = new ProgressBar();
@@ -365,7 +364,7 @@ namespace DAvE3GUI
 			compPgrThread.Start();
 			try
 			{
-                CompressCab(sourceFiles, cabName, kbsPath, ref errMessage);
+                CompressCab(sourceFiles, outCabFile, kbsPath, ref errMessage);
 			}
 			catch(System.Exception e)
 			{

@@ -7,7 +7,7 @@ namespace DAvE3GUI
 {
     public class DORBEDEXMain
     {
-        private static frmQuickLaunch quickLanuch = null;
+        private static frmQuickLaunch quickLaunch = null;
         private static SplashScreenForm splashScreen = null;
         private static Mutex mutDORBEDEXApp;
 
@@ -16,9 +16,9 @@ namespace DAvE3GUI
             get { return splashScreen; }
         }
 
-        public static frmQuickLaunch QuickLanuch
+        public static frmQuickLaunch QuickLaunch
         {
-            get { return quickLanuch; }
+            get { return quickLaunch; }
         }
 
         [STAThread]
@@ -30,7 +30,7 @@ namespace DAvE3GUI
             {
                 splashScreen = new SplashScreenForm();
                 // The splash screen opens this modally when its fade ends.
-                quickLanuch = new frmQuickLaunch();
+                quickLaunch = new frmQuickLaunch();
                 splashScreen.Show();
             }
 
@@ -90,10 +90,10 @@ namespace DAvE3GUI
                     splashScreen.Dispose();
                 }
 
-                if (quickLanuch != null)
+                if (quickLaunch != null)
                 {
-                    quickLanuch.Close();
-                    quickLanuch.Dispose();
+                    quickLaunch.Close();
+                    quickLaunch.Dispose();
                 }
             }
             Application.Exit();

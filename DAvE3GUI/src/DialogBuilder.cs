@@ -84,8 +84,8 @@ namespace DAvE3GUI
 						{
 							// Create nested dialogue
 							KBSDialog childDlg = new KBSDialog();
-							(childDlg as KBSDialog).AutoScale = true;
-							(childDlg as KBSDialog).AutoScroll = true;
+							childDlg.AutoScale = true;
+							childDlg.AutoScroll = true;
 
 							// Check for dialogue instance naming
 							stokens = dlgdefReader.GetAttribute("Name").Split(':');
@@ -97,7 +97,7 @@ namespace DAvE3GUI
 							
 							// The definition is also applied as state, so the child gets its
 							// layout values before it is placed.
-							UpdateDialog((KBSDialog)childDlg, definition, prj);
+							UpdateDialog(childDlg, definition, prj);
 							// A form must stop being top-level before it can be parented inside
 							// another control.
 							childDlg.TopLevel = false;
@@ -238,15 +238,15 @@ namespace DAvE3GUI
 							//this is needed for the objects that are in the dialog file that 
 							//don't have a known type. This might occur eg if a dialog file has been created
 							//in another version of DAvE3.
-							if (dlgdefReader.Name.ToString() == null)
+							if (dlgdefReader.Name == null)
 								continue;
-							if (dlgdefReader.Name.ToString() == "")
+							if (dlgdefReader.Name == "")
 								continue;
 							// An unknown element name is treated as a full type name, and its
 							// assembly is everything before the last dot. "A.B.Widget" loads "A.B"
 							// and creates "A.B.Widget". A name without a dot, or an unloadable
 							// one, yields null and the element is skipped.
-							outerCon = GetControl(dlgdefReader.Name.ToString());
+							outerCon = GetControl(dlgdefReader.Name);
 							if (outerCon == null)
 								continue;
 							
@@ -311,10 +311,10 @@ namespace DAvE3GUI
 					// Orphans are resolved after all controls exist, so a container may be defined
 					// after its contents. A name that is never found leaves the control without a
 					// parent.
-					Control kP=newDlg.FindControl(o.Parent);
-					if (kP != null)
+					Control parentCon=newDlg.FindControl(o.Parent);
+					if (parentCon != null)
 					{
-						o.Con.Parent = kP;
+						o.Con.Parent = parentCon;
 					}
 				}
 
@@ -363,7 +363,7 @@ namespace DAvE3GUI
 					string dlgstate = prj.prj.GetDialogState(funcName);
 					// The flag is set before the child's state is written.
 					childDlg.BlockEvents = true;
-					UpdateDialog((KBSDialog)childDlg, dlgstate, prj);
+					UpdateDialog(childDlg, dlgstate, prj);
 					
 				}
 			}
@@ -373,7 +373,7 @@ namespace DAvE3GUI
 		public void UpdateDialog(KBSDialog frm, string dlgstate, iDAvE.Project prj)
 		{
 			string				str=null;
-			string				funcName;
+			string				conName;
 			string				tagValue;
 			string				fmt=string.Empty;
 			string				imagePath="";
@@ -436,8 +436,8 @@ namespace DAvE3GUI
 
 					if(dlgstateReader.Name!=null && dlgstateReader.Name!="")
 					{
-						funcName=dlgstateReader.GetAttribute("Name");
-						control=frm.FindControl(funcName);
+						conName=dlgstateReader.GetAttribute("Name");
+						control=frm.FindControl(conName);
 						if(control!=null)
 						{
 							// Labels go behind the other controls so they do not cover them.
@@ -457,15 +457,15 @@ namespace DAvE3GUI
 							// Read function attributes from state
 							while(dlgstateReader.MoveToNextAttribute())
 							{
-								string tag = dlgstateReader.Name;
+								string attrName = dlgstateReader.Name;
 								dlgstateReader.ReadAttributeValue();
 								tagValue=dlgstateReader.Value;
 								// Value and ToolTip are handled even when empty, so an empty state
 								// clears the text or tooltip. Other attributes are skipped when
 								// empty.
-								if ((tagValue!=null && tagValue!="") || tag == "Value" || tag == "ToolTip")
+								if ((tagValue!=null && tagValue!="") || attrName == "Value" || attrName == "ToolTip")
 								{
-									switch(tag)
+									switch(attrName)
 									{
 										case "Name":
 											break;
@@ -475,14 +475,12 @@ namespace DAvE3GUI
 										{
 											// A non-numeric value throws here, which aborts the
 											// rest of this update, including the child forms.
-											int left = int.Parse(tagValue);
-											control.Left = left;
+											control.Left = int.Parse(tagValue);
 											break;
 										}
 										case "Top" :
 										{
-											int top = int.Parse(tagValue);
-											control.Top = top;
+											control.Top = int.Parse(tagValue);
 											break;
 										}
 										case "Height" :
@@ -644,7 +642,7 @@ namespace DAvE3GUI
 												if(!(control is ComboBox))
 													control.Text=tagValue;
 												else
-													control.Text = (string) str;
+													control.Text = str;
 											}
 											catch
 											{}
@@ -687,7 +685,7 @@ namespace DAvE3GUI
 										case "BackColor":
 											try
 											{
-												Int64 v = Int64.Parse(tagValue.ToString(), NumberStyles.HexNumber);
+												Int64 v = Int64.Parse(tagValue, NumberStyles.HexNumber);
 												// Here all 32 bits are kept, so a non-zero top byte
 												// makes HexToColor return Transparent. "00123456"
 												// gives R=0x56, G=0x34, B=0x12, while "FF123456"
@@ -762,7 +760,7 @@ namespace DAvE3GUI
 												img = Image.FromStream(ms);
 												// Controls whose name starts with "Pic" are resized
 												// to the image, because auto size does not do it.
-												if (funcName.StartsWith("Pic")) // to force a boxes size to be the 
+												if (conName.StartsWith("Pic")) // to force a boxes size to be the 
 												{										//pic size - auto size doesn' work
 													control.Anchor = System.Windows.Forms.AnchorStyles.Left;
 													control.Size = img.Size;
@@ -796,7 +794,7 @@ namespace DAvE3GUI
 											try
 											{
 												//don't over-write a more relevant tag with this one...
-												if(funcName.StartsWith("Pic") && (control.Tag.ToString() != tagValue))
+												if(conName.StartsWith("Pic") && (control.Tag.ToString() != tagValue))
 												{
 													if (tagValue.IndexOf(":\\") > 0)//if the image src had the full path use it  (eg from a screen grab, otherwise find it in the img folder
 														imagePath = tagValue;
@@ -814,7 +812,7 @@ namespace DAvE3GUI
 													MemoryStream ms = new MemoryStream(imgdata);
 													Image img = Image.FromStream(ms);
 		
-													if (funcName.StartsWith("Pic")) // to force a boxes size to be the 
+													if (conName.StartsWith("Pic")) // to force a boxes size to be the 
 													{										//pic size - auto size doesn' work
 														control.Anchor = System.Windows.Forms.AnchorStyles.Left;
 														control.Size = img.Size;
@@ -837,7 +835,7 @@ namespace DAvE3GUI
                                                 tagVal = null;
                                             }
 
-                                            SetProperty(control,tag, tagVal);
+                                            SetProperty(control,attrName, tagVal);
 											break;
 									}
 								}
@@ -917,9 +915,6 @@ namespace DAvE3GUI
 				}
 				else 
 				{
-					string tstr = val;
-					if ((val!=null) && (val.IndexOf(":\\") > 0))
-						tstr = val;
 						// Else call the member function
 						MethodInfo[] pMethodInfo = con.GetType().GetMethods();
 						foreach(System.Reflection.MethodInfo m in pMethodInfo)
@@ -930,9 +925,9 @@ namespace DAvE3GUI
 							if(m.Name == prop)
 							{
 								object[] parameters = null;
-								if(tstr != null)
+								if(val != null)
 								{
-									parameters = new object[] {tstr};
+									parameters = new object[] {val};
 								}
 								m.Invoke(con, System.Reflection.BindingFlags.InvokeMethod, null, parameters, null);
 								break;

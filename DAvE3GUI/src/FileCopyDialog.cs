@@ -35,7 +35,7 @@ namespace DAvE3GUI
 			}
 		}
 
-		public string SetLebel
+		public string SetLabel
 		{
 			set { lblFile.Text = "The file \"" + value + "\" already exists.\nDo you want to replace it?"; }
 		}

@@ -43,7 +43,7 @@ namespace DAvE3GUI
                                             string extn,
                                             string type,
                                             int maxSize, 
-						                    bool flag)
+						                    bool isSpaceOk)
 		{
             bool isInputCorrect = true; 
 			if (fileNameTBC == string.Empty)
@@ -51,7 +51,7 @@ namespace DAvE3GUI
                 isInputCorrect = false;
                 }
             
-            if (isInputCorrect && !CheckValidName(fileNameTBC, flag))
+            if (isInputCorrect && !CheckValidName(fileNameTBC, isSpaceOk))
 			    {
 		    		MessageBox.Show(type
                                 + " file name must have follwing characters only :\n\t\t" + "A-Za-z0-9" + " " + "_",
@@ -125,7 +125,7 @@ namespace DAvE3GUI
 
             if (!isInputCorrect)
                 {
-                if (!CheckValidName(name, flag))
+                if (!CheckValidName(name, isSpaceOk))
                     {
                     MessageBox.Show(type
                                     + " file name must have follwing characters only :\n\t\t" + "A-Za-z0-9" + " " + "_",

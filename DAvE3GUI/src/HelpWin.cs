@@ -195,7 +195,7 @@ namespace DAvE3GUI
             }
             catch(Exception e1)
             {
-                MessageBox.Show(e1.Message.ToString());
+                MessageBox.Show(e1.Message);
             }
         }
 
@@ -332,7 +332,7 @@ namespace DAvE3GUI
             }
             catch(Exception e2)
             {
-                MessageBox.Show(e2.Message.ToString());
+                MessageBox.Show(e2.Message);
             }
         }
 

@@ -16,8 +16,8 @@ namespace DAvE3GUI
 		#region Designer
 		private System.ComponentModel.IContainer components;
 		private Hashtable conmap;
-		private KBSDialogEventHdlr c;
-		public event KBSDialogEventHdlr KBSDialogEvent{add{c+=value;}remove{c-=value;}}
+		private KBSDialogEventHdlr dialogEventHandlers;
+		public event KBSDialogEventHdlr KBSDialogEvent{add{dialogEventHandlers+=value;}remove{dialogEventHandlers-=value;}}
 		public ToolTip ttip;
 		private System.Windows.Forms.ImageList imageList1;
 		public System.Collections.Hashtable menumap;
@@ -218,7 +218,7 @@ namespace DAvE3GUI
 		{
 			// The child's event is reported under this dialog's Name, and the listener's answer is
 			// returned.
-			return c(Name, conname, contag, evt, val);
+			return dialogEventHandlers(Name, conname, contag, evt, val);
 		}
 
 		internal void KBSDialog_TabControl_SelectedIndexChanged(object o, EventArgs e)
@@ -230,10 +230,10 @@ namespace DAvE3GUI
 				// makes do not post again. Both the normal path and the catch path reset it.
 				BlockEvents = true;
 				TabControl tb = (TabControl)o;
-				ControlTag ct = (ControlTag)((Control)tb).Tag;
+				ControlTag ct = (ControlTag)tb.Tag;
 				this.Cursor = ProgressCursorAni.GetCursor();
 				String name = tb.SelectedTab.Name;
-				if (c != null)  c(this.Name, name, ct.source, "TabIndexChanged", "");
+				if (dialogEventHandlers != null)  dialogEventHandlers(this.Name, name, ct.source, "TabIndexChanged", "");
 				this.Cursor = Cursors.Arrow;
 				BlockEvents = false;
 			}
@@ -263,7 +263,7 @@ namespace DAvE3GUI
 					this.Cursor = ProgressCursorAni.GetCursor();
 					ct.mouseDown = false;
 					ct.lastIndex = ((ComboBox)con).SelectedIndex;
-					if (c != null) c(this.Name, con.Name, ct.source, "TextChanged", con.Text);
+					if (dialogEventHandlers != null) dialogEventHandlers(this.Name, con.Name, ct.source, "TextChanged", con.Text);
 					this.Cursor = Cursors.Arrow;
 				}
 				BlockEvents = false;
@@ -294,8 +294,8 @@ namespace DAvE3GUI
 				System.Reflection.PropertyInfo pi = con.GetType().GetProperty(ct.valueField);
 				eVal = pi.GetValue(con, null);
 			}
-			if (c != null) 
-				c(this.Name, con.Name, ct.source, eName, eVal);
+			if (dialogEventHandlers != null) 
+				dialogEventHandlers(this.Name, con.Name, ct.source, eName, eVal);
 		}
 		
 		internal void KBSDialog_MouseWheel(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -351,7 +351,7 @@ namespace DAvE3GUI
 				BlockEvents = true;
 				ControlTag ct = (ControlTag)con.Tag;
 				this.Cursor = ProgressCursorAni.GetCursor();
-				if (c != null) c(this.Name, con.Name, ct.source, "Clicked", "");
+				if (dialogEventHandlers != null) dialogEventHandlers(this.Name, con.Name, ct.source, "Clicked", "");
 				this.Cursor = Cursors.Arrow;
 				BlockEvents = false;
 				// A PictureBox with exactly one child, other than "PicMain", redisplays this form.
@@ -390,7 +390,7 @@ namespace DAvE3GUI
 				if (ct == null) return;
 				BlockEvents = true;
 				this.Cursor = ProgressCursorAni.GetCursor();
-				if (c != null) c(this.Name, cb.Name, ct.source, "CheckChanged", cb.Checked ? "True" : "False");
+				if (dialogEventHandlers != null) dialogEventHandlers(this.Name, cb.Name, ct.source, "CheckChanged", cb.Checked ? "True" : "False");
 				this.Cursor = Cursors.Arrow;
 				BlockEvents = false;
 			}
@@ -410,25 +410,25 @@ namespace DAvE3GUI
 			if (BlockEvents) return;
 			try
 			{
-				RadioButton cb = (RadioButton)o;
-				ControlTag ct = (ControlTag)cb.Tag;
+				RadioButton rb = (RadioButton)o;
+				ControlTag ct = (ControlTag)rb.Tag;
 				if (ct == null) return;
 				BlockEvents = true;
 				this.Cursor = ProgressCursorAni.GetCursor();
-				if (c != null) 
+				if (dialogEventHandlers != null) 
 				{
 					// When the listener rejects this change and the last radio button reported was
 					// an uncheck, that button's source is sent again as "True". prevControl and
 					// prevSetVar hold the source of the last radio button reported unchecked, and
 					// a checked report clears them.
-					if (!c(this.Name, cb.Name, ct.source, "RadioChanged", cb.Checked ? "True" : "False") &&
+					if (!dialogEventHandlers(this.Name, rb.Name, ct.source, "RadioChanged", rb.Checked ? "True" : "False") &&
 						prevControl == "RadioButton")
 					{
 						// Error condition catching on server side - don't know why this happens.
-						c(this.Name, cb.Name, prevSetVar, "RadioChanged", "True");
+						dialogEventHandlers(this.Name, rb.Name, prevSetVar, "RadioChanged", "True");
 					}
 
-					if (!cb.Checked)
+					if (!rb.Checked)
 					{
 						prevControl = "RadioButton";
 						prevSetVar = ct.source;
@@ -461,7 +461,7 @@ namespace DAvE3GUI
 				// menumap needs two keys per item, its Text and Text + "_Command", for example
 				// "Save" and "Save_Command". A missing key makes ToString throw, and the catch
 				// then reports it.
-				if (c != null)  c(this.Name, menumap[mi.Text].ToString(), menumap[mi.Text +"_Command"].ToString(), "MenuClick", String.Empty);
+				if (dialogEventHandlers != null)  dialogEventHandlers(this.Name, menumap[mi.Text].ToString(), menumap[mi.Text +"_Command"].ToString(), "MenuClick", String.Empty);
 				this.Cursor = Cursors.Arrow;
 				BlockEvents = false;
 			}
@@ -493,7 +493,7 @@ namespace DAvE3GUI
 					Control con = (Control)sender;
 					ControlTag ct = (ControlTag)con.Tag;
 					this.Cursor = ProgressCursorAni.GetCursor();
-					if (c != null)  c(this.Name, con.Name, ct.source, "Close", "");
+					if (dialogEventHandlers != null)  dialogEventHandlers(this.Name, con.Name, ct.source, "Close", "");
 					this.Cursor = Cursors.Arrow;
 					BlockEvents = false;
 					e.Cancel = true;
@@ -556,7 +556,7 @@ namespace DAvE3GUI
 					BlockEvents = true;
 					this.Cursor = ProgressCursorAni.GetCursor();
 					// don't post textbox input variables
-					if (c != null && !(c(this.Name, con.Name, ct.source, "TextChanged", con.Text)))
+					if (dialogEventHandlers != null && !(dialogEventHandlers(this.Name, con.Name, ct.source, "TextChanged", con.Text)))
 					{
 						e.Cancel = true;
 					}
@@ -574,8 +574,7 @@ namespace DAvE3GUI
 			}
 			// This runs whether or not anything was posted. MdiParent must be set, because this
 			// sits outside the try.
-			Control UpperForm = (Control)MdiParent;
-			UpperForm.Focus();
+			MdiParent.Focus();
 
 		}
 		/// <summary>
@@ -650,7 +649,7 @@ namespace DAvE3GUI
                 BlockEvents = true;
                 this.Cursor = Cursors.IBeam;
                 // The command's Tag becomes the source and must be non-null.
-                if (c != null) c(this.Name, e.command.Name, e.command.Tag.ToString(), "MenuClick", String.Empty);
+                if (dialogEventHandlers != null) dialogEventHandlers(this.Name, e.command.Name, e.command.Tag.ToString(), "MenuClick", String.Empty);
                 BlockEvents = false;
                 this.Cursor = Cursors.Arrow;
             }

@@ -188,15 +188,13 @@ namespace DAvE3GUI
                 // Drops the last character, so a path ending in a separator becomes the directory
                 // path without it.
                 tempPrjDir = paraPrjDir.Trim().Substring(0, paraPrjDir.Length - 1);
-                string  tmpStr;
                 while (true)
                 {
                     // Probes suffixes 0, 1, 2, ... until a name with no existing directory is
                     // found. For example, "C:\P\Prj\" becomes the base "C:\P\Prj", and "C:\P\Prj0"
                     // is tried first.
-                    tmpStr =  tempPrjDir;
                     ++k;
-                    if (!Directory.Exists(tmpStr + k.ToString()))
+                    if (!Directory.Exists(tempPrjDir + k.ToString()))
                         break;
                 }
                 Directory.Move(tempPrjDir, tempPrjDir + k.ToString());
@@ -401,7 +399,7 @@ namespace DAvE3GUI
                     // The type is created through its constructor taking (workspace path, Size,
                     // Point). If the type is not found, CreateInstance returns null, and the next
                     // cast call throws into the catch.
-                    MiniIDEInstance = (Object)assembly.CreateInstance("DAvE_IDE.frmMainMDI", false, BindingFlags.CreateInstance, null, parameters, null, null);
+                    MiniIDEInstance = assembly.CreateInstance("DAvE_IDE.frmMainMDI", false, BindingFlags.CreateInstance, null, parameters, null, null);
                     ((Form)MiniIDEInstance).WindowState = FormWindowState.Minimized;
                     ((Form)MiniIDEInstance).Show();
                     // Reactivates the main form so the restarted, minimized IDE does not take
@@ -430,7 +428,7 @@ namespace DAvE3GUI
 
                 MiniIDEInstance = null;
 
-                MiniIDEInstance = (Object)assembly.CreateInstance("DAvE_IDE.frmMainMDI", false, BindingFlags.CreateInstance, null, parameters, null, null);
+                MiniIDEInstance = assembly.CreateInstance("DAvE_IDE.frmMainMDI", false, BindingFlags.CreateInstance, null, parameters, null, null);
                 ((Form)MiniIDEInstance).WindowState = FormWindowState.Minimized;
                 ((Form)MiniIDEInstance).Show();
             }
@@ -470,7 +468,7 @@ namespace DAvE3GUI
                     {
                         MiniIDEInstance = null;
                     }
-                    MiniIDEInstance = (Object)assembly.CreateInstance("DAvE_IDE.frmMainMDI", false, BindingFlags.CreateInstance, null, parameters, null, null);
+                    MiniIDEInstance = assembly.CreateInstance("DAvE_IDE.frmMainMDI", false, BindingFlags.CreateInstance, null, parameters, null, null);
                     if (MiniIDEInstance == null)
                     {
                         MessageBox.Show("Could not invoke MiniIDE.", "Invoke IDE", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -486,7 +484,7 @@ namespace DAvE3GUI
             }
         }
 
-        public void menuViewConfigBrowser_Click(bool flag)
+        public void menuViewConfigBrowser_Click(bool useActivePrj)
         {
             try
             {
@@ -495,7 +493,7 @@ namespace DAvE3GUI
 
                 // True uses the workspace's active project. False uses the project currently
                 // selected in the tree.
-                if (flag == true)
+                if (useActivePrj == true)
                     prj = WorkspaceMgr.Instance.CurActiveProject;
                 else
                     prj = prjTreeViewer.GetCurrentProject();
@@ -505,8 +503,6 @@ namespace DAvE3GUI
                     WorkspaceMgr.Instance.ErrHandler.ShowError("ViewConfigBrowser", "ViewConfigBrowser", "Unable to view config brower.", Severity.severity_warning);
                     return;
                 }
-
-                iDAvE.Module modNode = WorkspaceMgr.Instance.CurSelModule;
 
                 ConfigElem rootElem = new ConfigElem();
                 rootElem.name = prj.ProjectName;
@@ -764,24 +760,19 @@ namespace DAvE3GUI
 		private void menuAbout_Click()
 		{
 			string appVersion ;
-			appVersion = Application.ProductVersion.ToString() ;
+			appVersion = Application.ProductVersion ;
 			int nPos ;
 			nPos = appVersion.LastIndexOf(".") ;
 			if( nPos > -1 )
 			{
 				appVersion = appVersion.Remove( nPos , appVersion.Length - nPos  ) ;	
 			}
-			string msgStr;
-			msgStr = Environment.NewLine + "Product   :  " + Application.ProductName + Environment.NewLine + 
-				 "Version   :  " + appVersion + Environment.NewLine + "Company:  " + Application.CompanyName.ToString() ;
-			string msgTitle ;
-			msgTitle = "About " + Application.ProductName ;
 			AboutDORBEDEX  aboutDORBEDEX = new AboutDORBEDEX();
 			aboutDORBEDEX.lstAbout.Items.Add( Application.ProductName );
 			aboutDORBEDEX.lstAbout.Items.Add( "Version " + appVersion );
-			aboutDORBEDEX.lstAbout.Items.Add( Application.CompanyName.ToString() );
+			aboutDORBEDEX.lstAbout.Items.Add( Application.CompanyName );
 
-			aboutDORBEDEX.Text = "About " + Application.ProductName.ToString();
+			aboutDORBEDEX.Text = "About " + Application.ProductName;
 			aboutDORBEDEX.ShowInTaskbar = false;
 			aboutDORBEDEX.ShowDialog();
 		}

@@ -733,7 +733,7 @@ namespace DAvE3GUI
             }
             catch (System.Exception eException)
             {
-                WorkspaceMgr.Instance.ErrHandler.ShowError("CloseWorkspace", "CloseWorkspace", eException.Message.ToString(), Severity.info);
+                WorkspaceMgr.Instance.ErrHandler.ShowError("CloseWorkspace", "CloseWorkspace", eException.Message, Severity.info);
                 bRet = false;
             }
             return bRet;

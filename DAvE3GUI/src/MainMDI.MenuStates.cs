@@ -35,18 +35,18 @@ namespace DAvE3GUI
         /// </summary>
         /// <param name="oldPrjDir"></param>
         /// <param name="newPrjDir"></param>
-        private void CopyDir(string oldPrjDir, string newPrjDir, string oldPrjName, string newPrjName, bool flag) 
+        private void CopyDir(string oldPrjDir, string newPrjDir, string oldPrjName, string newPrjName, bool isTopLevel) 
         {			           
             // Rules: the target directory and any files in it are overwritten. A file whose name
             // starts with oldPrjName, compared without regard to case, gets newPrjName in place of
             // that prefix. Any .davprj file copied also has its content rewritten.
-            DirectoryInfo curDIr = new DirectoryInfo(oldPrjDir);			
+            DirectoryInfo curDir = new DirectoryInfo(oldPrjDir);			
 
             // create directory
             Directory.CreateDirectory(newPrjDir);
 
             // copy each file       					
-            FileInfo[] list = curDIr.GetFiles();
+            FileInfo[] list = curDir.GetFiles();
             foreach (FileInfo file in list) 
             {				
                 // A result of 0 marks a .davprj project file. The comparison ignores case and uses
@@ -66,9 +66,9 @@ namespace DAvE3GUI
                     destFileName = file.Name;
                     }
 
-                // In recursive calls flag is false, so a project file in a subdirectory keeps its
+                // In recursive calls isTopLevel is false, so a project file in a subdirectory keeps its
                 // name, but its content is still rewritten below.
-                if (result == 0 && !flag) 
+                if (result == 0 && !isTopLevel) 
                 {
                     destFileName = file.Name; 
                 }
@@ -103,11 +103,11 @@ namespace DAvE3GUI
                     }
             }
 
-            DirectoryInfo[] dirs = curDIr.GetDirectories();			
+            DirectoryInfo[] dirs = curDir.GetDirectories();			
             foreach (DirectoryInfo dir in dirs) 
             {		
                 // Subdirectories whose name matches SourceDirName, ignoring case, are not copied.
-                // All others are copied recursively with flag false.
+                // All others are copied recursively with isTopLevel false.
                 int result = String.Compare(dir.Name, MainMDI.SourceDirName, true, System.Globalization.CultureInfo.InvariantCulture);							
                     
                     if (result != 0) 
@@ -298,20 +298,20 @@ namespace DAvE3GUI
         public void setMenuBarState()
         {			
             // to see whether it is NoWS or OnlyWS	
-            WSState WSState = 0;
+            WSState wsState = 0;
             // The checks run in order and later ones override earlier ones. Any open project
             // therefore decides the state, whatever the solution name.
             if (WorkspaceMgr.Instance.CurSlnName 	== "") 
-                WSState = WSState.NoWS;
+                wsState = WSState.NoWS;
             if (WorkspaceMgr.Instance.CurSlnName != "" && WorkspaceMgr.Instance.prjTrees.Count == 0) 
-                WSState = WSState.OnlyWS; 
+                wsState = WSState.OnlyWS; 
 
             if (WorkspaceMgr.Instance.prjTrees.Count == 1) 
-                WSState = WSState.WSOneProj;
+                wsState = WSState.WSOneProj;
             if (WorkspaceMgr.Instance.prjTrees.Count > 1)
-                WSState = WSState.WSMultiProj;
+                wsState = WSState.WSMultiProj;
 
-            switch (WSState)
+            switch (wsState)
             {
                 case WSState.NoWS:
                     setNoWSState();
@@ -439,15 +439,15 @@ namespace DAvE3GUI
         /// <returns>false if the dialog was cancelled or failed</returns>
         private bool GetSavePrjAsInfo(ref string prjName, ref string prjPath)
         {
-            bool flag = false;
-            bool plusDir = true;
-            bool defaultLoc = true;
-            bool defaultForWs = false;
+            bool newWS = false;
+            bool newPrj = true;
+            bool savePrjAs = true;
+            bool saveWSAs = false;
             FormToCreateNew frm;
 
             // The dialog starts at the current solution path. An exception counts as a cancel, and
             // the ref arguments then keep their values.
-            frm = new FormToCreateNew(flag, plusDir, WorkspaceMgr.Instance.CurSlnPath, defaultLoc, defaultForWs);
+            frm = new FormToCreateNew(newWS, newPrj, WorkspaceMgr.Instance.CurSlnPath, savePrjAs, saveWSAs);
             
             try 
                 {                
@@ -489,22 +489,22 @@ namespace DAvE3GUI
 
         private bool GetSaveWSAsInfo(ref string wsName, string wsPath)
         {
-            FormToCreateNew frmToCAwsName;
-            bool plusDir = false;
-            bool defaultLoc = false;
-            bool onlyFrom1 = true;
-            bool defaultForWs = true;
+            FormToCreateNew saveWSAsForm;
+            bool newPrj = false;
+            bool savePrjAs = false;
+            bool newWS = true;
+            bool saveWSAs = true;
 
             try 
             {
                 // On cancel or exception the method returns false and wsName keeps its value.
-                frmToCAwsName = new FormToCreateNew(onlyFrom1, plusDir, "", defaultLoc, defaultForWs);	
-                if (frmToCAwsName.ShowDialog() == DialogResult.Cancel)
+                saveWSAsForm = new FormToCreateNew(newWS, newPrj, "", savePrjAs, saveWSAs);	
+                if (saveWSAsForm.ShowDialog() == DialogResult.Cancel)
                     {
                     return false;
                     }
-                wsPath = frmToCAwsName.curWSDir;
-                wsName = frmToCAwsName.curWSName;
+                wsPath = saveWSAsForm.curWSDir;
+                wsName = saveWSAsForm.curWSName;
             } 
             catch 
             {
@@ -541,7 +541,7 @@ namespace DAvE3GUI
             mruCount = 0;
 
             // read path from registry
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < MaxMruCount; i++)
             {				
                 path = DAvE3FxCore.Utility.Instance.RegistryR(DAvE3FxCore.Utility.Instance.AppRegPath, MruKeyName + i);
                 if (path != null && path  != "") 	
@@ -591,7 +591,7 @@ namespace DAvE3GUI
             bool exist = false;
             string swap = null;
 
-            for (int i = 0; i < mruList.Count && i < 5; i++) 	
+            for (int i = 0; i < mruList.Count && i < MaxMruCount; i++) 	
                 {
                 if (paraWs.ToUpper().Trim() == ((string)mruList[i]).ToUpper().Trim())			
                     {				
@@ -609,7 +609,7 @@ namespace DAvE3GUI
                 mruList.Add(null);                    
                 
                 for (int j = mruList.Count - 1, k = 0; 
-                    j > 0 && k < 5; 
+                    j > 0 && k < MaxMruCount; 
                     j--, k++)
                     {
                     mruList[j] = mruList[j-1];                    

@@ -67,15 +67,15 @@ namespace DAvE3GUI
                         // and RemoveProjectNode.
                         string tIndexingStr = GetPrjNameAsKey(tPrjName);
 
-                        iDAvE.Project tCIAFPrj;
-                        tCIAFPrj = (iDAvE.Project)WorkspaceMgr.Instance.prjTrees[tIndexingStr];
+                        iDAvE.Project existingPrj;
+                        existingPrj = (iDAvE.Project)WorkspaceMgr.Instance.prjTrees[tIndexingStr];
                         // A project name that has no tree entry aborts the whole creation through
                         // the outer catch.
-                        if (tCIAFPrj == null)
+                        if (existingPrj == null)
                         {
                             throw new Exception("Project \""+ tPrjName + "\" not found.");
                         }
-                        this.CloseCfgDlgs(tCIAFPrj);
+                        this.CloseCfgDlgs(existingPrj);
 
                         WorkspaceMgr.Instance.CloseProject(tIndexingStr, false);
 
@@ -420,7 +420,7 @@ namespace DAvE3GUI
 							
                             if(tSelDlg.ShowDialog() == DialogResult.OK)
                             {
-                                this.ShowProgressBar();
+                                this.ShowBusyCursor();
                                 try
                                 {
                                     iDAvE.Project parentPrj = WorkspaceMgr.Instance.FindParentPrj(tNPrj);
@@ -432,7 +432,7 @@ namespace DAvE3GUI
 
                                         try
                                         {
-                                            this.CloseProgressBar();
+                                            this.RestoreCursor();
                                         }
                                         catch
                                         {
@@ -458,7 +458,7 @@ namespace DAvE3GUI
                                     // even if the sync fails.
                                     WorkspaceMgr.Instance.SaveProject(chldPrj.ProjectName);
                                                        
-                                    this.ShowProgressBar();
+                                    this.ShowBusyCursor();
                                     try
                                     {
                                         // The flag is set only for the duration of InitSync.
@@ -472,7 +472,7 @@ namespace DAvE3GUI
                                         this.Cursor = Cursors.Arrow;
                                         try
                                         {
-                                            this.CloseProgressBar();
+                                            this.RestoreCursor();
                                         }
                                         catch
                                         {
@@ -490,7 +490,7 @@ namespace DAvE3GUI
                                         this.Cursor = Cursors.Arrow;
                                         try
                                         {
-                                            this.CloseProgressBar();
+                                            this.RestoreCursor();
                                         }
                                         catch
                                         {
@@ -525,7 +525,7 @@ namespace DAvE3GUI
                                     this.prjTreeViewer.RefreshPrjTree();
                                     try
                                     {
-                                        this.CloseProgressBar();
+                                        this.RestoreCursor();
                                     }
                                     catch
                                     {
@@ -555,7 +555,7 @@ namespace DAvE3GUI
                                     // bar; no error is shown here.
                                     try
                                     {
-                                        this.CloseProgressBar();
+                                        this.RestoreCursor();
                                     }
                                     catch
                                     {
@@ -589,25 +589,25 @@ namespace DAvE3GUI
                                     // description is left as is. Example: "<D Text='Timer'>" for
                                     // project P1 gives the title "Timer", rebuilt as "Text='P1 ::
                                     // Timer'", so the result is "<D Text='P1 :: Timer'>".
-                                    int sTextLen = tDialogInfo.IndexOf("Text='");
-                                    int eTextLen = tDialogInfo.IndexOf("'>");
+                                    int textStart = tDialogInfo.IndexOf("Text='");
+                                    int textEnd = tDialogInfo.IndexOf("'>");
 
-                                    if((sTextLen<eTextLen) && (sTextLen>=0))
+                                    if((textStart<textEnd) && (textStart>=0))
                                     {
-                                        tTextStr = tDialogInfo.Remove(eTextLen,tDialogInfo.Length - eTextLen);
-                                        tTextStr = tTextStr.Remove(0,sTextLen);
+                                        tTextStr = tDialogInfo.Remove(textEnd,tDialogInfo.Length - textEnd);
+                                        tTextStr = tTextStr.Remove(0,textStart);
                                         tTextStr = tTextStr.Replace("Text='","");
                                         string[] strArray = new string[] {"Text='",tDORBEDEXPrj.ProjectName," :: ",tTextStr,"'"
                                                                     };
                                         tTextStr = string.Concat(strArray);
 
 
-                                        // Removes eTextLen - sTextLen + 1 characters, from the "T"
+                                        // Removes textEnd - textStart + 1 characters, from the "T"
                                         // of "Text='" through the closing quote, and leaves "'>"
                                         // alone. The new "Text='...'" text, which ends in its own
                                         // quote, goes in at the same index.
-                                        tDialogInfo = tDialogInfo.Remove(sTextLen,eTextLen-sTextLen+1);
-                                        tDialogInfo = tDialogInfo.Insert(sTextLen,tTextStr);
+                                        tDialogInfo = tDialogInfo.Remove(textStart,textEnd-textStart+1);
+                                        tDialogInfo = tDialogInfo.Insert(textStart,tTextStr);
                                     }
                                     DialogBuilder builder = new DialogBuilder();
                                     tDlg.BlockEvents = true;
@@ -644,7 +644,7 @@ namespace DAvE3GUI
                             // project is configured.
                             try
                             {
-                                this.CloseProgressBar();
+                                this.RestoreCursor();
                             }
                             catch
                             {
@@ -698,7 +698,7 @@ namespace DAvE3GUI
 							
                             if(tSelDlg.ShowDialog() == DialogResult.OK)
                             {
-                                this.ShowProgressBar();
+                                this.ShowBusyCursor();
                                 try
                                 {
                                     iDAvE.Project parentPrj = WorkspaceMgr.Instance.FindParentPrj(prj);
@@ -710,7 +710,7 @@ namespace DAvE3GUI
                                     
                                         try
                                         {
-                                            this.CloseProgressBar();
+                                            this.RestoreCursor();
                                         }
                                         catch
                                         {
@@ -732,7 +732,7 @@ namespace DAvE3GUI
                                     WorkspaceMgr.Instance.SaveProject(chldPrj.ProjectName);
                                     
 
-                                    this.ShowProgressBar();
+                                    this.ShowBusyCursor();
                                     try
                                     {
                                         this.initSyncInProgress = true;
@@ -748,7 +748,7 @@ namespace DAvE3GUI
                                         this.Cursor = Cursors.Arrow;
                                         try
                                         {
-                                            this.CloseProgressBar();
+                                            this.RestoreCursor();
                                         }
                                         catch
                                         {
@@ -767,7 +767,7 @@ namespace DAvE3GUI
                                         this.Cursor = Cursors.Arrow;
                                         try
                                         {
-                                            this.CloseProgressBar();
+                                            this.RestoreCursor();
                                         }
                                         catch
                                         {
@@ -816,7 +816,7 @@ namespace DAvE3GUI
 
                                     try
                                     {
-                                        this.CloseProgressBar();
+                                        this.RestoreCursor();
                                     }
                                     catch
                                     {
@@ -856,7 +856,7 @@ namespace DAvE3GUI
                                 {
                                     try
                                     {
-                                        this.CloseProgressBar();
+                                        this.RestoreCursor();
                                     }
                                     catch
                                     {
@@ -886,21 +886,21 @@ namespace DAvE3GUI
                                     // Text='Timer'>" for project P1 becomes "<D Text='P1 ::
                                     // Timer'>". It is skipped when "Text='" is missing or when the
                                     // first "'>" comes before it.
-                                    int sTextLen = tDialogInfo.IndexOf("Text='");
-                                    int eTextLen = tDialogInfo.IndexOf("'>");
+                                    int textStart = tDialogInfo.IndexOf("Text='");
+                                    int textEnd = tDialogInfo.IndexOf("'>");
 
-                                    if((sTextLen<eTextLen) && (sTextLen>=0))
+                                    if((textStart<textEnd) && (textStart>=0))
                                     {
-                                        tTextStr = tDialogInfo.Remove(eTextLen,tDialogInfo.Length - eTextLen);
-                                        tTextStr = tTextStr.Remove(0,sTextLen);
+                                        tTextStr = tDialogInfo.Remove(textEnd,tDialogInfo.Length - textEnd);
+                                        tTextStr = tTextStr.Remove(0,textStart);
                                         tTextStr = tTextStr.Replace("Text='","");
                                         string[] strArray3 = new string[] {"Text='",tDORBEDEXPrj.ProjectName," :: ",tTextStr,"'"
                                                                      };
                                         tTextStr = string.Concat(strArray3);
 
 
-                                        tDialogInfo = tDialogInfo.Remove(sTextLen,eTextLen-sTextLen+1);
-                                        tDialogInfo = tDialogInfo.Insert(sTextLen,tTextStr);
+                                        tDialogInfo = tDialogInfo.Remove(textStart,textEnd-textStart+1);
+                                        tDialogInfo = tDialogInfo.Insert(textStart,tTextStr);
                                     }
 
                                     DialogBuilder builder = new DialogBuilder();
@@ -935,7 +935,7 @@ namespace DAvE3GUI
                             {
                                 try
                                 {
-                                    this.CloseProgressBar();
+                                    this.RestoreCursor();
                                 }
                                 catch
                                 {
@@ -982,7 +982,7 @@ namespace DAvE3GUI
             // it are ignored.
             try
             {
-                this.CloseProgressBar();
+                this.RestoreCursor();
             }
             catch
             {

@@ -22,9 +22,8 @@ namespace DAvE3GUI
 			OpenFileDialog dlg;
 			string wsPath;
 			FileInfo wsFileInfo;
-			char[] delimitter;
+			char[] delimiters;
 			string extractedFileName;
-			string split;
 
 			try
 			{
@@ -99,15 +98,14 @@ namespace DAvE3GUI
 					return;
 				}
 				
-				delimitter = new char[2];
-				delimitter[0] = '\\';
-				delimitter[1] = Path.DirectorySeparatorChar;
+				delimiters = new char[2];
+				delimiters[0] = '\\';
+				delimiters[1] = Path.DirectorySeparatorChar;
 				extractedFileName = "";
-				string [] arrStr = wsPath.Split(delimitter);
+				string [] arrStr = wsPath.Split(delimiters);
 				foreach(string s in arrStr)
 				{
-					split = s;
-					extractedFileName = split;					
+					extractedFileName = s;					
 				}
 				// The last segment (after a backslash or separator) is the file name. Removing it
 				// leaves the folder with its trailing separator, so "C:\Work\Ws1\Ws1.davws" gives
@@ -407,10 +405,9 @@ namespace DAvE3GUI
 			dlg.InitialDirectory = WorkspaceMgr.Instance.CurSlnPath;
 
 			string prjpath, prjpathUpper, wsPathUpper ;
-			int counter;
-			char[] delimitter; 
+			int wsPathPos;
+			char[] delimiters; 
 			string extractedFileName;
-			string split;
 			int i;
 			Project curPrj = null, parent = null;
 			DAvE3FxCore.ProjectInfo curPrjInfo = null;
@@ -443,8 +440,8 @@ namespace DAvE3GUI
 				wsPathUpper = (WorkspaceMgr.Instance.CurSlnPath).ToUpper();
 				// The project path must contain the workspace path, compared case-insensitively. A
 				// hit at any position is accepted, not only at the start.
-				counter = prjpathUpper.LastIndexOf(wsPathUpper);
-				if (counter <= -1) 
+				wsPathPos = prjpathUpper.LastIndexOf(wsPathUpper);
+				if (wsPathPos <= -1) 
 				{
 					MessageBox.Show("A Project which is not present in the sub-directory of the workspace cannot be opened.",
 						"Open Project",
@@ -454,16 +451,15 @@ namespace DAvE3GUI
 				}
 
 				/// Get the File path and File Name separately from File path
-				delimitter = new char[2];
-				delimitter[0] = '\\';
-				delimitter[1] = Path.DirectorySeparatorChar;
+				delimiters = new char[2];
+				delimiters[0] = '\\';
+				delimiters[1] = Path.DirectorySeparatorChar;
 				
 				extractedFileName = "";
-				string [] arrStr = prjpath.Split(delimitter);
+				string [] arrStr = prjpath.Split(delimiters);
 				foreach(string s in arrStr)
 				{
-					split = s;
-					extractedFileName = split;					
+					extractedFileName = s;					
 				}
 
 				prjpath = prjpath.Remove(prjpath.Length - extractedFileName.Length, extractedFileName.Length);
@@ -670,17 +666,17 @@ namespace DAvE3GUI
 			/// Display the SaveAs dialog.
 			
 			string curDir = "", curName = "", wsDir, curWsPathUpper = "";
-			int counter = -1;
-			bool reqdActive = false, reqdTitle = true, displayBasicPath = false;
+			int wsPathPos = -1;
+			bool newPrj = false, saveWSAs = true, savePrjAs = false;
 
 
-			bool isWsPresent = true;
+			bool newWS = true;
 
 			
 			FormToCreateNew ftc;
 			try
 			{
-				ftc = new FormToCreateNew(isWsPresent, reqdActive, "", displayBasicPath, reqdTitle);
+				ftc = new FormToCreateNew(newWS, newPrj, "", savePrjAs, saveWSAs);
 				if (ftc.ShowDialog() == DialogResult.Cancel)
 				{
 					return;
@@ -722,8 +718,8 @@ namespace DAvE3GUI
 			// LastIndexOf finds the current workspace path anywhere in the target,
 			// case-insensitively. "C:\Work\Ws1\Copy" is refused when the workspace is
 			// "C:\Work\Ws1\", which blocks the same folder and its sub-folders.
-			counter = wsDir.LastIndexOf(curWsPathUpper);
-			if (counter >= 0) 
+			wsPathPos = wsDir.LastIndexOf(curWsPathUpper);
+			if (wsPathPos >= 0) 
 			{
 				MessageBox.Show("Path specified for Save Workspace As option cannot be same or a sub directory of the current workspace path.", "Save Workspace As", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 				return;
@@ -780,11 +776,11 @@ namespace DAvE3GUI
 			
 			/// Display the SaveAs dialog.
 			string curDir = "", curName = "";
-			int counter = -1;
+			int wsPathPos = -1;
 
-			bool isWorkspaceFile = false, reqdActive = true, displayProjDesc = true, displayBasicPath = false;
+			bool newWS = false, savePrjAs = true, newPrj = true, saveWSAs = false;
 			
-			FormToCreateNew ftc = new FormToCreateNew(isWorkspaceFile, displayProjDesc, WorkspaceMgr.Instance.CurSlnPath, reqdActive, displayBasicPath);
+			FormToCreateNew ftc = new FormToCreateNew(newWS, newPrj, WorkspaceMgr.Instance.CurSlnPath, savePrjAs, saveWSAs);
 			try
 			{	
 				if (ftc.ShowDialog() == DialogResult.Cancel)
@@ -803,8 +799,8 @@ namespace DAvE3GUI
 			
 			string prjdir = curDir.ToUpper();
 			string wsdir = (WorkspaceMgr.Instance.CurSlnPath).ToUpper();
-			counter = prjdir.LastIndexOf(wsdir);
-			if (counter <= -1) 
+			wsPathPos = prjdir.LastIndexOf(wsdir);
+			if (wsPathPos <= -1) 
 			{
 				MessageBox.Show("Project can only be \"Saved As\" in a sub-directory of the current workspace.", "Save Project As", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				// On a bad path the dialog is shown again by calling this method again, so each
@@ -815,8 +811,8 @@ namespace DAvE3GUI
 
 			// The target may not lie in the active project's folder or below it, compared
 			// case-insensitively.
-			int dupCounter = prjdir.LastIndexOf(WorkspaceMgr.Instance.CurActiveProject.ProjectDir.ToUpper());
-			if (dupCounter >= 0) 
+			int activePrjDirPos = prjdir.LastIndexOf(WorkspaceMgr.Instance.CurActiveProject.ProjectDir.ToUpper());
+			if (activePrjDirPos >= 0) 
 			{
 				MessageBox.Show("Path specified for Save Project As option cannot be same or a sub directory of the current Active Project's path.", "Save Project As", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 				menuSaveProjectAs_Click(curName);

@@ -77,12 +77,12 @@ namespace DAvE3GUI
 			}
 		}
 
-		private void ShowProgressBar()
+		private void ShowBusyCursor()
 		{
 			this.Cursor = ProgressCursorAni.GetCursor();
 		}
 		
-		private void CloseProgressBar()
+		private void RestoreCursor()
 		{
 			this.Cursor = Cursors.Arrow;
 		}
@@ -128,11 +128,9 @@ namespace DAvE3GUI
 							case("StatusItem"):
 							{
 								string tmpName;
-								string tmpCaption;
 								string tmpValue;
 
 								tmpName = reader.GetAttribute("Name");
-								tmpCaption = reader.GetAttribute("Caption");
 								tmpValue = reader.GetAttribute("Value");
 
 								StatusBarPanel statusPanel = new StatusBarPanel();
@@ -202,7 +200,7 @@ namespace DAvE3GUI
 
 			// The tree pane gets a quarter of the form width, e.g. 1200 px gives 300 px, before
 			// conversion to twips.
-			int width = System.Convert.ToInt32(this.Size.Width / 4);
+			int width = this.Size.Width / 4;
 			prjTreeViewerWnd.DockedSize.Width = (float)Support.PixelsToTwipsX(width);
 			prjTreeViewerWnd.Size.Width = (float)Support.PixelsToTwipsX(width);
 		}
@@ -284,8 +282,8 @@ namespace DAvE3GUI
 			string prjDir = WorkspaceMgr.Instance.CurPrjPath;
 			string prjName = WorkspaceMgr.Instance.CurPrjName;
 
-			bool bActivePrj = false;
-			string oldActivePrj = "";
+			bool prjNamedLikeWS = false;
+			string wsNamedPrjName = "";
 
 			if (WorkspaceMgr.Instance.prjTrees.Count > 0)
 			{
@@ -296,8 +294,8 @@ namespace DAvE3GUI
 					// workspace named "ws".
 					if (String.Compare(tmpPrj.ProjectName, wsName, false, System.Globalization.CultureInfo.InvariantCulture) == 0)
 					{
-						bActivePrj = true;
-						oldActivePrj = tmpPrj.ProjectName;
+						prjNamedLikeWS = true;
+						wsNamedPrjName = tmpPrj.ProjectName;
 						break;
 					}
 				}
@@ -391,12 +389,12 @@ namespace DAvE3GUI
 				// A project with the same name as the old workspace is renamed to the new
 				// workspace name. Its target folder is cleared first and the project is saved
 				// there. The copy made above is then deleted.
-				if (bActivePrj == true)
+				if (prjNamedLikeWS == true)
 				{                   
                     Project currentPrj, newPrj;
                     string currentPrjPath, newPrjPath;
 
-					currentPrj = (Project)WorkspaceMgr.Instance.prjTrees[oldActivePrj];
+					currentPrj = (Project)WorkspaceMgr.Instance.prjTrees[wsNamedPrjName];
 					currentPrjPath = currentPrj.ProjectDir;
 					newPrjPath = WorkspaceMgr.Instance.CurSlnPath + WorkspaceMgr.Instance.CurSlnName + @"\";
 					if (System.IO.Directory.Exists(newPrjPath) == true)
@@ -423,13 +421,13 @@ namespace DAvE3GUI
 						return;
 					}
 
-					this.SaveProjectAs(oldActivePrj, newPrjPath, WorkspaceMgr.Instance.CurSlnName);
+					this.SaveProjectAs(wsNamedPrjName, newPrjPath, WorkspaceMgr.Instance.CurSlnName);
 
 					if (WorkspaceMgr.Instance.CurActiveProject != null)
 					{
 						// If the renamed project was the active one, it is looked up by its new
 						// name; otherwise the active project keeps its name.
-						if (WorkspaceMgr.Instance.CurActiveProject.ProjectName == oldActivePrj)
+						if (WorkspaceMgr.Instance.CurActiveProject.ProjectName == wsNamedPrjName)
 						{
 							newPrj = (Project)WorkspaceMgr.Instance.prjTrees[WorkspaceMgr.Instance.CurSlnName];
 						}
@@ -547,10 +545,6 @@ namespace DAvE3GUI
 				return;
 			}
 
-			string oldSlnPath = WorkspaceMgr.Instance.CurSlnPath;
-			string oldActivePrjPath = WorkspaceMgr.Instance.CurPrjPath;
-			string oldPrjName = WorkspaceMgr.Instance.CurPrjName;
-
 			try
 			{
 				this.Cursor = ProgressCursorAni.GetCursor();
@@ -561,8 +555,6 @@ namespace DAvE3GUI
 				
 				CopyProjectData(currentPrj, newPrjDir, currentPrjName, newPrjName);
 							
-				Project tmpPrj = WorkspaceMgr.Instance.CurActiveProject;
-
                 string newDir;
                 if (WorkspaceMgr.Instance.CurActiveProject.projects != null && WorkspaceMgr.Instance.CurActiveProject.projects[0] != null)
                 {
@@ -688,10 +680,6 @@ namespace DAvE3GUI
 				MessageBox.Show("Active Project not set. Saving the project as a different project cannot be done.", "Save Project As", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
-
-			string oldSlnPath = WorkspaceMgr.Instance.CurSlnPath;
-			string oldActivePrjPath = WorkspaceMgr.Instance.CurPrjPath;
-			string oldPrjName = WorkspaceMgr.Instance.CurPrjName;
 
 			try
 			{

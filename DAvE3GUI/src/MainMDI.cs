@@ -95,7 +95,7 @@ namespace DAvE3GUI
 			//
             WorkspaceMgr.Instance.RetrieveRootNDISPath();
             WorkspaceMgr.Instance.BuildImageTree();
-            WorkspaceMgr.Instance.BuildAddinsTree((object)this.dlgDisplay);            
+            WorkspaceMgr.Instance.BuildAddinsTree(this.dlgDisplay);            
 			DAvE3FxCore.Utility.Instance.AppRegPath = @"SOFTWARE\Pelrebex Technologies\" + Application.ProductName;
 			InitializeComponent();            
             InitViewWnds();

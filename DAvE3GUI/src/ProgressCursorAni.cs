@@ -22,7 +22,7 @@ namespace DAvE3GUI
 
 		private static Cursor waitCursor = Cursors.WaitCursor;
 
-		private static bool flag = true;
+		private static bool cursorNotLoaded = true;
 
 		private static Cursor CreateCursor(string filePath)
 		{
@@ -51,14 +51,14 @@ namespace DAvE3GUI
 		/// </summary>
 		public static Cursor GetCursor()
 		{
-			if (flag)
+			if (cursorNotLoaded)
 			{
 				string curAniFilePath = BasePath + ".\\Progress.ani";
 				if(File.Exists(curAniFilePath))
 				{
 					waitCursor = CreateCursor(curAniFilePath);
 				}
-				flag = false;
+				cursorNotLoaded = false;
 			}
 			
 			return waitCursor;

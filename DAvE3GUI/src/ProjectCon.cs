@@ -40,7 +40,7 @@ namespace DAvE3GUI
 		
 		#region Event handling
 
-		private KBSStatusBar d;
+		private KBSStatusBar statusBarHandlers;
 		/// <summary>
 		/// This event is raised whenever the status bar needs to be updated.
 		/// </summary>
@@ -50,16 +50,16 @@ namespace DAvE3GUI
 			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add 
 			{
-				d += value;
+				statusBarHandlers += value;
 			}
 			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				d -= value;
+				statusBarHandlers -= value;
 			}
 		}
 
-		private KBSOtherDialog f;
+		private KBSOtherDialog otherDialogHandlers;
 		/// <summary>
 		/// This event is raised whenever a KBS dialog related to other KBS needs to be displayed.
 		/// </summary>
@@ -68,12 +68,12 @@ namespace DAvE3GUI
 			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add 
 			{
-				f += value;
+				otherDialogHandlers += value;
 			}
 			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				f -= value;
+				otherDialogHandlers -= value;
 			}
 		}
 	
@@ -89,7 +89,7 @@ namespace DAvE3GUI
 		/// <summary>
 		/// Timer that re-enables dialog events after an update.
 		/// </summary>
-		private System.Timers.Timer tr;
+		private System.Timers.Timer unblockTimer;
 
 		/// <summary>
 		/// Main Window singleton.
@@ -753,7 +753,6 @@ namespace DAvE3GUI
 										{
 											prj.prj.PutVar(cmdarr[1],old);
 											UpdateKBSDialogs();
-											strtempval = "Yes";
 											return false;
 										}
 										else
@@ -779,8 +778,8 @@ namespace DAvE3GUI
 						{
 							// The argument is everything after the keyword, spaces included, e.g.
 							// "SetVarRange a b" passes "a b".
-							string arr = cmd.Replace("SetVarRange",string.Empty).Trim();
-							string[] rangeList = prj.prj.GetRangeList(dlgname,arr);
+							string rangeArgs = cmd.Replace("SetVarRange",string.Empty).Trim();
+							string[] rangeList = prj.prj.GetRangeList(dlgname,rangeArgs);
 
 							for(int i=0;i<rangeList.Length;i++)
 							{
@@ -791,7 +790,7 @@ namespace DAvE3GUI
 									ProcessCmd(rangeList[i],dlgname,val);
 									// The list is read again after each entry, because that entry
 									// may have changed the variables the range is built from.
-									rangeList = prj.prj.GetRangeList(dlgname,arr);
+									rangeList = prj.prj.GetRangeList(dlgname,rangeArgs);
 								}
 							}
 							UpdateKBSDialogs();
@@ -817,8 +816,7 @@ namespace DAvE3GUI
 								StringBuilder sb = new StringBuilder();
 								for(int index=1;index < cmdarr.Length;index++)
 									sb.Append(cmdarr[index] + " ");
-								string strshowurl = (sb.ToString()).TrimEnd(sep[0]);
-								helppath = strshowurl;
+								helppath = (sb.ToString()).TrimEnd(sep[0]);
 							}
 							else
 								helppath = cmdarr[1];
@@ -839,8 +837,7 @@ namespace DAvE3GUI
 								StringBuilder sb = new StringBuilder();
 								for(int index=1;index < cmdarr.Length;index++)
 									sb.Append(cmdarr[index] + " ");
-								string strshowurl = (sb.ToString()).TrimEnd(sep[0]);
-								helppath = strshowurl;
+								helppath = (sb.ToString()).TrimEnd(sep[0]);
 							}
 							else
 								helppath = cmdarr[1];
@@ -892,8 +889,8 @@ namespace DAvE3GUI
 							try
 							{
 								// Exceptions from the subscriber are swallowed.
-								if( f != null )
-									f(cmdarr[1]);
+								if( otherDialogHandlers != null )
+									otherDialogHandlers(cmdarr[1]);
 							}
 							catch{}
 							break;
@@ -964,16 +961,16 @@ namespace DAvE3GUI
 				case ".CSV":
 				{
 					System.IO.StreamReader reader = new System.IO.StreamReader(fileName);
-					string readedString=null;
+					string fileText=null;
 		
-					readedString = reader.ReadToEnd();
+					fileText = reader.ReadToEnd();
 					// Tabs are removed everywhere, including inside values.
-					readedString = readedString.Replace("\t","");
+					fileText = fileText.Replace("\t","");
 
 					string[] strList;
 					// Splits on CR and LF separately, and the empty pieces between them are
 					// dropped below, so both CRLF and bare LF files work.
-					strList = readedString.Split(System.Environment.NewLine.ToCharArray());
+					strList = fileText.Split(System.Environment.NewLine.ToCharArray());
 			
 					foreach(string lstString in strList)
 					{
@@ -1066,12 +1063,12 @@ namespace DAvE3GUI
 					{
 						try
 						{
-							int temp = 2;
+							int triesLeft = 2;
 							string state = "";
 							// State is requested at most twice per dialog, with a second request
 							// inside when sub-projects exist, so up to four calls. An empty state
 							// after that is still passed to UpdateDialog.
-							while(temp-- > 0)
+							while(triesLeft-- > 0)
 							{
 								state = prj.prj.GetDialogState(kbsDlg.Name);
 								if( state == string.Empty || state == null) 
@@ -1097,12 +1094,12 @@ namespace DAvE3GUI
 					}
 				}
 				// Fires once after 100 ms because AutoReset is false, on a thread-pool thread
-				// because no SynchronizingObject is set. Each call makes a new timer, and tr keeps
+				// because no SynchronizingObject is set. Each call makes a new timer, and unblockTimer keeps
 				// only the latest.
-				tr = new System.Timers.Timer( 100 );
-				tr.AutoReset = false;
-				tr.Elapsed += new System.Timers.ElapsedEventHandler( tr_Elapsed );
-				tr.Start();
+				unblockTimer = new System.Timers.Timer( 100 );
+				unblockTimer.AutoReset = false;
+				unblockTimer.Elapsed += new System.Timers.ElapsedEventHandler( tr_Elapsed );
+				unblockTimer.Start();
 				KBSStatusBarUpdate();
 			}
 			catch(Exception e)
@@ -1125,11 +1122,11 @@ namespace DAvE3GUI
 			{
 				// Raised only for the active project and only when there are subscribers; an empty
 				// status is not sent.
-				if(Active && d != null)
+				if(Active && statusBarHandlers != null)
 				{
 					string status = prj.prj.GetStatus();
 					if( status != string.Empty )
-						d(status);
+						statusBarHandlers(status);
 				}
 			}
 			catch{;}
@@ -1349,8 +1346,7 @@ namespace DAvE3GUI
 
 						//Affix the configuration directory to the dir name.
 						curPrjPath = curPrjPath.Replace("(SELECTION)", "");
-						string tt = curPrjPath + ConfigDir;
-						curPrjPath = tt;
+						curPrjPath += ConfigDir;
 
 						if( ! AssignNewPrjDetails(dorbedexPrjName, prjName, curPrjPath, ref kTreeNode, ref prj) )
 							throw new Exception( "Unable to create Project" );
@@ -1398,8 +1394,7 @@ namespace DAvE3GUI
 				prj.ProjectType = kTreeNode.ndInfo.type;
 				prj.NDISVirtualPath = kTreeNode.ndInfo.Name;
 				
-				string KBSProjDir = curPrjDir;
-				prj.ProjectDir = KBSProjDir;
+				prj.ProjectDir = curPrjDir;
 				// curPrjDir must end with a backslash, e.g. "C:\W\" and "Mod" give
 				// "C:\W\Mod.davprj".
 				prj.ProjectPath = prj.ProjectDir + newPrjName + ".davprj";
@@ -1454,16 +1449,16 @@ namespace DAvE3GUI
 					}
 
 					//Open the KBS.
-					string temp = prj.NDISFilePath;
+					string kbsPath = prj.NDISFilePath;
 					string tPath = kTreeNode.ndInfo.tgtPath;
 					// A relative target path is resolved against the node's NDIS file path.
 					if( ! Path.IsPathRooted( tPath ) )
-						Utility.Instance.FormAbsPath( ref temp, ref tPath, true );
-					else temp = tPath;
-					if( ! prj.kbs.OpenKBS(temp))
+						Utility.Instance.FormAbsPath( ref kbsPath, ref tPath, true );
+					else kbsPath = tPath;
+					if( ! prj.kbs.OpenKBS(kbsPath))
 					{
 						throw new Exception("Unable to open KBS - \"" +
-							temp + "\"" );
+							kbsPath + "\"" );
 					}					
 
 					//Create the KBS Project
@@ -1677,12 +1672,12 @@ namespace DAvE3GUI
 								ref group, true );
 						else NDISFilePath = group;
 
-						int colon = NDISFilePath.LastIndexOf("\\");
+						int lastBackslash = NDISFilePath.LastIndexOf("\\");
 						// A trailing backslash is removed so this path can be cut from the front
 						// of each sub-project path below.
-						if(colon == (NDISFilePath.Length -1))
+						if(lastBackslash == (NDISFilePath.Length -1))
 						{
-							NDISFilePath = NDISFilePath.Remove(colon,1);
+							NDISFilePath = NDISFilePath.Remove(lastBackslash,1);
 						}
 
 						fromKBS = true;
@@ -1691,9 +1686,8 @@ namespace DAvE3GUI
 					{
 						if(fromKBS)
 						{
-							string tempFilePath = subPrj.NDISVirtualPath;
 							KTreeNode subKTN = WorkspaceMgr.Instance.kTreeRoot.SearchKTreeNode(subPrj.NDISVirtualPath);
-							tempFilePath = subKTN.NDISFilePath;
+							string tempFilePath = subKTN.NDISFilePath;
 							Utility.Instance.RemLstEntryFrmPath(tempFilePath, ref tempFilePath);
 
 							int subKBSIndex = tempFilePath.IndexOf(NDISFilePath);
@@ -1754,10 +1748,10 @@ namespace DAvE3GUI
 
 							if( kTreeNode != null )
 							{
-								Hashtable temp = new Hashtable();
+								Hashtable startupDlgByHotspot = new Hashtable();
 								foreach( Hotspot s in kTreeNode.ndInfo.groupInfo.dlg.hotspots )
 								{
-									temp.Add( s.name, s.startupDlg );
+									startupDlgByHotspot.Add( s.name, s.startupDlg );
 								}
 
 								foreach( iDAvE.Project childPrj in newPrj.projects )
@@ -1768,7 +1762,7 @@ namespace DAvE3GUI
 										// Startup dialogs come from the group's hotspots, matched
 										// by project name. A child with no matching hotspot gets
 										// null.
-										childPrjCon.startupDlgName = (string) temp[childPrj.ProjectName];
+										childPrjCon.startupDlgName = (string) startupDlgByHotspot[childPrj.ProjectName];
 									}
 								}
 							}
@@ -1872,15 +1866,15 @@ namespace DAvE3GUI
 
 					//Open the KBS...
 					string tPath = prjnode.ndInfo.tgtPath;
-					string temp = prj.NDISFilePath;
+					string kbsPath = prj.NDISFilePath;
 					if( ! Path.IsPathRooted( tPath ) )
-						Utility.Instance.FormAbsPath( ref temp,
+						Utility.Instance.FormAbsPath( ref kbsPath,
 							ref tPath, true );
-					else temp = tPath;
-					if( ! prj.kbs.OpenKBS(temp))
+					else kbsPath = tPath;
+					if( ! prj.kbs.OpenKBS(kbsPath))
 					{
 						throw new Exception("Unable to open KBS - \"" +
-							temp + "\"" );
+							kbsPath + "\"" );
 					}					
 
 					//Open the KBS Project

@@ -201,8 +201,6 @@ namespace DAvE3GUI
          if (slnNode.projects == null)
             return;
 
-         iDAvE.Project prjFnd = FindProject (this.slnNode, prevPrj);
-		 
          TvwTree.Nodes.Clear();
          FillProjectTree (slnNode, TvwTree.Nodes, NodeTypes.SolutionNode);	 
       }
@@ -515,7 +513,6 @@ namespace DAvE3GUI
          // after removal. The node must carry a project tag. The model is updated after the tree.
          TvwTree.SelectedNode.Remove();
 
-         string prjName = ((iDAvE.Project) ((DAvEPrjTreeNode)(pnode.Tag)) .tag).ProjectName;
          iDAvE.Project prjToRemove = (iDAvE.Project) ((DAvEPrjTreeNode)(pnode.Tag)) .tag;
          Utility.Instance.RemPrjFromParentPrj(ref slnNode, ref prjToRemove);
       }
@@ -875,24 +872,24 @@ namespace DAvE3GUI
 			
          if(this.prevSelTreeNode != null)
          {
-            bool b = false;
+            bool prevIsProject = false;
             try
             {
                iDAvE.Project dorbedexPrj = (iDAvE.Project) ((DAvEPrjTreeNode)this.prevSelTreeNode.Tag).tag;
-               b = true;
+               prevIsProject = true;
             }
             catch
             {
-               b = false;
+               prevIsProject = false;
             }
-            if (tnToSelTmp != null && b)
+            if (tnToSelTmp != null && prevIsProject)
             {
                if (((iDAvE.Project)((DAvEPrjTreeNode)tnToSelTmp.Tag).tag).GetHashCode () == 
                   ((iDAvE.Project)((DAvEPrjTreeNode)this.prevSelTreeNode.Tag).tag).GetHashCode ())
                {
                   if(tnToSelTmp.NodeFont != null)
                   {
-                     if (((bool)tnToSelTmp.NodeFont.Bold) == true)
+                     if (tnToSelTmp.NodeFont.Bold)
                         return;
                   }
                }
@@ -1052,11 +1049,11 @@ namespace DAvE3GUI
                   // the exception is swallowed and no menu appears.
                   if (this.curSelDORBEDEXPrj.ProjectName != WorkspaceMgr.Instance.CurActiveProject.ProjectName )
                   {
-                     ((QuataRel.CommandBarControl)((QuataRel.CommandBarPopupMenuBar)popMenu.CommandBar).Controls.FindControl ("Generate", false)).Visible = false;
+                     ((QuataRel.CommandBarPopupMenuBar)popMenu.CommandBar).Controls.FindControl ("Generate", false).Visible = false;
                   }
                   else
                   {
-                     ((QuataRel.CommandBarControl)((QuataRel.CommandBarPopupMenuBar)popMenu.CommandBar).Controls.FindControl ("SetAsCurrentPrj", false)).Visible = false;
+                     ((QuataRel.CommandBarPopupMenuBar)popMenu.CommandBar).Controls.FindControl ("SetAsCurrentPrj", false).Visible = false;
                   }
                   popMenu.ShowPopup (null,null);	
                }               

@@ -70,10 +70,10 @@ namespace DAvE3GUI {
 
 				selNodeTable.Clear();
 				
-				// yPos counts items placed in the current row; once it passes 4, the row wraps
+				// colInRow counts items placed in the current row; once it passes 4, the row wraps
 				// back to column 0, 90 px lower.
-				int yPos = 1;
-				int row = 30;
+				int colInRow = 1;
+				int rowTop = 30;
 				string iconPath = "";
 				string iconName = "";
 				string iconPathHighlight = "";
@@ -139,11 +139,11 @@ namespace DAvE3GUI {
 						// construct node
 						SelectionNode selNode = new SelectionNode(iconName, iconPath, iconPathHighlight);
 
-						if (yPos > 4)
+						if (colInRow > 4)
 						{
-							yPos = 1;
+							colInRow = 1;
 							xPos = 0;
-							row  += 90;
+							rowTop  += 90;
 						}
 	
 
@@ -176,7 +176,7 @@ namespace DAvE3GUI {
 							width1 = halfCol;
 						}
 
-						selNode.Location = new Point(xPos+(halfCol-width1/2), row);
+						selNode.Location = new Point(xPos+(halfCol-width1/2), rowTop);
 
 						selNode.BorderStyle = System.Windows.Forms.BorderStyle.None;
 						selNode.Text = iconName;
@@ -193,7 +193,7 @@ namespace DAvE3GUI {
 							width2 = halfCol;
 						}
 
-						lblNodeName.Location = new Point((xPos+(halfCol-width2/2)), (row+selNode.Height));
+						lblNodeName.Location = new Point((xPos+(halfCol-width2/2)), (rowTop+selNode.Height));
 
 						selNodePanel.Controls.Add(selNode);
 						selNodePanel.Controls.Add(lblNodeName);
@@ -202,9 +202,9 @@ namespace DAvE3GUI {
 						// back to its tree node; both places must use the same key.
 						selNodeTable.Add((object)selNode.GetHashCode(), (object)ktn);
 
-						yPos++;
+						colInRow++;
 
-						if (yPos > 4)
+						if (colInRow > 4)
 						{
 							xPos = 0;
 						}

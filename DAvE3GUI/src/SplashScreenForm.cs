@@ -70,9 +70,9 @@ namespace DAvE3GUI
             {
                 tmrFadeOut.Stop();
                 this.Close();
-                // ShowDialog blocks inside this tick handler. QuickLanuch is created in Main
+                // ShowDialog blocks inside this tick handler. QuickLaunch is created in Main
                 // before the splash is shown.
-                DORBEDEXMain.QuickLanuch.ShowDialog();
+                DORBEDEXMain.QuickLaunch.ShowDialog();
             }
         }
 	}
