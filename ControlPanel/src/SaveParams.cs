@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using MotorControlPanel.IControlBase;
 
 namespace ControlPanel
 {
@@ -25,33 +25,6 @@ namespace ControlPanel
             saveHS = new Hashtable();
         }
 
-        private sealed class SaveParamsBinder : SerializationBinder
-        {
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                string asm = new AssemblyName(assemblyName).Name;
-                Assembly own = typeof(SaveParams).Assembly;
-                Assembly core = typeof(object).Assembly;
-                if (asm == own.GetName().Name)
-                {
-                    Type ownType = own.GetType(typeName, false);
-                    if (ownType != null)
-                        return ownType;
-                }
-                else if (asm == "mscorlib" || asm == core.GetName().Name)
-                {
-                    Type type = core.GetType(typeName, false);
-                    Type t = type;
-                    while (t != null && t.IsArray)
-                        t = t.GetElementType();
-                    if (t != null && (t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal)
-                        || t == typeof(DateTime) || t == typeof(Hashtable)))
-                        return type;
-                }
-                throw new SerializationException("Unexpected type in settings file: " + typeName);
-            }
-        }
-
         public void SerializeData(string fileName)
         {
             using (Stream stream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
@@ -71,7 +44,7 @@ namespace ControlPanel
             using (Stream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 IFormatter formatter = new BinaryFormatter();
-                formatter.Binder = new SaveParamsBinder();
+                formatter.Binder = new SettingsBinder(typeof(SaveParams).Assembly);
                 ctrlType = (CtrlrType)(short)formatter.Deserialize(stream);
                 isBEMF = (CtrlrType)(short)formatter.Deserialize(stream);
                 saveHS = (Hashtable)formatter.Deserialize(stream);
