@@ -119,16 +119,17 @@ namespace CANControlPanel
 
         #region run
         /// <summary>
-        /// START or CONNECT sends stop, STOP or UNKNOWN sends start, and DISCONNECT sends nothing.
-        /// TgtState is not changed here; the next status frame reports the new state.
+        /// START sends stop, STOP, CONNECT (no status frame yet) or UNKNOWN sends start, and
+        /// DISCONNECT sends nothing. TgtState is not changed here; the next status frame reports
+        /// the new state.
         /// </summary>
         public void RunOrStop()
         {
-            if (TgtState == TargetState.START || TgtState == TargetState.CONNECT)
+            if (TgtState == TargetState.START)
             {
                 CANCommAPI.StopCommand();
             }
-            else if (TgtState == TargetState.STOP || TgtState == TargetState.UNKNOWN)
+            else if (TgtState == TargetState.STOP || TgtState == TargetState.CONNECT || TgtState == TargetState.UNKNOWN)
             {
                 CANCommAPI.StartCommand();
             }

@@ -1732,7 +1732,7 @@ namespace CANControlPanel
 			// A zero (no sign) is treated as forward. The radio buttons are updated only when the
 			// direction actually changes.
 			if(data == 0)
-				CurDirection = Direction.FORWARD;
+				data = (int)Direction.FORWARD;
 
 			if(CurDirection != (Direction)data)
 			{

@@ -486,10 +486,11 @@ namespace CGenerator
                 // First of all, Read the DestFile and look for user code
                 FileInfo destFi = new FileInfo(destn);
                 // Saved sections must be read before the FileMode.Create below truncates the
-                // destination. If reading them throws, the old file is still untouched.
+                // destination. If reading them throws, the old file is still untouched. Those of
+                // the previous file are dropped first, even when this one does not exist yet.
+                userMappedTable.Clear();
                 if (destFi.Exists)
                 {
-                    userMappedTable.Clear();
                     sr = new StreamReader(destn);
                     GetModifiedSections(sr);
                 }
@@ -884,13 +885,19 @@ namespace CGenerator
                         for (; oldTop <= ifdefStack.Count && line != null; 
                             line = sr.ReadLine())
                         {
+                            // Only this conditional's own #elif and #else are dispatched; those of
+                            // a nested one stay skipped with it.
                             if (line.IndexOf(DEFINE.ENDIF) != 
-                                    DEFINE.ABSENT || line.IndexOf(DEFINE.ELSE) 
+                                    DEFINE.ABSENT || (oldTop == ifdefStack.Count &&
+                                    (line.IndexOf(DEFINE.ELSE) 
                                     != DEFINE.ABSENT || line.IndexOf(
-                                    DEFINE.ELSEIF) != DEFINE.ABSENT)
+                                    DEFINE.ELSEIF) != DEFINE.ABSENT)))
                             {
                                 ProcessLine(sr, line, sw, swDoc);
-                                return;
+                                if (oldTop > ifdefStack.Count)
+                                {
+                                    return;
+                                }
                             }
                             else if (line.IndexOf(DEFINE.IFDEF) != 
                                 DEFINE.ABSENT)
@@ -963,7 +970,10 @@ namespace CGenerator
                             if (line.IndexOf(DEFINE.ENDIF) != DEFINE.ABSENT)
                             {
                                 ProcessLine(sr, line, sw, swDoc);
-                                return;
+                                if (oldTop > ifdefStack.Count)
+                                {
+                                    return;
+                                }
                             }
                             else if (line.IndexOf(DEFINE.IFDEF) != 
                                 DEFINE.ABSENT)

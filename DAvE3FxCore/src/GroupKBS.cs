@@ -91,7 +91,11 @@ namespace DAvE3FxCore
 			}
 
 			// Handlers are only registered for OUT variables, since only their changes need to
-			// reach other modules.
+			// reach other modules. A group without a global variable table has none.
+			if(gvt.vars == null)
+			{
+				return;
+			}
 			foreach(GlobVar globVar in gvt.vars)
 			{
 				// Type strings compare case-sensitively. Only "OUT" and "IN" take part in linking.

@@ -838,7 +838,7 @@ namespace DAvE3FxCore
 				mappingStream.WriteStartElement("Workspace");
 
 				mappingStream.WriteStartElement("Project");
-				string tmpAbsolutePath = curActiveProject.ProjectDir + @"Source\Motor.dpr" ;
+				string tmpAbsolutePath = curActiveProject.ProjectDir + @"Source\" + curActiveProject.ProjectName + ".dpr" ;
 				tmpAbsolutePath = tmpAbsolutePath.Replace(curSlnPath,".\\");
 				mappingStream.WriteAttributeString("Name", curActiveProject.ProjectName);
 				mappingStream.WriteAttributeString("Path", tmpAbsolutePath);
@@ -1788,7 +1788,7 @@ namespace DAvE3FxCore
 					}
 				}  
 
-				count = 0;
+				// Header entries continue the numbering of the source entries.
 				foreach(string file in paraHdrFileList)
 				{
 					if((file != null) && (file != System.String.Empty))

@@ -487,7 +487,7 @@ namespace DAvE3GUI
             }
         }
 
-        private bool GetSaveWSAsInfo(ref string wsName, string wsPath)
+        private bool GetSaveWSAsInfo(ref string wsName, ref string wsPath)
         {
             FormToCreateNew saveWSAsForm;
             bool newPrj = false;

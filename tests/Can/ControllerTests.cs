@@ -101,6 +101,16 @@ namespace Tests.Can
 				Assert.Equal("2500", Field(panel, "tbSCCspdRef").Text);
 				Assert.Equal("0.07", Field(panel, "tbSCCIQIntGain").Text);
 				Assert.Equal("20", Field(panel, "tbSCCspdPropGain").Text);
+
+				// A reference of zero has no sign: the direction stays forward.
+				System.Windows.Forms.Timer reading = (System.Windows.Forms.Timer)typeof(Panel).GetField("commcheckGPTimer", Any).GetValue(panel);
+				Assert.True(WaitFor(() => !reading.Enabled));
+				Field(panel, "tbSCCspdRef").Text = "0";
+				Handler(panel, "btnSetParam_Click");
+				Field(panel, "tbSCCspdRef").Text = "";
+				Handler(panel, "btnGetParam_Click");
+				Assert.True(WaitFor(() => Field(panel, "tbSCCspdRef").Text == "0"));
+				Assert.False(((RadioButton)typeof(Panel).GetField("rbMotorDirRe", Any).GetValue(panel)).Checked);
 			}
 			finally
 			{
@@ -160,6 +170,13 @@ namespace Tests.Can
 
 				Controller.Instance.RunOrStop();
 				Assert.True(WaitFor(() => Controller.Instance.TgtState == TargetState.STOP));
+
+				// Start pressed before the board's first status frame.
+				Controller.Instance.DisConnect();
+				Controller.Instance.Connect("DRIVEMONITOR");
+				Assert.Equal(TargetState.CONNECT, Controller.Instance.TgtState);
+				Controller.Instance.RunOrStop();
+				Assert.True(WaitFor(() => Controller.Instance.TgtState == TargetState.START));
 
 				// The main window's exit closes every add-in this way.
 				addIn.Close(true);

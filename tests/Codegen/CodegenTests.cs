@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using DAvE3FxCore;
 using DAvE3GUI;
@@ -138,6 +139,46 @@ namespace Tests.Codegen
             Assert.DoesNotContain("Wdt_Init", main);
             Assert.False(File.Exists(Src(prj, "wdt.c")));
             Assert.DoesNotContain("wdt.c", File.ReadAllText(Src(prj, "Motor.dpr")));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void GenerateSkipsNestedConditionalsOfSkippedBranchesAndGivesANewFileNoSavedSections()
+        {
+            string cgen = Path.Combine(kbsRoot, "SPG", "CGen");
+            File.WriteAllText(Path.Combine(cgen, "nest.c"), "#if DAVECG_UseWdt\n\ttaken();\n#elif DAVECG_UsePLL\n#if DAVECG_UsePLL\n\tnested_if();\n#else\n\tnested_else();\n#endif\n\telif_tail();\n#else\n#if DAVECG_UsePLL\n#endif\n\telse_tail();\n#endif\n\tafter();\n");
+            string manifest = Path.Combine(cgen, "Manifest.xml");
+            string copy = "<Copy Source=\"main.c\" Dest=\"main.c\" Cmd=\"Mod\"/>";
+            File.WriteAllText(manifest, File.ReadAllText(manifest).Replace(copy, copy + "<Copy Source=\"main.c\" Dest=\"main2.c\" Cmd=\"Mod\"/><Copy Source=\"nest.c\" Dest=\"nest.c\" Cmd=\"Mod\"/>"));
+            Project prj = NewProject("Motor");
+            Assert.Equal(Validation.ValidationCode.OK, Kbs(prj).PutVar("UseWdt", "True").code);
+            ws.SaveWorkspace();
+            Assert.Equal("", ws.Generate(prj));
+            Assert.Equal("\ttaken();\n\tafter();\n", File.ReadAllText(Src(prj, "nest.c")).Replace("\r", ""));
+
+            // main2.c, written anew after main.c, takes none of main.c's saved sections.
+            File.WriteAllText(Src(prj, "main.c"), File.ReadAllText(Src(prj, "main.c")).Replace("(Main,2) */\n", "(Main,2) */\n\tP1 = 0x55;\n"));
+            File.Delete(Src(prj, "main2.c"));
+            Assert.Equal("", ws.Generate(prj));
+            Assert.Contains("\tP1 = 0x55;\n", File.ReadAllText(Src(prj, "main.c")));
+            Assert.DoesNotContain("P1 = 0x55", File.ReadAllText(Src(prj, "main2.c")));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void GenerateNumbersEachFileOfTheKeilProjectOnce()
+        {
+            Project prj = NewProject("Motor");
+            Assert.Equal(Validation.ValidationCode.OK, Kbs(prj).PutVar("Compileroption", "Keil").code);
+            Directory.CreateDirectory(Path.Combine(prj.ProjectDir, "Source"));
+            File.WriteAllText(Src(prj, "Motor.dpt"), "[Files]\n[Registers]\nR0=1\n");
+            ws.SaveWorkspace();
+
+            Assert.Equal("", ws.Generate(prj));
+            string[] entries = File.ReadAllLines(Src(prj, "Motor.dpt")).Where(l => l.StartsWith("File")).ToArray();
+            Assert.Contains("=\"SampleKBS_cfg.h\"", string.Join(",", entries));
+            Assert.Contains("=\"main.c\"", string.Join(",", entries));
+            Assert.Equal(entries.Length, entries.Select(l => l.Substring(0, l.IndexOf('='))).Distinct().Count());
             Assert.Empty(errors);
         }
 

@@ -86,6 +86,9 @@ namespace Tests.Config
             top.projects = new Project[] { grp };
             ws.prjTrees["Top"] = top;
 
+            // A group node without a GlobalVarTable links nothing.
+            new GroupKBS(grp, new GlobVarTable()).RegVarChngHdlrs();
+
             GroupKBS group = new GroupKBS(grp, gvt);
             grp.kbs = group;
             grp.prj = group.CreateProject(dir, "DriveGroup", "");
