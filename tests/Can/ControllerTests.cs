@@ -68,6 +68,13 @@ namespace Tests.Can
 			panel.Dispose();
 		}
 
+		/// <summary>Waits until the panel has read all the parameters that a Get asked for.</summary>
+		private static void WaitForReading(Panel panel)
+		{
+			System.Windows.Forms.Timer reading = (System.Windows.Forms.Timer)typeof(Panel).GetField("commcheckGPTimer", Any).GetValue(panel);
+			Assert.True(WaitFor(() => !reading.Enabled));
+		}
+
 		/// <summary>Connects with a board reset and waits until the ten parameters have been read.</summary>
 		private void ConnectAndRead(Panel panel)
 		{
@@ -75,8 +82,7 @@ namespace Tests.Can
 			Assert.True(WaitFor(() => Controller.Instance.TgtState == TargetState.STOP));
 			Handler(panel, "btnGetParam_Click");
 			Assert.True(WaitFor(() => Field(panel, "tbSCCspdRef").Text == "1500"));
-			System.Windows.Forms.Timer reading = (System.Windows.Forms.Timer)typeof(Panel).GetField("commcheckGPTimer", Any).GetValue(panel);
-			Assert.True(WaitFor(() => !reading.Enabled));
+			WaitForReading(panel);
 		}
 
 		[Fact]
@@ -103,8 +109,7 @@ namespace Tests.Can
 				Assert.Equal("20", Field(panel, "tbSCCspdPropGain").Text);
 
 				// A reference of zero has no sign: the direction stays forward.
-				System.Windows.Forms.Timer reading = (System.Windows.Forms.Timer)typeof(Panel).GetField("commcheckGPTimer", Any).GetValue(panel);
-				Assert.True(WaitFor(() => !reading.Enabled));
+				WaitForReading(panel);
 				Field(panel, "tbSCCspdRef").Text = "0";
 				Handler(panel, "btnSetParam_Click");
 				Field(panel, "tbSCCspdRef").Text = "";

@@ -176,8 +176,9 @@ namespace Tests.Codegen
 
             Assert.Equal("", ws.Generate(prj));
             string[] entries = File.ReadAllLines(Src(prj, "Motor.dpt")).Where(l => l.StartsWith("File")).ToArray();
-            Assert.Contains("=\"SampleKBS_cfg.h\"", string.Join(",", entries));
-            Assert.Contains("=\"main.c\"", string.Join(",", entries));
+            string listed = string.Join(",", entries);
+            Assert.Contains("=\"SampleKBS_cfg.h\"", listed);
+            Assert.Contains("=\"main.c\"", listed);
             Assert.Equal(entries.Length, entries.Select(l => l.Substring(0, l.IndexOf('='))).Distinct().Count());
             Assert.Empty(errors);
         }
